@@ -1,0 +1,7 @@
+namespace BusinessLogic {
+    public enum OemTypes {
+        Jalvalio = 0,
+        QuariLin = 1,
+        FenriMex = 2
+    }
+}

@@ -1,0 +1,13 @@
+namespace contracts.datacontracts.enums
+{
+    /// <summary>
+    /// Operation an error log service status refers to.
+    /// </summary>
+    public enum ErrorLogServiceAction
+    {
+        ReadingFromDevice,
+        ReadingFromDatabase,
+        Deleting,
+        SavingToDatabase
+    }
+}

@@ -1,0 +1,14 @@
+namespace contracts.datacontracts.enums
+{
+    /// <summary>
+    /// Life-cycle state of an error message.
+    /// </summary>
+    public enum ErrorMessageState
+    {
+        New,
+        Active,
+        Deleted,
+        Passive,
+        Invalid
+    }
+}

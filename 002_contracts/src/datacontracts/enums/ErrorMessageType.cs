@@ -1,0 +1,11 @@
+namespace contracts.datacontracts.enums
+{
+    /// <summary>
+    /// Whether an error message came from error memory or the error log.
+    /// </summary>
+    public enum ErrorMessageType
+    {
+        ErrorMemoryEntry,
+        ErrorLogEntry
+    }
+}

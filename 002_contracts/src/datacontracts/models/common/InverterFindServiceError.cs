@@ -1,0 +1,12 @@
+namespace contracts.datacontracts.models.common
+{
+    /// <summary>
+    /// Reason an inverter search failed.
+    /// </summary>
+    public enum InverterFindServiceError
+    {
+        CommunicationFailed,
+        DataInvalid,
+        ProjectNotFound
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+
+namespace Jalvalio.InverterCommunication.Bootloading
+{
+    /// <summary>
+    /// Spellings such as Conecting are part of the public surface and are matched by name.
+    /// </summary>
+    public enum BootloadingResponseState
+    {
+        Conecting,
+        Download,
+        PlatformIncompatible,
+        Timeout,
+        FileError,
+        Finished,
+        Aborted
+    }
+
+    public interface IBootloading
+    {
+        /// <summary>
+        /// publishPorgres must not be null; the call blocks until the upload ends and returns true
+        /// only on Finished.
+        /// </summary>
+        bool Download(IEnumerable<byte> fileContent, Action<BootloadingResponseModel> publishPorgres);
+        void Abort();
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Jalvalio.InverterCommunication.BootupTimestamp
+{
+    public interface IBootupTimestamp
+    {
+        /// <summary>
+        /// Publishes a start-up time derived from the reported uptime; it returns false when the
+        /// callback is null.
+        /// </summary>
+        bool Read(Action<DateTime> publishResult);
+    }
+}

@@ -1,0 +1,12 @@
+using Jalvalio.InverterCommunication.Gateway;
+
+namespace Jalvalio.InverterCommunication.Gateway
+{
+    public interface IGateway
+    {
+        /// <summary>
+        /// Selects an internal address behind a gateway.
+        /// </summary>
+        bool SetAddress(byte internalAddress);
+    }
+}

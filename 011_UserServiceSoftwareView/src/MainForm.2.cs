@@ -1,0 +1,808 @@
+using Jalvalio.ControlLibrary;
+using Jalvalio.TeeChartExtension;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using TeeChart.Data;
+using TeeChart.Styles;
+using UserServiceSoftware.Language;
+using UserServiceSoftware.Properties;
+using UserServiceSoftware.View.BootloadingView;
+using contracts.contracts.solarproject;
+using contracts.datacontracts.models.common;
+using contracts.datacontracts.enums;
+using contracts.contracts.communicationPort;
+using UserServiceSoftware.View.ComPortView;
+using UserServiceSoftware.View.DevicesView;
+using UserServiceSoftware.View.EnergyManager;
+using UserServiceSoftware.View.ErrorLogView;
+using UserServiceSoftware.View.InvertersFindView;
+using UserServiceSoftware.View.SolarProjectView;
+using UserServiceSoftware.View.YieldDataView;
+using UserServiceSoftware.View.YieldRS485View;
+using contracts.contracts.inverter;
+
+namespace UserServiceSoftware.View
+{
+    public partial class MainForm : JalvalioForm,
+        YieldRS485View.IYieldRs485View,
+        YieldDataView.IYieldDataView,
+        SolarProjectView.ISolarProjectView,
+        ComPortView.ICommunicationPortView,
+        CountryCodeView.ICountryCodeView,
+        MeasurementView.IMeasurementView,
+        InvertersFindView.IInvertersFindView,
+        ExportImportView.IExportImportView,
+        DevicesView.IDevicesView,
+        BootloadingView.IBootloadingView,
+        EnergyManager.IEnergyManagerView,
+        ErrorLogView.IErrorLogView
+    {
+        #region IYieldDataView
+        /// <summary>
+        /// Shows yield data as a chart, a table or both, depending on which view is selected. Any
+        /// exception thrown while the view is built on this thread is swallowed by the empty catch,
+        /// so a failure leaves the view partly filled and nothing is reported.
+        /// </summary>
+        public void YieldDataShowValues(YieldDataCollection yieldDataCollection)
+        {
+            // The plant area counts as visible when plant data or either energy manager series is
+            // present. The later steps that read PlantData.Values only check this flag, so
+            // PlantData must be set whenever the flag is true.
+            var areaDataVisible = yieldDataCollection.PlantData != null
+                || yieldDataCollection.EnergyManagerData.Produced != null
+                || yieldDataCollection.EnergyManagerData.Consumed != null;
+
+            // The energy manager node is the first device node under the project root that is not
+            // an inverter. Its child nodes carry string tags that are set in
+            // ShowUpdateSolarProject.
+            var semNode = ProjectTreeView.TopNode.Nodes.Cast<TreeNode>().FirstOrDefault(i => i.Tag is DeviceEditViewModel && !(i.Tag as DeviceEditViewModel).IsInverter);
+            var semNodes = semNode != null ? semNode.Nodes.Cast<TreeNode>().ToList() : new List<TreeNode>();
+            // An energy manager series counts as selected only when DataPresent is true and its
+            // child node is checked. When there is no energy manager node, semNodes is empty and
+            // all four flags are false.
+            var SemProducedSelected = yieldDataCollection.EnergyManagerData.DataPresent && semNodes.Any(i => i.Tag as string == "Produced" && i.Checked);
+            var SemConsumedSelected = yieldDataCollection.EnergyManagerData.DataPresent && semNodes.Any(i => i.Tag as string == "Consumed" && i.Checked);
+            var SemRelaisSelected = yieldDataCollection.EnergyManagerData.DataPresent && semNodes.Any(i => i.Tag as string == "Relais" && i.Checked);
+            var SemDeratingSelected = yieldDataCollection.EnergyManagerData.DataPresent && semNodes.Any(i => i.Tag as string == "Derating" && i.Checked);
+
+            // These strings set the time axis format, the number of decimals and the unit for one
+            // notation. For example, Day gives "2024-03-05" and 1.2345 kWh, while Power gives
+            // whole watts.
+            string timeFormatString;
+            string valueFormatString;
+            string unitString;
+            switch(yieldDataCollection.Notation)
+            {
+                case YieldNotation.Power:
+                    // "yyy" prints the year with at least three digits, which matches "yyyy" for
+                    // four-digit years.
+                    timeFormatString = "yyy-MM-dd HH:mm";
+                    valueFormatString = "0";
+                    unitString = "W";
+                    break;
+                case YieldNotation.Day:
+                    timeFormatString = "yyyy-MM-dd";
+                    valueFormatString = "0.0000";
+                    unitString = "kWh";
+                    break;
+                case YieldNotation.Month:
+                    timeFormatString = "yyyy-MM";
+                    valueFormatString = "0.000";
+                    unitString = "kWh";
+                    break;
+                case YieldNotation.Year:
+                    timeFormatString = "yyyy";
+                    valueFormatString = "0.00";
+                    unitString = "kWh";
+                    break;
+                // Any other notation is formatted the same way as Year.
+                default:
+                    timeFormatString = "yyyy";
+                    valueFormatString = "0.00";
+                    unitString = "kWh";
+                    break;
+            }
+
+            try
+            {
+                if (GraphicalViewSelected())
+                {
+                    // The chart is filled on a thread-pool task. Exceptions raised inside the task
+                    // are not caught by the surrounding try. The task reads and changes chart and
+                    // slider controls from outside the UI thread.
+                    yieldWorkerTask = Task.Factory.StartNew(() =>
+                    {
+                        // Every block below adds its points to this one Line series and sets Title
+                        // again each time. Only the last title that is set remains.
+                        var series = new Line(ChartView_Yield.Chart)
+                        {
+                            PointerStyle = PointerStyles.None,
+                        };
+
+                        // In Power notation, when the start slider is at DateTime.MinValue
+                        // (meaning unbounded), the axis starts at the earliest inverter timestamp.
+                        // FirstOrDefault on an empty list returns null, and reading TimeStamp from
+                        // it throws.
+                        var startXLabel = yieldDataCollection.Notation == YieldNotation.Power && SlidersView_TimeStartEnd.StartTime.Value == DateTime.MinValue
+                            ? yieldDataCollection.InvertersData.SelectMany(i => i.Values).ToList().OrderBy(x => x.TimeStamp).FirstOrDefault().TimeStamp
+                            : SlidersView_TimeStartEnd.StartTime.Value;
+
+                        // This mirrors the start label. In Power notation an unbounded end
+                        // (DateTime.MaxValue) is replaced by the latest inverter timestamp.
+                        var endXLabel = yieldDataCollection.Notation == YieldNotation.Power && SlidersView_TimeStartEnd.EndTime.Value == DateTime.MaxValue
+                            ? yieldDataCollection.InvertersData.SelectMany(i => i.Values).ToList().OrderBy(x => x.TimeStamp).LastOrDefault().TimeStamp
+                            : SlidersView_TimeStartEnd.EndTime.Value;
+
+                        ChartView_Yield.Chart.Axes.Bottom.SetMinMax(startXLabel, endXLabel);
+                        ChartView_Yield.Chart.Axes.Bottom.Labels.DateTimeFormat = timeFormatString;
+
+                        if (areaDataVisible)
+                        {
+                            // AddArray takes a pair of arrays, X values (timestamps) first and Y
+                            // values second. Both arrays must have the same length, and here they
+                            // do because they come from the same sequence.
+                            var yieldValues = new Array[]
+                            {
+                                yieldDataCollection.PlantData.Values.Select(i => i.TimeStamp).ToArray(),
+                                yieldDataCollection.PlantData.Values.Select(i => i.Value).ToArray(),
+                            };
+
+                            // The unit is added to the title only in Power notation.
+                            series.Title = LanguageText.TREEVIEW_PROJECT_PLANTDATA + (yieldDataCollection.Notation == YieldNotation.Power ? " [" + unitString +"]" : "");
+                            series.AddArray(yieldValues);
+                        }
+
+                        // The inverter is looked up by matching its Address to the Name of the
+                        // selected tree node. If nothing matches, or no node is selected, the
+                        // result is null and the lines that follow throw.
+                        var inverter = yieldDataCollection.InvertersData.FirstOrDefault(i => i.Address == ((TreeNode)ProjectTreeView.SelectedNode).Name);
+
+                        var yieldValuesSingleInverter = new Array[]
+                        {
+                            inverter.Values.Select(i => i.TimeStamp).ToArray(),
+                            inverter.Values.Select(i => i.Value).ToArray(),
+                        };
+                        series.Title = inverter.Name + (yieldDataCollection.Notation == YieldNotation.Power ? " [" + unitString + "]" : "");
+                        series.AddArray(yieldValuesSingleInverter);
+
+                        if (SemConsumedSelected)
+                        {
+                            var yieldSemConsumedValues = new Array[]
+                            {
+                                yieldDataCollection.EnergyManagerData.Consumed.Select(i => i.TimeStamp).ToArray(),
+                                yieldDataCollection.EnergyManagerData.Consumed.Select(i => i.Value).ToArray(),
+                            };
+
+                            series.Title = LanguageText.TREEVIEW_ENERGYMANAGER_CONSUMED + (yieldDataCollection.Notation == YieldNotation.Power ? " [" + unitString + "]" : "");
+                            series.AddArray(yieldSemConsumedValues);
+                        }
+
+                        if (SemProducedSelected)
+                        {
+                            var yieldSemProducedValues = new Array[]
+                            {
+                                yieldDataCollection.EnergyManagerData.Produced.Select(i => i.TimeStamp).ToArray(),
+                                yieldDataCollection.EnergyManagerData.Produced.Select(i => i.Value).ToArray(),
+                            };
+
+                            series.Title = LanguageText.TREEVIEW_ENERGYMANAGER_PRODUCED + (yieldDataCollection.Notation == YieldNotation.Power ? " [" + unitString + "]" : "");
+                            series.AddArray(yieldSemProducedValues);
+                        }
+
+                        if (SemRelaisSelected)
+                        {
+                            var yieldSemRelaisValues = new Array[]
+                            {
+                                yieldDataCollection.EnergyManagerData.RelaisState.Select(i => i.TimeStamp).ToArray(),
+                                yieldDataCollection.EnergyManagerData.RelaisState.Select(i => i.Value).ToArray(),
+                            };
+
+                            series.Title = LanguageText.TREEVIEW_ENERGYMANAGER_RELAIS;
+                            series.AddArray(yieldSemRelaisValues);
+                        }
+
+                        if (SemDeratingSelected)
+                        {
+                            var yieldSemDeratingValues = new Array[]
+                            {
+                                yieldDataCollection.EnergyManagerData.DeratingValue.Select(i => i.TimeStamp).ToArray(),
+                                yieldDataCollection.EnergyManagerData.DeratingValue.Select(i => i.Value).ToArray(),
+                            };
+
+                            series.Title = LanguageText.TREEVIEW_ENERGYMANAGER_DERATING;
+                            series.AddArray(yieldSemDeratingValues);
+                        }
+                    });
+                }
+                if (TabularViewSelected())
+                {
+                    // Select(n => n) is still a lazy query over InvertersData. Count(),
+                    // ElementAtOrDefault and foreach all enumerate it again each time they are
+                    // used.
+                    var data = yieldDataCollection.InvertersData.Select(n => n);
+                    var dataColumnsCounter = 0;
+
+                    // Setting ColumnCount to 0 removes every column, so the table is rebuilt from
+                    // scratch. The columns are added in a fixed order: time, one per inverter,
+                    // sum, consumed, produced, relais, derating. The totals row further down
+                    // depends on this order, because it addresses the last four columns by their
+                    // offset from the end.
+                    DataGridView_Yield.ColumnCount = 0;
+                    DataGridView_Yield.ReadOnly = true;
+                    DataGridView_Yield.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+                    
+                    // The timestamp column is added only when there is something to show against
+                    // it.
+                    if (areaDataVisible || data.Any())
+                    {
+                        DataGridView_Yield.ColumnCount++;
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].Name = LanguageText.YIELD_TABLE_HEADER_TIMESTAMP;
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
+                        dataColumnsCounter++;
+                    }
+                    for (var inverterCounter = 0; inverterCounter < data.Count(); inverterCounter++)
+                    {
+                        DataGridView_Yield.ColumnCount++;
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].Name = data.ElementAtOrDefault(inverterCounter).Name + " [" + unitString + "]";
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
+                        dataColumnsCounter++;
+                    }
+                    if (areaDataVisible)
+                    {
+                        DataGridView_Yield.ColumnCount++;
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].Name = LanguageText.YIELD_TABLE_HEADER_SUMVALUES + " [" + unitString + "]";
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    }
+                    if (SemConsumedSelected)
+                    {
+                        DataGridView_Yield.ColumnCount++;
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].Name = LanguageText.TREEVIEW_ENERGYMANAGER_CONSUMED + " [" + unitString + "]";
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    }
+                    if (SemProducedSelected)
+                    {
+                        DataGridView_Yield.ColumnCount++;
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].Name = LanguageText.TREEVIEW_ENERGYMANAGER_PRODUCED + " [" + unitString + "]";
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    }
+                    if (SemRelaisSelected)
+                    {
+                        DataGridView_Yield.ColumnCount++;
+                        // The relais and derating columns are labeled as percent no matter which
+                        // notation is in use.
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].Name = LanguageText.TREEVIEW_ENERGYMANAGER_RELAIS + " [%]";
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    }
+                    if (SemDeratingSelected)
+                    {
+                        DataGridView_Yield.ColumnCount++;
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].Name = LanguageText.TREEVIEW_ENERGYMANAGER_DERATING + " [%]";
+                        DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
+                    }
+
+                    DataGridView_Yield.Rows.Clear();
+
+                    // A non-short-circuit | is used here. Because data was checked for null first,
+                    // the result is the same as ||.
+                    if ((data != null && data.Count() > 0) | areaDataVisible)
+                    {
+                        // The time axis is the sorted union of the timestamps of every inverter
+                        // and every selected series, so each distinct timestamp appears once. For
+                        // example, {10:00,10:05} ∪ {10:05,10:10} gives three rows.
+                        var timeLines = data.Select(n => new { n, t = n.Values.Select(x => x.TimeStamp) }).Select(d => d.t);
+                        var timeLine = Enumerable.Empty<DateTime>();
+
+                        foreach (var t in timeLines)
+                        {
+                            timeLine = timeLine.Union(t);
+                        }
+                        if (areaDataVisible)
+                        {
+                            timeLine = timeLine.Union(yieldDataCollection.PlantData.Values.Select(n => n.TimeStamp));
+                        }
+                        if (SemConsumedSelected)
+                        {
+                            timeLine = timeLine.Union(yieldDataCollection.EnergyManagerData.Consumed.Select(n => n.TimeStamp));
+                        }
+                        if (SemProducedSelected)
+                        {
+                            timeLine = timeLine.Union(yieldDataCollection.EnergyManagerData.Produced.Select(n => n.TimeStamp));
+                        }
+                        if (SemRelaisSelected)
+                        {
+                            timeLine = timeLine.Union(yieldDataCollection.EnergyManagerData.RelaisState.Select(n => n.TimeStamp));
+                        }
+                        if (SemDeratingSelected)
+                        {
+                            timeLine = timeLine.Union(yieldDataCollection.EnergyManagerData.DeratingValue.Select(n => n.TimeStamp));
+                        }
+
+                        // The ordering stays lazy and is evaluated when the task below enumerates
+                        // it.
+                        timeLine = timeLine.OrderBy(x => x);
+
+
+                        // Rows are built on a thread-pool task while the grid columns were set up
+                        // on the calling thread. The grid is then written to from this task.
+                        yieldWorkerTask = Task.Factory.StartNew(() =>
+                        {
+                            foreach (var date in timeLine)
+                            {
+                                var row = new DataGridViewRow();
+
+                                // The Select gives one boolean for each value, so Any() is true
+                                // for any inverter that has at least one value, whatever the date
+                                // is. As written, dates is the first inverter that has any values.
+                                var dates = data.FirstOrDefault(e => e.Values.Select(x => x.TimeStamp.Date == date.Date).Any());
+
+                                var counter = 0;
+
+                                // CreateCells sizes the row to the grid's current columns. Calling
+                                // it again inside the loops rebuilds the cells, so anything
+                                // written to the row before it is dropped.
+                                if (areaDataVisible || dates != null)
+                                {
+                                    row.CreateCells(DataGridView_Yield);
+                                    row.Cells[counter++].Value = date.ToString(timeFormatString);
+                                }
+                                // sumOfData starts as null, and a null nullable double plus a
+                                // number stays null. So sumOfData stays null here, and the sum
+                                // column falls back to the PlantData value for that timestamp.
+                                double? sumOfData = null;
+
+                                foreach (var inverter in data)
+                                {
+                                    var value = inverter.Values.FirstOrDefault(val => val.TimeStamp == date);
+
+                                    // Values that are zero or negative are treated like missing
+                                    // ones. When an inverter has values, such entries are written
+                                    // as a formatted 0.
+                                    if (value != null && value.Value > 0)
+                                    {
+                                        sumOfData += value.Value;
+                                        row.CreateCells(DataGridView_Yield);
+                                        row.Cells[counter++].Value = value.Value.ToString(valueFormatString);
+                                    }
+                                    else
+                                    {
+                                        if (dates != null)
+                                        {
+                                            row.CreateCells(DataGridView_Yield);
+                                            row.Cells[counter++].Value = 0.ToString(valueFormatString);
+                                            sumOfData += 0;
+                                        }
+                                    }
+                                }
+                                if (areaDataVisible)
+                                {
+                                    // When there is no plant value for this timestamp, the sum
+                                    // cell is left empty. The energy manager columns below show 0
+                                    // in that case instead.
+                                    var valueOrNull = yieldDataCollection.PlantData.Values.FirstOrDefault(val => val.TimeStamp == date);
+                                    row.CreateCells(DataGridView_Yield);
+                                    row.Cells[counter++].Value = sumOfData != null
+                                        ? sumOfData.Value.ToString(valueFormatString)
+                                        : valueOrNull != null
+                                            ? valueOrNull.Value.ToString(valueFormatString)
+                                            : null;
+                                }
+                                if (SemConsumedSelected)
+                                {
+                                    var valueOrNull = yieldDataCollection.EnergyManagerData.Consumed.FirstOrDefault(val => val.TimeStamp == date);
+                                    row.CreateCells(DataGridView_Yield);
+                                    row.Cells[counter++].Value = valueOrNull != null
+                                        ? valueOrNull.Value.ToString(valueFormatString)
+                                        : (0.0).ToString(valueFormatString);
+                                }
+                                if (SemProducedSelected)
+                                {
+                                    var valueOrNull = yieldDataCollection.EnergyManagerData.Produced.FirstOrDefault(val => val.TimeStamp == date);
+                                    row.CreateCells(DataGridView_Yield);
+                                    row.Cells[counter++].Value = valueOrNull != null
+                                        ? valueOrNull.Value.ToString(valueFormatString)
+                                        : (0.0).ToString(valueFormatString);
+                                }
+                                if (SemRelaisSelected)
+                                {
+                                    var valueOrNull = yieldDataCollection.EnergyManagerData.RelaisState.FirstOrDefault(val => val.TimeStamp == date);
+                                    row.CreateCells(DataGridView_Yield);
+                                    row.Cells[counter++].Value = valueOrNull != null
+                                        ? valueOrNull.Value.ToString(valueFormatString)
+                                        : (0.0).ToString(valueFormatString);
+                                }
+                                if (SemDeratingSelected)
+                                {
+                                    var valueOrNull = yieldDataCollection.EnergyManagerData.DeratingValue.FirstOrDefault(val => val.TimeStamp == date);
+                                    row.CreateCells(DataGridView_Yield);
+                                    row.Cells[counter++].Value = valueOrNull != null
+                                        ? valueOrNull.Value.ToString(valueFormatString)
+                                        : (0.0).ToString(valueFormatString);
+                                }
+                                DataGridView_Yield.Rows.Add(row);
+                            }
+
+                            // This extra last row is the totals row. Its white foreground styling
+                            // applies to the whole row, including when it is selected.
+                            DataGridView_Yield.Rows.Add();
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].DefaultCellStyle.ForeColor = Color.White;
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].DefaultCellStyle.SelectionForeColor = Color.White;
+
+                            // The totals layout depends on whether plant data is present or more
+                            // than one inverter is shown.
+                            if (areaDataVisible || data.Count() > 1)
+                            {
+                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[0].Value = LanguageText.YIELD_TABLE_HEADER_TOTAL;
+
+                                if (areaDataVisible)
+                                {
+                                    // Every column except the timestamp column gets the plant
+                                    // TotalSum, and this includes the per-inverter columns.
+                                    for (int i = 1; i < DataGridView_Yield.ColumnCount; i++)
+                                    {
+                                        DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i].Value = yieldDataCollection.PlantData.TotalSum.ToString(valueFormatString);
+                                    }
+                                }
+                                else
+                                {
+                                    // Each column total is found by parsing the cell values in all
+                                    // rows above the totals row and adding them up. Empty cells
+                                    // convert to 0. The variable total adds up TotalSum across the
+                                    // inverters and is written to the columns after them only when
+                                    // neither consumed nor produced is selected.
+                                    var total = 0.0;
+                                    int i = 1;
+                                    while (i < DataGridView_Yield.ColumnCount)
+                                    {
+                                        var value = 0.0;
+                                        foreach (var d in data)
+                                        {
+                                            total += d.TotalSum;
+                                            for (int j = 0; j < DataGridView_Yield.RowCount - 1; j++)
+                                            {
+                                                value += Convert.ToDouble(DataGridView_Yield.Rows[j].Cells[i].Value);
+                                            }
+                                            // Column index i moves forward by one for each
+                                            // inverter. The loop stops at the last column so that
+                                            // the write below stays within range.
+                                            i++;
+                                            if (i == DataGridView_Yield.ColumnCount)
+                                            {
+                                                break;
+                                            }
+                                        }
+                                        DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i - 1].Value = value;
+                                    }
+                                    if (!SemConsumedSelected && !SemProducedSelected)
+                                    {
+                                        for (int j = i; j < DataGridView_Yield.ColumnCount; j++)
+                                        {
+                                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[j].Value = total.ToString(valueFormatString);
+                                        }
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // With at most one inverter and no plant data, cell 1 holds that
+                                // inverter's TotalSum. First() throws when there is no inverter.
+                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[0].Value = LanguageText.YIELD_TABLE_HEADER_TOTAL;
+                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[1].Value = data.First().TotalSum.ToString(valueFormatString);
+
+                            }
+                            // The energy manager totals are placed by their offset from the last
+                            // column. The offsets -4, -3, -2 and -1 only line up with the right
+                            // columns when all four energy manager columns are present.
+                            if (SemConsumedSelected)
+                            {
+                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 4].Value = yieldDataCollection.EnergyManagerData.TotalSumConsumed.ToString(valueFormatString);
+                            }
+                            if (SemProducedSelected)
+                            {
+                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 3].Value = yieldDataCollection.EnergyManagerData.TotalSumProduced.ToString(valueFormatString);
+                            }
+                            if (SemRelaisSelected)
+                            {
+                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 2].Value = yieldDataCollection.EnergyManagerData.TotalPercentOfTimeDigitalOutputEnabled.ToString(valueFormatString);
+                            }
+                            if (SemDeratingSelected)
+                            {
+                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 1].Value = yieldDataCollection.EnergyManagerData.MaxDeratingValue.ToString(valueFormatString);
+                            }
+                            DataGridView_Yield.AutoResizeColumns();
+                            DataGridView_Yield.Refresh();
+                        });
+
+                    }
+                }
+
+            }
+            catch { }
+        }
+        /// <summary>
+        /// A marquee progress bar shows that yield data is loading, since the duration is not
+        /// known.
+        /// </summary>
+        public void YieldDataStarted()
+        {
+            ToolStripProgressBar_Busy.Visible = true;
+            ToolStripProgressBar_Busy.Style = ProgressBarStyle.Marquee;
+        }
+        public void YieldDataFinished()
+        {
+            ToolStripProgressBar_Busy.Visible = false;
+        }
+        public event Action<int> YieldDataReloadCache;
+        /// <summary>
+        /// These Invoke helpers throw when no handler is attached, so the view cannot be used until
+        /// every event has a subscriber.
+        /// </summary>
+        private void InvokeYieldDataReloadCache(int solarProjectId)
+        {
+            if (YieldDataReloadCache == null) throw new NotImplementedException();
+            YieldDataReloadCache(solarProjectId);
+        }
+        public event Action<YieldNotation> YieldDataStartDateLimitsUpdate;
+        private void InvokeYieldDataStartDateLimitsUpdate(YieldNotation notation)
+        {
+            if (YieldDataStartDateLimitsUpdate == null) throw new NotImplementedException();
+            YieldDataStartDateLimitsUpdate(notation);
+        }
+        public event Action<YieldNotation, IEnumerable<byte>, DateTime, DateTime, bool> YieldDataStartShow;
+        private void InvokeYieldDataStartShow(YieldNotation notation, IEnumerable<byte> selectedInverters, DateTime start, DateTime end, bool plantSelected)
+        {
+            if (YieldDataStartShow == null) throw new NotImplementedException();
+            YieldDataStartShow(notation, selectedInverters, start, end, plantSelected);
+        }
+        #endregion
+
+        #region ISolarProject
+        /// <summary>
+        /// The language manager is created from the saved user culture so that the dialog buttons
+        /// show in the user's language.
+        /// </summary>
+        private void ToolStripMenuItem_Project_Manager_Click(object sender, EventArgs e)
+        {
+            var language = new LanguageManager(null, Settings.Default.UserCulture);
+
+            var manager = new SolarProjectManager(language.GetString("Project_Manager_Button_Delete"), language.GetString("Project_Manager_Button_Export"), language.GetString("Project_Manager_Button_Select"));
+            manager.Export += (i) => InvokeExportDatabase(i.ToList());
+            // Each selected project is deleted on its own, one event per id.
+            manager.Delete += (i) => i.ToList().ForEach(Invoke_SolarProject_Delete);
+            manager.Selected += ProjectSelect;
+            var projects = Invoke_SolarProject_GetAll();
+
+            manager.ShowDialog(projects);
+            // The manager is disposed right after its modal dialog closes.
+            manager.Dispose();
+        }
+        private void ToolStripMenuItem_Project_New_Click(object sender, EventArgs e)
+        {
+            var project = new SolarProjectEditViewModel
+            {
+                Name = LanguageText.MY_SOLAR_SYSTEM,
+            };
+
+            // The save handler is attached only while the dialog is open. Detaching it afterwards
+            // stops the shared editor from saving again when it is opened from somewhere else.
+            this.solarProjectEditor.OnOkClick += Invoke_SolarProject_Save;
+            this.solarProjectEditor.ShowDialog(project);
+            this.solarProjectEditor.OnOkClick -= Invoke_SolarProject_Save;
+        }
+        private void ToolStripMenuItem_Project_Edit_Click(object sender, EventArgs e)
+        {
+            var project = Invoke_SolarProject_Get(selectedProjectId);
+
+            this.solarProjectEditor.OnOkClick += Invoke_SolarProject_Save;
+            this.solarProjectEditor.ShowDialog(project);
+            this.solarProjectEditor.OnOkClick -= Invoke_SolarProject_Save;
+        }
+        private void ToolStripMenuItem_Project_Delete_Click(object sender, EventArgs e)
+        {
+            JalvalioDialogResult result =
+                JalvalioMessageBox.ShowDialog(
+                LanguageText.PROJECT_DELETE_QUESTION_MESSAGE,
+                LanguageText.PROJECT_DELETE_QUESTION_TITLE,
+                MessageBoxButtons.YesNo,
+                MessageBoxIcon.Question,
+                LanguageText.BUTTON_YES,
+                LanguageText.BUTTON_NO);
+            if (result == JalvalioDialogResult.Yes)
+            {
+                Invoke_SolarProject_Delete(selectedProjectId);
+            }
+        }
+        public void ToolStripMenuItem_Project_Select_Click(object sender, EventArgs e)
+        {
+            var projects = Invoke_SolarProject_GetAll();
+
+            this.solarProjectSelector.OnOkClick += ProjectSelect;
+            this.solarProjectSelector.ShowDialog(projects, selectedProjectId);
+            this.solarProjectSelector.OnOkClick -= ProjectSelect;
+        }
+        private void ToolStripMenuItem_Project_ScanForInverters_Click(object sender, EventArgs e)
+        {
+            InvokeInvertersFind(selectedProjectId);
+        }
+        private void Button_Information_Refresh_Click(object sender, EventArgs e)
+        {
+            InvokeInvertersFind(selectedProjectId);
+        }
+        public void SolarProject_Update(SolarProjectEditViewModel project, bool startScan)
+        {
+            // When there is no project, the selected id falls back to 0.
+            selectedProjectId = project != null ? project.Id : 0;
+
+            ShowUpdateSolarProject();
+
+            if (startScan && project != null)
+            {
+                InvokeInvertersFind(project.Id);
+            }
+        }
+
+        /// <summary>
+        /// Only devices whose addresses are currently selected in the tree are shown. The
+        /// measurement panel is cleared so that values from an earlier selection do not remain
+        /// visible.
+        /// </summary>
+        public void ShowUpdateDeviceData()
+        {
+            var devices = Invoke_Devices_GetInfo(selectedProjectId);
+            var selectedDevices = devices.Where(i => GetSelectedDeviceAddresses().Contains(i.Address));
+            DevicesUpdateView(selectedDevices);
+            FlowLayoutPanel_MeasurementValues.Controls.Clear();
+        }
+        /// <summary>
+        /// The view keeps the current project when it still exists. Otherwise it switches to the
+        /// first project. When there are no projects at all, it disables communication and makes
+        /// the user create one.
+        /// </summary>
+        public void ShowUpdateSolarProject()
+        {
+            var projects = Invoke_SolarProject_GetAll();
+            SolarProjectEditViewModel projectNew = null;
+
+            if (projects == null) { return; }
+            if (projects.Any(i => i.Id == selectedProjectId))
+            {
+                projectNew = projects.Single(i => i.Id == selectedProjectId);
+            }
+            else if (projects.Any())
+            {
+                projectNew = projects.First();
+                selectedProjectId = projectNew.Id;
+            }
+            else
+            {
+                this.DisableCommunicationControls();
+
+                // Without the visibility check, the editor would be opened again while it is
+                // already on screen, because saving can lead back into this method.
+                if (!this.solarProjectEditor.Visible)
+                {
+                    this.solarProjectEditor.OnOkClick += Invoke_SolarProject_Save;
+                    // The editor cannot be cancelled here, so the user has to create a project
+                    // before going on.
+                    this.solarProjectEditor.CanBeCanceled = false;
+                    this.solarProjectEditor.ShowDialog(new SolarProjectEditViewModel { Name = LanguageText.MY_SOLAR_SYSTEM });
+                    this.solarProjectEditor.OnOkClick -= Invoke_SolarProject_Save;
+                }
+
+                return;
+            }
+
+            ProjectTreeView.TopNode.Text = projectNew.ToString();
+            // The device nodes are rebuilt for every refresh. Virtual devices are left out.
+            ProjectTreeView.TopNode.Nodes.Clear();
+            ProjectTreeView.TopNode.Checked = true;
+
+            var devices = Invoke_Devices_GetInfo(projectNew.Id);
+            devices.Where(i => !i.IsVirtual).ToList().ForEach(i =>
+            {
+                var node = new TreeNode(i.ToString()) { Tag = i, Checked = true };
+                // Series child nodes are added for the energy manager only on the yield tab.
+                // Produced and consumed start checked, while relais and derating start unchecked.
+                // YieldDataShowValues looks these nodes up by their string tags.
+                if (!i.IsInverter && lastSelectedTab == TabPage_Yield.Name)
+                {
+                    node.Nodes.Add(new TreeNode(LanguageText.TREEVIEW_ENERGYMANAGER_PRODUCED) { Tag = "Produced", Checked = true });
+                    node.Nodes.Add(new TreeNode(LanguageText.TREEVIEW_ENERGYMANAGER_CONSUMED) { Tag = "Consumed", Checked = true });
+                    node.Nodes.Add(new TreeNode(LanguageText.TREEVIEW_ENERGYMANAGER_RELAIS) { Tag = "Relais", Checked = false });
+                    node.Nodes.Add(new TreeNode(LanguageText.TREEVIEW_ENERGYMANAGER_DERATING) { Tag = "Derating", Checked = false });
+                }
+                ProjectTreeView.TopNode.Nodes.Add(node);
+            });
+
+            ProjectTreeView.ExpandAll();
+            ProjectTreeView.ShowPlusMinus = true;
+        }
+        public event Action<int> SolarProject_Delete;
+        private void Invoke_SolarProject_Delete(int id)
+        {
+            if (SolarProject_Delete == null) throw new NotImplementedException();
+            SolarProject_Delete(id);
+        }
+        public event Func<IEnumerable<SolarProjectEditViewModel>> SolarProject_GetAll;
+        private IEnumerable<SolarProjectEditViewModel> Invoke_SolarProject_GetAll()
+        {
+            if (SolarProject_GetAll == null) throw new NotImplementedException();
+            return SolarProject_GetAll();
+        }
+        public event Func<int, SolarProjectEditViewModel> SolarProject_Get;
+        private SolarProjectEditViewModel Invoke_SolarProject_Get(int id)
+        {
+            if (SolarProject_Get == null) throw new NotImplementedException();
+            return SolarProject_Get(id);
+        }
+        public event Action<SolarProjectEditViewModel> SolarProject_Save;
+        private void Invoke_SolarProject_Save(SolarProjectEditViewModel project)
+        {
+            if (SolarProject_Save == null) throw new NotImplementedException();
+            SolarProject_Save(project);
+        }
+        #endregion
+
+        #region ICommunicationPort
+        private void Menu_ComportSelect(object sender, EventArgs e)
+        {
+            // Clicks from items that have no port model in their Tag are ignored. The cast below
+            // expects a ToolStripMenuItem even though the check was made against
+            // ToolStripDropDownItem.
+            if (sender == null) return;
+            if (!(sender is ToolStripDropDownItem)) return;
+            if ((sender as ToolStripDropDownItem).Tag == null) return;
+
+            var port = (sender as ToolStripMenuItem).Tag as CommunicationPortModel;
+
+            InvokeCommunicationPortSelect(port.ConnectionString);
+        }
+        private void ToolStripMenuItem_Edit_Settings_COMPort_DropDownOpening(object sender, EventArgs e)
+        {
+            CommunicationPortsUpdate();
+        }
+        /// <summary>
+        /// Communication controls are enabled only when a port is available. The list and the check
+        /// mark are refreshed each time the menu opens.
+        /// </summary>
+        private void CommunicationPortsUpdate()
+        {
+            if (!InvokeCommunicationPortAvailbale())
+            {
+                this.DisableCommunicationControls();
+            }
+            else
+            {
+                this.EnableCommunicationControls();
+            }
+            UpdateCommuncationPortListView(InvokeCommunicationPortsGet(), InvokeCommunicationPortSelected());
+            UpdateCommuncationPortSelectionView(InvokeCommunicationPortSelected());
+        }
+        /// <summary>
+        /// The menu item whose port matches the given connection string gets the check mark. The
+        /// port argument must not be null, because its ConnectionString and ToString are read.
+        /// </summary>
+        public void UpdateCommuncationPortSelectionView(CommunicationPortModel port)
+        {
+            foreach (ToolStripDropDownItem item in ToolStripMenuItem_Edit_Settings_COMPort.DropDownItems)
+            {
+                if (item is ToolStripMenuItem)
+                {
+                    var item2 = item as ToolStripMenuItem;
+                    if (item2.Tag is CommunicationPortModel)
+                    {
+                        var port2 = item2.Tag as CommunicationPortModel;
+                        item2.Checked = port2.ConnectionString == port.ConnectionString;
+                    }
+                }
+            }
+            ToolStripStatusLabel_ComPort.Text = port.ToString();
+        }
+        #endregion
+    }
+}
