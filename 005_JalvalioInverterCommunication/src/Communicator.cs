@@ -55,12 +55,13 @@ namespace Jalvalio.InverterCommunication
         public IGateway Gateway { get; internal set; }
 
         /// <summary>
-        /// Only port names containing "COM" (case-sensitive) are accepted; anything else throws.
+        /// Only port names containing "COM" (case-sensitive) or device paths under /dev/ are accepted;
+        /// anything else throws.
         /// maxAttempts defaults to 2 and is forced to 1 when a scheduler is passed.
         /// </summary>
         public Communicator(string Port, TaskScheduler bootloaderTaskScheduler = null, byte maxAttempts = 2)
         {
-            bool isRS485 = Port.Contains("COM");
+            bool isRS485 = Port.Contains("COM") || Port.StartsWith("/dev/");
 
             if (isRS485)
             {
@@ -110,7 +111,7 @@ namespace Jalvalio.InverterCommunication
                 services.MaxAttempts = maxAttempts;
 
                 // Set the authorisation level to 'manager level'
-                services.AuthorizationLevel = RS485AuthorizationLevel.ManagerLevel;
+                services.AuthorizationLevel = RS485AuthorizationLevel.User;
             }
             else
             {

@@ -37,6 +37,11 @@ namespace Jalvalio.RS485.CommunicationFoundation
         Error                           = 16,
         RetriggerTimeout                = 17,
         InternalError                   = 18,
+        /// <summary>
+        /// Aliases of Ok used by the inverter communication; ToString on 0 may return any of them.
+        /// </summary>
+        OK                              = 0,
+        ZERO                            = 0,
     }
 
     public enum RS485ServiceCode
@@ -66,6 +71,10 @@ namespace Jalvalio.RS485.CommunicationFoundation
 		UploadExtendedById				= 0x72,
 		UploadByAddress                 = 0x66,
 		BootloaderConnect               = 0x70,
+		/// <summary>
+		/// Not a request: the code a device lists in its send-handler table for its error-memory blocks.
+		/// </summary>
+		EnS0845cmd_ERRORMEMORY          = 0x80,
 
 		/// <summary>
 		/// Kept for decoding replies; no call in IRS485Services builds these requests.

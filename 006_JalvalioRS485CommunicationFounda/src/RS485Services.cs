@@ -694,7 +694,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
             this.CheckPrerequisites();
 
             // Reset passes no callback, so no completion event is raised for it.
-            this.response = this.requestManager.HandleRequest(new ResetRequest(onResponseFinishedCallback: null,
+            this.response = this.requestManager.HandleRequest(new ResetRequest(responseHandler: null,
                                                                                    slaveAddress: this.SlaveAddress,
                                                                                    responseTag: this.ResponseTag,
                                                                                    managedServices: this.managedServices));
@@ -706,7 +706,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
 
             // The handler list is read when the request is created. Handlers added after this call
             // miss its result, and handlers removed after it still receive it.
-            this.response = this.requestManager.HandleRequest(new ReadIdentificationRequest(onResponseFinishedCallback: this.readIdentificationFinished,
+            this.response = this.requestManager.HandleRequest(new ReadIdentificationRequest(responseHandler: this.readIdentificationFinished,
                                                                                             slaveAddress: this.SlaveAddress,
                                                                                             responseTag: this.ResponseTag,
                                                                                             managedServices: this.managedServices));
@@ -716,7 +716,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new ReadDiagnosticServicesRequest(onResponseFinishedCallback: this.readDiagnosticServicesFinished,
+            this.response = this.requestManager.HandleRequest(new ReadDiagnosticServicesRequest(responseHandler: this.readDiagnosticServicesFinished,
                                                                                                 slaveAddress: this.SlaveAddress,
                                                                                                 responseTag: this.ResponseTag,
                                                                                                 managedServices: this.managedServices));
@@ -726,7 +726,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new ReadErrorBufferRequest(onResponseFinishedCallback: this.readErrorBufferFinished,
+            this.response = this.requestManager.HandleRequest(new ReadErrorBufferRequest(responseHandler: this.readErrorBufferFinished,
                                                                                             slaveAddress: this.SlaveAddress,
                                                                                             responseTag: this.ResponseTag,
                                                                                             managedServices: this.managedServices));
@@ -739,7 +739,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new ReadErrorBufferEnvDataRequest(onResponseFinishedCallback: this.readErrorBufferEnvDataFinished,
+            this.response = this.requestManager.HandleRequest(new ReadErrorBufferEnvDataRequest(responseHandler: this.readErrorBufferEnvDataFinished,
                                                                                                     slaveAddress: this.SlaveAddress,
                                                                                                     responseTag: this.ResponseTag, 
                                                                                                     errorCode: errorCode,
@@ -750,7 +750,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new ClearErrorBufferRequest(onResponseFinishedCallback: this.clearErrorBufferFinished,
+            this.response = this.requestManager.HandleRequest(new ClearErrorBufferRequest(responseHandler: this.clearErrorBufferFinished,
                                                                                             slaveAddress: this.SlaveAddress,
                                                                                             responseTag: this.ResponseTag,
                                                                                             managedServices: this.managedServices));
@@ -760,7 +760,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new ReadDataByIdRequest(onResponseFinishedCallback: this.readDataByIdFinished,
+            this.response = this.requestManager.HandleRequest(new ReadDataByIdRequest(responseHandler: this.readDataByIdFinished,
                                                                                         slaveAddress: this.SlaveAddress,
                                                                                         responseTag: this.ResponseTag,
                                                                                         id: id,
@@ -771,7 +771,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new WriteDataByIdRequest(onResponseFinishedCallback: this.writeDataByIdFinished,
+            this.response = this.requestManager.HandleRequest(new WriteDataByIdRequest(responseHandler: this.writeDataByIdFinished,
                                                                                         slaveAddress: this.SlaveAddress,
                                                                                         responseTag: this.ResponseTag,
                                                                                         id: id,
@@ -783,7 +783,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new GetDataByIdRequest(onResponseFinishedCallback: this.getDataByIdFinished,
+            this.response = this.requestManager.HandleRequest(new GetDataByIdRequest(responseHandler: this.getDataByIdFinished,
                                                                                         slaveAddress: this.SlaveAddress,
                                                                                         responseTag: this.ResponseTag,
                                                                                         id: id,
@@ -798,7 +798,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new DownloadDataByIdRequest(onResponseFinishedCallback: this.downloadDataByIdFinished,
+            this.response = this.requestManager.HandleRequest(new DownloadDataByIdRequest(responseHandler: this.downloadDataByIdFinished,
                                                                                             slaveAddress: this.SlaveAddress,
                                                                                             responseTag: this.ResponseTag,
                                                                                             id: id,
@@ -811,10 +811,10 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new DownloadDataByAddressRequest(onResponseFinishedCallback: this.downloadDataByAddressFinished,
+            this.response = this.requestManager.HandleRequest(new DownloadDataByAddressRequest(responseHandler: this.downloadDataByAddressFinished,
                                                                                                     slaveAddress: this.SlaveAddress,
                                                                                                     responseTag: this.ResponseTag,
-                                                                                                    address: address,
+                                                                                                    memoryAddress: address,
                                                                                                     data: data,
                                                                                                     dataLength: dataLength,
                                                                                                     managedServices: this.managedServices));
@@ -824,7 +824,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new UploadDataByIdRequest(onResponseFinishedCallback: this.uploadDataByIdFinished,
+            this.response = this.requestManager.HandleRequest(new UploadDataByIdRequest(responseHandler: this.uploadDataByIdFinished,
                                                                                         slaveAddress: this.SlaveAddress,
                                                                                         responseTag: this.ResponseTag,
                                                                                         id: id,
@@ -835,7 +835,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new UploadDataByIdInternRequest(onResponseFinishedCallback: this.uploadDataByIdInternFinished,
+            this.response = this.requestManager.HandleRequest(new UploadDataByIdInternRequest(responseHandler: this.uploadDataByIdInternFinished,
                                                                                                 slaveAddress: this.SlaveAddress,
                                                                                                 responseTag: this.ResponseTag,
                                                                                                 id: id,
@@ -849,10 +849,10 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new UploadDataByAddressRequest(onResponseFinishedCallback: this.uploadDataByAddressFinished,
+            this.response = this.requestManager.HandleRequest(new UploadDataByAddressRequest(responseHandler: this.uploadDataByAddressFinished,
                                                                                                 slaveAddress: this.SlaveAddress,
                                                                                                 responseTag: this.ResponseTag,
-                                                                                                address: address,
+                                                                                                memoryAddress: address,
                                                                                                 dataLength: dataLength,
                                                                                                 managedServices: this.managedServices));
         }
@@ -864,7 +864,7 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             this.CheckPrerequisites();
 
-            this.response = this.requestManager.HandleRequest(new BootloaderConnectRequest(onResponseFinishedCallback: this.bootloaderConnectFinished,
+            this.response = this.requestManager.HandleRequest(new BootloaderConnectRequest(responseHandler: this.bootloaderConnectFinished,
                                                                                           slaveAddress: this.SlaveAddress,
                                                                                           responseTag: this.ResponseTag,
                                                                                           headerRecord: headerRecord,

@@ -14,7 +14,13 @@ namespace Jalvalio.InverterCommunication.Bootloading
         Timeout,
         FileError,
         Finished,
-        Aborted
+        Aborted,
+        // Names the business logic switches on; same values as the members above.
+        Init = Conecting,
+        DownloadProcess = Download,
+        ErrorCrc = FileError,
+        ErrorGeneral = Timeout,
+        InError = PlatformIncompatible
     }
 
     public interface IBootloading

@@ -9,6 +9,7 @@ using Jalvalio.RS485.CommunicationFoundation.Advanced;
 
 namespace Jalvalio.InverterCommunication.Bootloading
 {
+    using DateTime = System.DateTime;
     public class BootloadingResponseModel
     {
         public BootloadingResponseState State { get; set; }
@@ -127,11 +128,11 @@ namespace Jalvalio.InverterCommunication.Bootloading
                 {
                     switch (state)
                     {
-                        case RS485BootloaderState.Conecting:
+                        case RS485BootloaderState.Connecting:
                             responseState = BootloadingResponseState.Conecting;
                             progress = 0;
                             break;
-                        case RS485BootloaderState.Download:
+                        case RS485BootloaderState.Bootloading:
                             if (responseCode == RS485ResponseCode.OK)
                             {
                                 // Each acknowledged block restarts the 30-second timeout window,
@@ -140,17 +141,17 @@ namespace Jalvalio.InverterCommunication.Bootloading
                             }
                             responseState = BootloadingResponseState.Download;
                             break;
-                        case RS485BootloaderState.Error:
+                        case RS485BootloaderState.Corrupt:
                             responseState = BootloadingResponseState.FileError;
                             isFinished = true;
                             break;
-                        case RS485BootloaderState.Finish:
+                        case RS485BootloaderState.Finished:
                             responseState = BootloadingResponseState.Finished;
                             downloadSuccessfull = true;
                             isFinished = true;
                             break;
                     }
-                    if (responseCode == RS485ResponseCode.NotSupported && state != RS485BootloaderState.Finish)
+                    if (responseCode == RS485ResponseCode.ServiceNotSupported && state != RS485BootloaderState.Finished)
                     {
                         // The threshold is compared in seconds, but the overall timeout ends the
                         // transfer well before it is reached.

@@ -2,6 +2,7 @@ using System;
 
 namespace Jalvalio.InverterCommunication.BootupTimestamp
 {
+    using DateTime = System.DateTime;
     public interface IBootupTimestamp
     {
         /// <summary>

@@ -5,6 +5,7 @@ using Jalvalio.RS485.ValueConverter;
 
 namespace Jalvalio.InverterCommunication.BootupTimestamp
 {
+    using DateTime = System.DateTime;
     /// <summary>
     /// Derives the start-up time from the uptime the device reports in milliseconds.
     /// </summary>

@@ -61,7 +61,7 @@ namespace Jalvalio.InverterCommunication.DateTime
                 return true;
             }
             // compatibility to legacy, older firmware returns NACK in case of datetime is not set, check for this, and use current system time then.
-            if (services.Response.ResponseCode == RS485ResponseCode.NACK)
+            if (services.Response.ResponseCode == RS485ResponseCode.Error)
             {
                 // This path reads a value list by a different ID rather than the time record; a
                 // missing element becomes 0, and a month or day of 0 makes the DateTime

@@ -14,6 +14,7 @@ namespace Jalvalio.InverterCommunication.EnergyManager
         InputPattern = 1,
         MinimumPower = 2,
         MinimumPower_SmartGrid = 3,
+        SG_Ready = MinimumPower_SmartGrid,
     }
 
 

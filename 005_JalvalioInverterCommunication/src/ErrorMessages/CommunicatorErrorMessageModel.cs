@@ -2,6 +2,7 @@ using System;
 
 namespace Jalvalio.InverterCommunication.ErrorMessages
 {
+    using DateTime = System.DateTime;
     /// <summary>
     /// One error memory entry as shown to the user, filled either from the extended service read or
     /// from the plain error buffer.

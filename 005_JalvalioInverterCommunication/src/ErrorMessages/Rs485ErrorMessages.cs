@@ -6,6 +6,7 @@ using Jalvalio.RS485.CommunicationFoundation;
 
 namespace Jalvalio.InverterCommunication.ErrorMessages
 {
+    using DateTime = System.DateTime;
     /// <summary>
     /// Reads and clears the inverter's error memory over RS485.
     /// </summary>
@@ -42,7 +43,7 @@ namespace Jalvalio.InverterCommunication.ErrorMessages
         /// isServiceSoftware the service level is used and the texts come from the device;
         /// otherwise indices from the error buffer are mapped through CommunicatorErrorMemLookup.
         /// Returns false only when the plain error buffer read fails. Both the true and false
-        /// returns reset the authorization level to ProtectedUser.
+        /// returns reset the authorization level to User.
         /// </summary>
         public bool Read(bool isServiceSoftware, Action<IEnumerable<CommunicatorErrorMessageModel>> publishResult)
         {
@@ -298,14 +299,14 @@ namespace Jalvalio.InverterCommunication.ErrorMessages
                 }
                 else
                 {
-                    // Leaves the bus at ProtectedUser even when the read fails.
-                    services.AuthorizationLevel = RS485AuthorizationLevel.ProtectedUser;
+                    // Leaves the bus at User even when the read fails.
+                    services.AuthorizationLevel = RS485AuthorizationLevel.User;
                     return false;
                 }
             }
             if (publishResult != null)
                 publishResult(errors);
-            services.AuthorizationLevel = RS485AuthorizationLevel.ProtectedUser;
+            services.AuthorizationLevel = RS485AuthorizationLevel.User;
 
             return true;
         }

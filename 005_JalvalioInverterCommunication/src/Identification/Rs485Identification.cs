@@ -7,6 +7,7 @@ using Jalvalio.Rs485.IdentificationConverter;
 
 namespace Jalvalio.InverterCommunication.Identification
 {
+    using DateTime = System.DateTime;
     /// <summary>
     /// Hardware version entry as handed to callers.
     /// </summary>

@@ -13,7 +13,16 @@ namespace Jalvalio.InverterCommunication.Measurement
         DcCurrent,
         DcPower,
         YieldDaily,
-        YieldTotal
+        YieldTotal,
+        // Names the business logic reads by; same values as the members above.
+        ModPower = DcPower,
+        ModVoltage = DcVoltage,
+        ModCurrent = DcCurrent,
+        AcVoltageL1L0 = AcVoltageL1,
+        AcVoltageL2L0 = AcVoltageL2,
+        AcVoltageL3L0 = AcVoltageL3,
+        EtdToday = YieldDaily,
+        EtdTotal = YieldTotal
     }
 
     public interface IMeasurement

@@ -41,7 +41,7 @@ namespace Jalvalio.InverterCommunication.SerialNumber
                     return true;
                 }
             }
-            else if (this.services.Response.ResponseCode == RS485ResponseCode.ABNORMAL)
+            else if (this.services.Response.ResponseCode == RS485ResponseCode.RequestOutOfRange)
             {
                 this.services.ReadIdentification();
                 if (this.services.Response.ResponseCode == RS485ResponseCode.ZERO)
