@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace Jalvalio.ControlLibrary
 {
     /// <summary>
-    /// Checkbox tree where nodes never take selection through the base path, double-clicks are
-    /// ignored, and checking the top node cascades to its direct children.
+    /// Checkbox tree where double-clicks are ignored, and checking the root node cascades to its
+    /// direct children.
     /// </summary>
     public class JalvalioTreeView : TreeView
     {
@@ -59,27 +59,17 @@ namespace Jalvalio.ControlLibrary
             internal set { base.LineColor = value; }
         }
 
-        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
-        {
-            // Cancelled before the base raises BeforeSelect, so subscribers see it already
-            // cancelled.
-            e.Cancel = true;
-            base.OnBeforeSelect(e);
-        }
-
         protected override void OnAfterCheck(TreeViewEventArgs e)
         {
-            // TopNode is the first fully visible node, so which node cascades depends on the
-            // scroll position.
-            if (e.Node == TopNode) {
-                if (TopNode.Checked) {
+            if (e.Node.Parent == null) {
+                if (e.Node.Checked) {
                     // Only direct children change. Each change raises AfterCheck again, but a
-                    // child is not TopNode, so the cascade goes no deeper. The filter skips
+                    // child is not a root, so the cascade goes no deeper. The filter skips
                     // children that already match.
                     e.Node.Nodes.Cast<TreeNode>().Where(i => !i.Checked).ToList().
                         ForEach(i => i.Checked = true);
                 }
-                if (!TopNode.Checked) {
+                if (!e.Node.Checked) {
                     e.Node.Nodes.Cast<TreeNode>().Where(i => i.Checked).ToList().
                         ForEach(i => i.Checked = false);
                 }
@@ -107,12 +97,15 @@ namespace Jalvalio.ControlLibrary
     }
 
     /// <summary>
-    /// None is last, so default(JalvalioDialogResult) is Ok_Yes (0), not None.
+    /// None is last, so default(JalvalioDialogResult) is Ok_Yes (0), not None. OK and Yes are
+    /// other names of Ok_Yes.
     /// </summary>
     public enum JalvalioDialogResult
     {
         Ok_Yes,
         Cancel_Abort_No,
-        None
+        None,
+        OK = Ok_Yes,
+        Yes = Ok_Yes
     }
 }

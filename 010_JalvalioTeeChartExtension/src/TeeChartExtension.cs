@@ -62,9 +62,7 @@ namespace Jalvalio.TeeChartExtension
 
         private static void Jalvalio_Scroll(object sender, EventArgs e)
         {
-            // Cast to Chart rather than TChart, so a sender of the other type exits here without
-            // clamping.
-            var chart = sender as Chart;
+            var chart = sender as TChart;
             if (chart == null)
             {
                 return;

@@ -8,8 +8,6 @@ namespace DatabaseLayer.configurations
         {
             this.HasKey(i => i.Id);
 
-            this.HasOptional(i => i.Device).WithOptionalDependent();
-
             // Software and hardware versions cannot exist without an identification, and deleting
             // an identification removes all its version rows through IdentificationId.
             this.HasMany(i => i.SoftwareVersions).WithRequired(i => i.Identification).HasForeignKey(i => i.IdentificationId).WillCascadeOnDelete(true);

@@ -11,8 +11,6 @@ namespace DatabaseLayer.configurations
         {
             this.HasKey(i => i.Id);
 
-            this.HasOptional(i => i.Device).WithOptionalDependent();
-
             // Day curves and day, month and year values all depend on the yield through YieldId,
             // so deleting a yield removes all four kinds of record.
             this.HasMany(i => i.DayCurves).WithRequired(i => i.Yield).HasForeignKey(i => i.YieldId).WillCascadeOnDelete(true);

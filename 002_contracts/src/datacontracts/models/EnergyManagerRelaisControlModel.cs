@@ -36,7 +36,7 @@ namespace contracts.datacontracts.models
         /// Sets default values: on above 800 W and off below 500 W, with 1 s latency and 10 s hold
         /// each way.
         /// </summary>
-        public void EnergyManagerDataModel()
+        public EnergyManagerRelaisControlModel()
         {
             Mode = 0;
 

@@ -56,8 +56,8 @@ namespace contracts.datacontracts.models.common
                 var tempCountryCodeDescription = Load(fileName);
                 if (tempCountryCodeDescription != null)
                 {
-                    _countryCodeDescription = tempCountryCodeDescription;
                     File.Copy(fileName, _xmlFilePath, true);
+                    _countryCodeDescription = tempCountryCodeDescription;
                     return true;
                 }
             }
