@@ -156,6 +156,9 @@ namespace UserServiceSoftware.View
             string keyPath = @"htmlfile\shell\open\command";
 
             RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey(keyPath, false);
+            // Without the key (no Windows registry, as under Mono) there is no browser path.
+            if (registryKey == null)
+                return null;
 
             // get program path from value
             return ((string)registryKey.GetValue(null, null)).Split('"')[1];
@@ -163,11 +166,15 @@ namespace UserServiceSoftware.View
 
         /// <summary>
         /// The homepage is passed as an argument to the browser executable instead of being started
-        /// directly.
+        /// directly, unless no browser is registered.
         /// </summary>
         private void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(GetDefaultBrowserPath(), oemBranding.AboutHomepageAddress);
+            string browserPath = GetDefaultBrowserPath();
+            if (browserPath == null)
+                Process.Start(oemBranding.AboutHomepageAddress);
+            else
+                Process.Start(browserPath, oemBranding.AboutHomepageAddress);
         }
     }
 }

@@ -8,8 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using TeeChart.Data;
-using TeeChart.Styles;
 using UserServiceSoftware.Language;
 using UserServiceSoftware.Properties;
 using UserServiceSoftware.View.BootloadingView;
@@ -113,112 +111,7 @@ namespace UserServiceSoftware.View
             {
                 if (GraphicalViewSelected())
                 {
-                    // The chart is filled on a thread-pool task. Exceptions raised inside the task
-                    // are not caught by the surrounding try. The task reads and changes chart and
-                    // slider controls from outside the UI thread.
-                    yieldWorkerTask = Task.Factory.StartNew(() =>
-                    {
-                        // Every block below adds its points to this one Line series and sets Title
-                        // again each time. Only the last title that is set remains.
-                        var series = new Line(ChartView_Yield.Chart)
-                        {
-                            PointerStyle = PointerStyles.None,
-                        };
-
-                        // In Power notation, when the start slider is at DateTime.MinValue
-                        // (meaning unbounded), the axis starts at the earliest inverter timestamp.
-                        // FirstOrDefault on an empty list returns null, and reading TimeStamp from
-                        // it throws.
-                        var startXLabel = yieldDataCollection.Notation == YieldNotation.Power && SlidersView_TimeStartEnd.StartTime.Value == DateTime.MinValue
-                            ? yieldDataCollection.InvertersData.SelectMany(i => i.Values).ToList().OrderBy(x => x.TimeStamp).FirstOrDefault().TimeStamp
-                            : SlidersView_TimeStartEnd.StartTime.Value;
-
-                        // This mirrors the start label. In Power notation an unbounded end
-                        // (DateTime.MaxValue) is replaced by the latest inverter timestamp.
-                        var endXLabel = yieldDataCollection.Notation == YieldNotation.Power && SlidersView_TimeStartEnd.EndTime.Value == DateTime.MaxValue
-                            ? yieldDataCollection.InvertersData.SelectMany(i => i.Values).ToList().OrderBy(x => x.TimeStamp).LastOrDefault().TimeStamp
-                            : SlidersView_TimeStartEnd.EndTime.Value;
-
-                        ChartView_Yield.Chart.Axes.Bottom.SetMinMax(startXLabel, endXLabel);
-                        ChartView_Yield.Chart.Axes.Bottom.Labels.DateTimeFormat = timeFormatString;
-
-                        if (areaDataVisible)
-                        {
-                            // AddArray takes a pair of arrays, X values (timestamps) first and Y
-                            // values second. Both arrays must have the same length, and here they
-                            // do because they come from the same sequence.
-                            var yieldValues = new Array[]
-                            {
-                                yieldDataCollection.PlantData.Values.Select(i => i.TimeStamp).ToArray(),
-                                yieldDataCollection.PlantData.Values.Select(i => i.Value).ToArray(),
-                            };
-
-                            // The unit is added to the title only in Power notation.
-                            series.Title = LanguageText.TREEVIEW_PROJECT_PLANTDATA + (yieldDataCollection.Notation == YieldNotation.Power ? " [" + unitString +"]" : "");
-                            series.AddArray(yieldValues);
-                        }
-
-                        // The inverter is looked up by matching its Address to the Name of the
-                        // selected tree node. If nothing matches, or no node is selected, the
-                        // result is null and the lines that follow throw.
-                        var inverter = yieldDataCollection.InvertersData.FirstOrDefault(i => i.Address == ((TreeNode)ProjectTreeView.SelectedNode).Name);
-
-                        var yieldValuesSingleInverter = new Array[]
-                        {
-                            inverter.Values.Select(i => i.TimeStamp).ToArray(),
-                            inverter.Values.Select(i => i.Value).ToArray(),
-                        };
-                        series.Title = inverter.Name + (yieldDataCollection.Notation == YieldNotation.Power ? " [" + unitString + "]" : "");
-                        series.AddArray(yieldValuesSingleInverter);
-
-                        if (SemConsumedSelected)
-                        {
-                            var yieldSemConsumedValues = new Array[]
-                            {
-                                yieldDataCollection.EnergyManagerData.Consumed.Select(i => i.TimeStamp).ToArray(),
-                                yieldDataCollection.EnergyManagerData.Consumed.Select(i => i.Value).ToArray(),
-                            };
-
-                            series.Title = LanguageText.TREEVIEW_ENERGYMANAGER_CONSUMED + (yieldDataCollection.Notation == YieldNotation.Power ? " [" + unitString + "]" : "");
-                            series.AddArray(yieldSemConsumedValues);
-                        }
-
-                        if (SemProducedSelected)
-                        {
-                            var yieldSemProducedValues = new Array[]
-                            {
-                                yieldDataCollection.EnergyManagerData.Produced.Select(i => i.TimeStamp).ToArray(),
-                                yieldDataCollection.EnergyManagerData.Produced.Select(i => i.Value).ToArray(),
-                            };
-
-                            series.Title = LanguageText.TREEVIEW_ENERGYMANAGER_PRODUCED + (yieldDataCollection.Notation == YieldNotation.Power ? " [" + unitString + "]" : "");
-                            series.AddArray(yieldSemProducedValues);
-                        }
-
-                        if (SemRelaisSelected)
-                        {
-                            var yieldSemRelaisValues = new Array[]
-                            {
-                                yieldDataCollection.EnergyManagerData.RelaisState.Select(i => i.TimeStamp).ToArray(),
-                                yieldDataCollection.EnergyManagerData.RelaisState.Select(i => i.Value).ToArray(),
-                            };
-
-                            series.Title = LanguageText.TREEVIEW_ENERGYMANAGER_RELAIS;
-                            series.AddArray(yieldSemRelaisValues);
-                        }
-
-                        if (SemDeratingSelected)
-                        {
-                            var yieldSemDeratingValues = new Array[]
-                            {
-                                yieldDataCollection.EnergyManagerData.DeratingValue.Select(i => i.TimeStamp).ToArray(),
-                                yieldDataCollection.EnergyManagerData.DeratingValue.Select(i => i.Value).ToArray(),
-                            };
-
-                            series.Title = LanguageText.TREEVIEW_ENERGYMANAGER_DERATING;
-                            series.AddArray(yieldSemDeratingValues);
-                        }
-                    });
+                    Yield_Draw(yieldDataCollection, SemConsumedSelected, SemProducedSelected, SemRelaisSelected, SemDeratingSelected);
                 }
                 if (TabularViewSelected())
                 {
@@ -292,231 +185,97 @@ namespace UserServiceSoftware.View
                     // the result is the same as ||.
                     if ((data != null && data.Count() > 0) | areaDataVisible)
                     {
-                        // The time axis is the sorted union of the timestamps of every inverter
-                        // and every selected series, so each distinct timestamp appears once. For
-                        // example, {10:00,10:05} ∪ {10:05,10:10} gives three rows.
-                        var timeLines = data.Select(n => new { n, t = n.Values.Select(x => x.TimeStamp) }).Select(d => d.t);
-                        var timeLine = Enumerable.Empty<DateTime>();
+                        Yield_FillDataGrid(yieldDataCollection, SemConsumedSelected, SemProducedSelected, SemRelaisSelected, SemDeratingSelected);
 
-                        foreach (var t in timeLines)
-                        {
-                            timeLine = timeLine.Union(t);
-                        }
-                        if (areaDataVisible)
-                        {
-                            timeLine = timeLine.Union(yieldDataCollection.PlantData.Values.Select(n => n.TimeStamp));
-                        }
-                        if (SemConsumedSelected)
-                        {
-                            timeLine = timeLine.Union(yieldDataCollection.EnergyManagerData.Consumed.Select(n => n.TimeStamp));
-                        }
-                        if (SemProducedSelected)
-                        {
-                            timeLine = timeLine.Union(yieldDataCollection.EnergyManagerData.Produced.Select(n => n.TimeStamp));
-                        }
-                        if (SemRelaisSelected)
-                        {
-                            timeLine = timeLine.Union(yieldDataCollection.EnergyManagerData.RelaisState.Select(n => n.TimeStamp));
-                        }
-                        if (SemDeratingSelected)
-                        {
-                            timeLine = timeLine.Union(yieldDataCollection.EnergyManagerData.DeratingValue.Select(n => n.TimeStamp));
-                        }
+                        // This extra last row is the totals row. Its white foreground styling
+                        // applies to the whole row, including when it is selected.
+                        DataGridView_Yield.Rows.Add();
+                        DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].DefaultCellStyle.ForeColor = Color.White;
+                        DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].DefaultCellStyle.SelectionForeColor = Color.White;
 
-                        // The ordering stays lazy and is evaluated when the task below enumerates
-                        // it.
-                        timeLine = timeLine.OrderBy(x => x);
-
-
-                        // Rows are built on a thread-pool task while the grid columns were set up
-                        // on the calling thread. The grid is then written to from this task.
-                        yieldWorkerTask = Task.Factory.StartNew(() =>
+                        // The totals layout depends on whether plant data is present or more
+                        // than one inverter is shown.
+                        if (areaDataVisible || data.Count() > 1)
                         {
-                            foreach (var date in timeLine)
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[0].Value = LanguageText.YIELD_TABLE_HEADER_TOTAL;
+
+                            if (areaDataVisible)
                             {
-                                var row = new DataGridViewRow();
-
-                                // The Select gives one boolean for each value, so Any() is true
-                                // for any inverter that has at least one value, whatever the date
-                                // is. As written, dates is the first inverter that has any values.
-                                var dates = data.FirstOrDefault(e => e.Values.Select(x => x.TimeStamp.Date == date.Date).Any());
-
-                                var counter = 0;
-
-                                // CreateCells sizes the row to the grid's current columns. Calling
-                                // it again inside the loops rebuilds the cells, so anything
-                                // written to the row before it is dropped.
-                                if (areaDataVisible || dates != null)
+                                // Every column except the timestamp column gets the plant
+                                // TotalSum, and this includes the per-inverter columns.
+                                for (int i = 1; i < DataGridView_Yield.ColumnCount; i++)
                                 {
-                                    row.CreateCells(DataGridView_Yield);
-                                    row.Cells[counter++].Value = date.ToString(timeFormatString);
-                                }
-                                // sumOfData starts as null, and a null nullable double plus a
-                                // number stays null. So sumOfData stays null here, and the sum
-                                // column falls back to the PlantData value for that timestamp.
-                                double? sumOfData = null;
-
-                                foreach (var inverter in data)
-                                {
-                                    var value = inverter.Values.FirstOrDefault(val => val.TimeStamp == date);
-
-                                    // Values that are zero or negative are treated like missing
-                                    // ones. When an inverter has values, such entries are written
-                                    // as a formatted 0.
-                                    if (value != null && value.Value > 0)
-                                    {
-                                        sumOfData += value.Value;
-                                        row.CreateCells(DataGridView_Yield);
-                                        row.Cells[counter++].Value = value.Value.ToString(valueFormatString);
-                                    }
-                                    else
-                                    {
-                                        if (dates != null)
-                                        {
-                                            row.CreateCells(DataGridView_Yield);
-                                            row.Cells[counter++].Value = 0.ToString(valueFormatString);
-                                            sumOfData += 0;
-                                        }
-                                    }
-                                }
-                                if (areaDataVisible)
-                                {
-                                    // When there is no plant value for this timestamp, the sum
-                                    // cell is left empty. The energy manager columns below show 0
-                                    // in that case instead.
-                                    var valueOrNull = yieldDataCollection.PlantData.Values.FirstOrDefault(val => val.TimeStamp == date);
-                                    row.CreateCells(DataGridView_Yield);
-                                    row.Cells[counter++].Value = sumOfData != null
-                                        ? sumOfData.Value.ToString(valueFormatString)
-                                        : valueOrNull != null
-                                            ? valueOrNull.Value.ToString(valueFormatString)
-                                            : null;
-                                }
-                                if (SemConsumedSelected)
-                                {
-                                    var valueOrNull = yieldDataCollection.EnergyManagerData.Consumed.FirstOrDefault(val => val.TimeStamp == date);
-                                    row.CreateCells(DataGridView_Yield);
-                                    row.Cells[counter++].Value = valueOrNull != null
-                                        ? valueOrNull.Value.ToString(valueFormatString)
-                                        : (0.0).ToString(valueFormatString);
-                                }
-                                if (SemProducedSelected)
-                                {
-                                    var valueOrNull = yieldDataCollection.EnergyManagerData.Produced.FirstOrDefault(val => val.TimeStamp == date);
-                                    row.CreateCells(DataGridView_Yield);
-                                    row.Cells[counter++].Value = valueOrNull != null
-                                        ? valueOrNull.Value.ToString(valueFormatString)
-                                        : (0.0).ToString(valueFormatString);
-                                }
-                                if (SemRelaisSelected)
-                                {
-                                    var valueOrNull = yieldDataCollection.EnergyManagerData.RelaisState.FirstOrDefault(val => val.TimeStamp == date);
-                                    row.CreateCells(DataGridView_Yield);
-                                    row.Cells[counter++].Value = valueOrNull != null
-                                        ? valueOrNull.Value.ToString(valueFormatString)
-                                        : (0.0).ToString(valueFormatString);
-                                }
-                                if (SemDeratingSelected)
-                                {
-                                    var valueOrNull = yieldDataCollection.EnergyManagerData.DeratingValue.FirstOrDefault(val => val.TimeStamp == date);
-                                    row.CreateCells(DataGridView_Yield);
-                                    row.Cells[counter++].Value = valueOrNull != null
-                                        ? valueOrNull.Value.ToString(valueFormatString)
-                                        : (0.0).ToString(valueFormatString);
-                                }
-                                DataGridView_Yield.Rows.Add(row);
-                            }
-
-                            // This extra last row is the totals row. Its white foreground styling
-                            // applies to the whole row, including when it is selected.
-                            DataGridView_Yield.Rows.Add();
-                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].DefaultCellStyle.ForeColor = Color.White;
-                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].DefaultCellStyle.SelectionForeColor = Color.White;
-
-                            // The totals layout depends on whether plant data is present or more
-                            // than one inverter is shown.
-                            if (areaDataVisible || data.Count() > 1)
-                            {
-                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[0].Value = LanguageText.YIELD_TABLE_HEADER_TOTAL;
-
-                                if (areaDataVisible)
-                                {
-                                    // Every column except the timestamp column gets the plant
-                                    // TotalSum, and this includes the per-inverter columns.
-                                    for (int i = 1; i < DataGridView_Yield.ColumnCount; i++)
-                                    {
-                                        DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i].Value = yieldDataCollection.PlantData.TotalSum.ToString(valueFormatString);
-                                    }
-                                }
-                                else
-                                {
-                                    // Each column total is found by parsing the cell values in all
-                                    // rows above the totals row and adding them up. Empty cells
-                                    // convert to 0. The variable total adds up TotalSum across the
-                                    // inverters and is written to the columns after them only when
-                                    // neither consumed nor produced is selected.
-                                    var total = 0.0;
-                                    int i = 1;
-                                    while (i < DataGridView_Yield.ColumnCount)
-                                    {
-                                        var value = 0.0;
-                                        foreach (var d in data)
-                                        {
-                                            total += d.TotalSum;
-                                            for (int j = 0; j < DataGridView_Yield.RowCount - 1; j++)
-                                            {
-                                                value += Convert.ToDouble(DataGridView_Yield.Rows[j].Cells[i].Value);
-                                            }
-                                            // Column index i moves forward by one for each
-                                            // inverter. The loop stops at the last column so that
-                                            // the write below stays within range.
-                                            i++;
-                                            if (i == DataGridView_Yield.ColumnCount)
-                                            {
-                                                break;
-                                            }
-                                        }
-                                        DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i - 1].Value = value;
-                                    }
-                                    if (!SemConsumedSelected && !SemProducedSelected)
-                                    {
-                                        for (int j = i; j < DataGridView_Yield.ColumnCount; j++)
-                                        {
-                                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[j].Value = total.ToString(valueFormatString);
-                                        }
-                                    }
+                                    DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i].Value = yieldDataCollection.PlantData.TotalSum.ToString(valueFormatString);
                                 }
                             }
                             else
                             {
-                                // With at most one inverter and no plant data, cell 1 holds that
-                                // inverter's TotalSum. First() throws when there is no inverter.
-                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[0].Value = LanguageText.YIELD_TABLE_HEADER_TOTAL;
-                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[1].Value = data.First().TotalSum.ToString(valueFormatString);
+                                // Each column total is found by parsing the cell values in all
+                                // rows above the totals row and adding them up. Empty cells
+                                // convert to 0. The variable total adds up TotalSum across the
+                                // inverters and is written to the columns after them only when
+                                // neither consumed nor produced is selected.
+                                var total = 0.0;
+                                int i = 1;
+                                while (i < DataGridView_Yield.ColumnCount)
+                                {
+                                    var value = 0.0;
+                                    foreach (var d in data)
+                                    {
+                                        total += d.TotalSum;
+                                        for (int j = 0; j < DataGridView_Yield.RowCount - 1; j++)
+                                        {
+                                            value += Convert.ToDouble(DataGridView_Yield.Rows[j].Cells[i].Value);
+                                        }
+                                        // Column index i moves forward by one for each
+                                        // inverter. The loop stops at the last column so that
+                                        // the write below stays within range.
+                                        i++;
+                                        if (i == DataGridView_Yield.ColumnCount)
+                                        {
+                                            break;
+                                        }
+                                    }
+                                    DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i - 1].Value = value;
+                                }
+                                if (!SemConsumedSelected && !SemProducedSelected)
+                                {
+                                    for (int j = i; j < DataGridView_Yield.ColumnCount; j++)
+                                    {
+                                        DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[j].Value = total.ToString(valueFormatString);
+                                    }
+                                }
+                            }
+                        }
+                        else
+                        {
+                            // With at most one inverter and no plant data, cell 1 holds that
+                            // inverter's TotalSum. First() throws when there is no inverter.
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[0].Value = LanguageText.YIELD_TABLE_HEADER_TOTAL;
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[1].Value = data.First().TotalSum.ToString(valueFormatString);
 
-                            }
-                            // The energy manager totals are placed by their offset from the last
-                            // column. The offsets -4, -3, -2 and -1 only line up with the right
-                            // columns when all four energy manager columns are present.
-                            if (SemConsumedSelected)
-                            {
-                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 4].Value = yieldDataCollection.EnergyManagerData.TotalSumConsumed.ToString(valueFormatString);
-                            }
-                            if (SemProducedSelected)
-                            {
-                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 3].Value = yieldDataCollection.EnergyManagerData.TotalSumProduced.ToString(valueFormatString);
-                            }
-                            if (SemRelaisSelected)
-                            {
-                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 2].Value = yieldDataCollection.EnergyManagerData.TotalPercentOfTimeDigitalOutputEnabled.ToString(valueFormatString);
-                            }
-                            if (SemDeratingSelected)
-                            {
-                                DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 1].Value = yieldDataCollection.EnergyManagerData.MaxDeratingValue.ToString(valueFormatString);
-                            }
-                            DataGridView_Yield.AutoResizeColumns();
-                            DataGridView_Yield.Refresh();
-                        });
+                        }
+                        // The energy manager totals are placed by their offset from the last
+                        // column. The offsets -4, -3, -2 and -1 only line up with the right
+                        // columns when all four energy manager columns are present.
+                        if (SemConsumedSelected)
+                        {
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 4].Value = yieldDataCollection.EnergyManagerData.TotalSumConsumed.ToString(valueFormatString);
+                        }
+                        if (SemProducedSelected)
+                        {
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 3].Value = yieldDataCollection.EnergyManagerData.TotalSumProduced.ToString(valueFormatString);
+                        }
+                        if (SemRelaisSelected)
+                        {
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 2].Value = yieldDataCollection.EnergyManagerData.TotalPercentOfTimeDigitalOutputEnabled.ToString(valueFormatString);
+                        }
+                        if (SemDeratingSelected)
+                        {
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 1].Value = yieldDataCollection.EnergyManagerData.MaxDeratingValue.ToString(valueFormatString);
+                        }
+                        DataGridView_Yield.AutoResizeColumns();
+                        DataGridView_Yield.Refresh();
 
                     }
                 }

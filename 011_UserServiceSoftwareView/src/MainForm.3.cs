@@ -17,7 +17,6 @@ using BusinessLogic.Services.Measurement;
 using UserServiceSoftware.View.InvertersFindView;
 using UserServiceSoftware.View.ExportImportView;
 using contracts.datacontracts.enums;
-using Jalvalio.ControlLibrary.Services;
 using contracts.datacontracts.models.common;
 using contracts.contracts.communicationPort;
 using UserServiceSoftware.View.DevicesView;

@@ -6,22 +6,13 @@ using System.Timers;
 using Jalvalio.ControlLibrary;
 using Jalvalio.TeeChartExtension;
 
-using Jalvalio.ContractsCommon;
-using Jalvalio.ContractsCommunication;
-using Jalvalio.ContractsCom;
-using Jalvalio.ContractsIOConnection;
-using Jalvalio.ContractsDAO;
-using Jalvalio.ContractsProject;
-using Jalvalio.Common;
 
-using UserServiceSoftware.Constants;
 // Controls
 using UserServiceSoftware.View.ComPortView;
 using UserServiceSoftware.View.CountryCodeView;
 using UserServiceSoftware.View.DevicesView;
 using UserServiceSoftware.View.ExportImportView;
 using UserServiceSoftware.View.InvertersFindView;
-using UserServiceSoftware.View.SelectFaultsView;
 using UserServiceSoftware.View.SolarProjectView;
 using UserServiceSoftware.View.YieldDataView;
 using UserServiceSoftware.View.YieldRS485View;

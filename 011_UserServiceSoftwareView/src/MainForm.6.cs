@@ -6,14 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using UserServiceSoftware.Language;
-using UserServiceSoftware.Model;
 using BusinessLogic;
-using BusinessLogic.BootloadRoutine;
-using BusinessLogic.TransparentRoutines;
-using BusinessLogic.Misc;
-using BusinessLogic.View;
-using BusinessLogic.Measurement;
-using DatabaseLayer;
 using System.Collections.Generic;
 using Jalvalio.ControlLibrary;
 

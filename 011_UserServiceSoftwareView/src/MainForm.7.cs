@@ -10,15 +10,10 @@ using System.IO;
 using System.Globalization;
 
 using BusinessLogic;
-using BusinessLogic.DataAccess;
-using BusinessLogic.DataAccess.Models;
-using BusinessLogic.Transformer;
 
 using contracts.contracts.inverter;
 using contracts.contracts.communicationPort;
-using contracts.contracts.deviceconfigFile;
 using contracts.datacontracts.models.common;
-using contracts.API;
 
 using Jalvalio.ControlLibrary;
 using Jalvalio.TeeChartExtension;
@@ -53,8 +48,6 @@ namespace UserServiceSoftware.View
 
         private JalvalioMultiProgressScreen BootloadingProgressScreen = null;
 
-        private System.ComponentModel.IContainer components = null;
-
         public MainForm()
         {
             InitializeComponent();
@@ -87,7 +80,7 @@ namespace UserServiceSoftware.View
             PictureBox_Logo.Image = this.OemBranding.OemLogo;
 
             // The country code description file is expected next to the executable.
-            CountryCodeLookup.Initialize(Path.GetDirectoryName(Application.ExecutablePath) + "\\CountryCodeDescription.xml");
+            CountryCodeLookup.Initialize(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "CountryCodeDescription.xml"));
         }
 
         /// <summary>

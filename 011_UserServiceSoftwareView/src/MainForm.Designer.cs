@@ -7,13 +7,10 @@ using System.Xml.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 
-using DatabaseLayer;
 
-using UserServiceSoftware.Model;
 using UserServiceSoftware.Presenter;
 using UserServiceSoftware.View;
 using Jalvalio.ControlLibrary;
-using Jalvalio.DateTimeExtension;
 using System.Timers;
 using Steema.TeeChart.Tools;
 namespace UserServiceSoftware.View

@@ -171,9 +171,9 @@ namespace UserServiceSoftware.View
         {
             if (ErrorLogReadEntriesFromDevice == null)
                 throw new System.NotImplementedException();
-            // The flag is true only when the configured product type is datalogger. The subscriber
+            // The flag is true only when the configured product type is the service software. The subscriber
             // receives it as the third argument.
-            bool isIP = (SoftwareConfiguration.ProductType == ProductTypes.datalogger);
+            bool isIP = (SoftwareConfiguration.ProductType == ProductTypes.ServiceSoftare);
             ErrorLogReadEntriesFromDevice(projectId, addressesToProcess,isIP);
         }
 
@@ -212,7 +212,7 @@ namespace UserServiceSoftware.View
             ToolStripProgressBar_Busy.Style = ProgressBarStyle.Continuous;
             ToolStripProgressBar_Busy.Visible = true;
 
-            var unitString = BusinessLogic.Helper.PowerUnitString(yieldDataCollection.Unit);
+            var unitString = BusinessLogic.Helper.PowerUnitString(yieldDataCollection.Notation);
             
             Chart_Yield.Jalvalio_Clear();
 
@@ -303,11 +303,11 @@ namespace UserServiceSoftware.View
                                });
 
             var powerScale = yieldDataCollection.PowerScale;
-            var autoscale = powerScale;
+            double autoscale = powerScale;
 
             switch (yieldDataCollection.Notation)
             {
-                case YieldNotation.Hourly:
+                case YieldNotation.DayCurve:
 
                     autoscale = powerScale;
 
@@ -317,7 +317,7 @@ namespace UserServiceSoftware.View
                     Chart_Yield.Jalvalio_Draw_RightAxis(rightSeries);
                     
                     break;
-                case YieldNotation.Daily:
+                case YieldNotation.MonthHistogram:
                     
                     // The daily bar scale is the plant power scale times 1.1 times 1.2, spread
                     // over 365 days and widened by 2.2. For example, 1000 gives 1320 / 365 * 2.2 ≈
@@ -326,7 +326,7 @@ namespace UserServiceSoftware.View
                     Chart_Yield.Jalvalio_Histogram(autoscale, unitString, inverters, series);
                     
                     break;
-                case YieldNotation.Monthly:
+                case YieldNotation.YearHistogram:
                     
                     // The monthly scale divides by 12 and widens by 1.8. For example, 1000 gives
                     // 1320 / 12 * 1.8 = 198.
@@ -334,7 +334,7 @@ namespace UserServiceSoftware.View
                     Chart_Yield.Jalvalio_Histogram(autoscale, unitString, inverters, series);
                     
                     break;
-                case YieldNotation.Yearly:
+                case YieldNotation.OverallHistogram:
                 default:
                     
                     // The yearly scale, and any notation not listed, uses only the 1.1 * 1.2
@@ -367,13 +367,13 @@ namespace UserServiceSoftware.View
             ToolStripProgressBar_Busy.Style = ProgressBarStyle.Continuous;
             ToolStripProgressBar_Busy.Visible = true;
 
-            var timeFormatString = yieldDataCollection.Notation == YieldNotation.Hourly
+            var timeFormatString = yieldDataCollection.Notation == YieldNotation.DayCurve
                                        ? "yyyy-MM-dd HH:mm"
                                        : "yyyy-MM-dd";
             // Hourly and daily values use the general format, while monthly and yearly use fixed
             // point with the culture's default decimals.
-            var valueFormatString = yieldDataCollection.Notation == YieldNotation.Hourly ||
-                                    yieldDataCollection.Notation == YieldNotation.Daily
+            var valueFormatString = yieldDataCollection.Notation == YieldNotation.DayCurve ||
+                                    yieldDataCollection.Notation == YieldNotation.MonthHistogram
                                         ? "G"
                                         : "F";
 

@@ -49,133 +49,6 @@ namespace UserServiceSoftware.View
 
         readonly IOemBranding OemBranding = new GeneralOem();
 
-        private JalvalioMenuStrip MenuStrip_Main;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Open;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Print;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Close;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Edit;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Edit_Settings;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Help;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Help_About;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Edit_Settings_Language;
-        private JalvalioTabControl TabControl_MainForm;
-        private TabPage TabPage_Bootloader;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Save;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Export;
-        private TabPage TabPage_MeasurementValues;
-        private JalvalioStatusStrip StatusStrip_Footer;
-        private PictureBox PictureBox_Logo;
-        private TabPage TabPage_Information;
-        private ToolStripStatusLabel ToolStripStatusLabel_ComPort;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Edit_Settings_COMPort;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Export_YieldData;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Export_YieldData_DayCurves;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Export_YieldData_DayValues;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Project;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Project_New;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Project_Edit;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Project_Delete;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Project_Select;
-        private JalvalioLabel Label_About_ProductName;
-        private JalvalioLabel Label_About_Version;
-        private JalvalioLabel Label_About_Copyright;
-        private JalvalioLabel Label_About_CompanyName;
-        private JalvalioGroupBox GroupBox_MeasurementValues;
-        private JalvalioButton Button_MessurementRefresh;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Edit_Colors;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Export_Database;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Project_ScanForDevices;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Import;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Import_Database;
-        private TabPage TabPage_CountryCode;
-        private JalvalioGroupBox GroupBox_CountryCodeList;
-        private JalvalioDataGridView DataGridView_CountryCode;
-        private JalvalioGroupBox GroupBox_CountryCodeControl;
-        private JalvalioButton Button_CountryCode_Read;
-        private JalvalioButton Button_CountryCode_Write;
-        private JalvalioButton Button_CountryCode_Delete;
-        private JalvalioGroupBox GroupBox_CountryCodeDeviceSettings;
-        private JalvalioDataGridView DataGridView_CountryCodeSettings;
-        private TabPage TabPage_ErrorLog;
-        private ImageList ImageList_Icons24Bit;
-        private ToolStripProgressBar ToolStripProgressBar_Busy;
-        private ToolStripStatusLabel ToolStripStatusLabel_Description;
-        private JalvalioDataGridView DataGridView_Errors;
-        private JalvalioGroupBox GroupBox_ErrorLogTable;
-        private JalvalioGroupBox GroupBox_ErrorLogControl;
-        private JalvalioButton Button_ErrorLog_Read;
-        private JalvalioButton Button_ErrorLog_DeleteInDB;
-        private DataGridViewTextBoxColumn Column_Address;
-        private DataGridViewTextBoxColumn Column_Setting;
-        private TabPage TabPage_SEM;
-        private JalvalioTreeView ProjectTreeView;
-        private JalvalioGroupBox GroupBox_Information_Control;
-        private JalvalioButton Button_Information_Refresh;
-        private JalvalioGroupBox GroupBox_EnergyManager_Content;
-        private JalvalioGroupBox GroupBox_EnergyManager_Control;
-        private JalvalioButton Button_EnergieManager_Send;
-        private JalvalioRadioButton RadioButton_EnergyManagerMode_RelaisControl;
-        private JalvalioRadioButton RadioButton_EnergyManagerMode_EasyBox;
-        private JalvalioRadioButton RadioButton_EnergyManagerMode_ForewardRippleInformation;
-        private JalvalioRadioButton RadioButton_EnergyManagerMode_PowerManagement;
-        private JalvalioGroupBox GroupBox_SEM_Mode;
-        private JalvalioButton Button_EnergieManager_Receive;
-        private JalvalioButton Button_ErrorLog_DeleteCompletly;
-        private TabPage TabPage_Yield;
-        private JalvalioTabContent TabContent_Yield;
-        private TableLayoutPanel TableLayoutPanel_Yield;
-        private JalvalioTabControl TabControl_YieldViewMode;
-        private TabPage TabPage_YieldGraphicView;
-        private TabPage TabPage_YieldTabularView;
-        private Steema.TeeChart.TChart Chart_Yield;
-        private JalvalioDataGridView DataGridView_Yield;
-        private JalvalioTabContent TabContent_Information;
-        private JalvalioTabContent TabContent_Bootloader;
-        private TableLayoutPanel TableLayoutPanel_Bootloader;
-        private JalvalioGroupBox GroupBox_Bootloader;
-        private JalvalioButton Button_Bootloader_StartUpdate;
-        private JalvalioButton Button_Bootloader_OpenFile;
-        private JalvalioGroupBox GroupBox_SoftwareComponents;
-        private JalvalioDataGridView DataGridView_BootloaderPackages;
-        private DataGridViewTextBoxColumn Column_Index;
-        private DataGridViewTextBoxColumn Column_Name;
-        private DataGridViewTextBoxColumn Column_Version;
-        private JalvalioTabContent TabContent_MeasurementValues;
-        private TableLayoutPanel TableLayoutPanel_MeasurementValues;
-        private JalvalioTabContent TabContent_CountryCode;
-        private TableLayoutPanel TableLayoutPanel_CountryCode;
-        private JalvalioTabContent TabContent_ErrorLog;
-        private TableLayoutPanel TableLayoutPanel_ErrorLog;
-        private JalvalioTabContent TabContent_SEM;
-        private TableLayoutPanel TableLayoutPanel_SEM;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Edit_Chart;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Edit_Chart_Screenshot;
-        private DataGridViewTextBoxColumn Column_Code;
-        private DataGridViewTextBoxColumn Column_Name2;
-        private DataGridViewTextBoxColumn Column_Description;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Export_YieldData_MonthValues;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Export_YieldData_YearValues;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_Project_Manager;
-        private JalvalioFlowLayoutPanel FlowLayoutPanel_Information;
-        private JalvalioFlowLayoutPanel FlowLayoutPanel_MeasurementValues;
-        private JalvalioPanelContent PanelLogoArea;
-        private TableLayoutPanel TableLayoutPanel_Information;
-        private JalvalioGroupBox GroupBox_Yield;
-        private JalvalioButton Button_YieldReceiveFromDevices;
-        private JalvalioButton Button_YieldSendToDevices;
-        private JalvalioDateTimeSelector DateTimeSelector_Yield_Max;
-        private JalvalioComboBox ComboBox_Yield_Notation;
-        private JalvalioDateTimeSelector DateTimeSelecto_Yield_Min;
-        private JalvalioCheckBox CheckBox_Yield_EnableUserInterval;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File;
-        private JalvalioToolStripMenuItem ToolStripMenuItem_File_Import_CountryCode_Update;
-        private DataGridViewTextBoxColumn Column_Device;
-        private DataGridViewImageColumn Column_Type;
-        private DataGridViewTextBoxColumn Column_Text;
-        private DataGridViewTextBoxColumn Column_Start;
-        private DataGridViewTextBoxColumn Column_End;
-        private DataGridViewTextBoxColumn Column_State;
-        private DataGridViewTextBoxColumn Column_Count;
 
         #region  -- YieldData RS485 mainform part --
 
@@ -397,7 +270,7 @@ namespace UserServiceSoftware.View
             var bitmap = Chart_Yield.Jalvalio_GenerateBitmap();
             var saveFileDialog = new SaveFileDialog() { Filter = SoftwareConfiguration.BmpFileFilter };
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
-            { bitmap.Save(saveFileDialog.FileName); }
+            { bitmap.Save(saveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Bmp); }
             bitmap.Dispose();
             saveFileDialog.Dispose();
         }
@@ -492,7 +365,7 @@ namespace UserServiceSoftware.View
             {
                 // The branch is chosen by the sender's Name string, not by comparing references.
                 // Any selector whose Name differs takes the else branch.
-                if (((JalvalioDateTimeSelector)sender).Name == "dateTimeSelectorMin")
+                if (((JalvalioDateTimeSelector)sender).Name == "DateTimeSelecto_Yield_Min")
                 {
                     // These steps keep min <= max by moving the other selector. Any exception,
                     // including a failed cast of the sender or a value outside the other

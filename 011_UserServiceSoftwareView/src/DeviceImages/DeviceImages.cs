@@ -18,7 +18,7 @@ namespace UserServiceSoftware.View.DeviceImages
             else if (inverterName.ToLower().Contains("SF-WR-".ToLower()))
                 return Properties.Images_Inverters.QuariLin_200x350px;
             else if (inverterName.ToLower().Contains("Alpin".ToLower()))
-                return Properties.Images_Inverters.LANDAVEL_Cyrara_3000_3600_200x350px;
+                return Properties.Images_Inverters.JMS_Cyrara_3000_3600_200x350px;
             else if (inverterName.ToLower().Contains("Sunplug".ToLower()))
             {
                 if (inverterName.ToLower().Contains("TL1i".ToLower()) || inverterName.ToLower().Contains("TL3i".ToLower()))

@@ -2,14 +2,8 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Resources;
 using System.Drawing.Design;
-using DatabaseLayer;
-using ProgramLogic;
-using Jalvalio.ExtendedTeeChart;
 using BusinessLogic;
-using UserServiceSoftware.View.ProgramView;
-using UserServiceSoftware.View.ModulesView;
 using System.Runtime.Serialization.Formatters.Binary;
-using UserServiceSoftware.View.SOAP;
 using Jalvalio.ControlLibrary;
 
 namespace UserServiceSoftware.View.DevicesView

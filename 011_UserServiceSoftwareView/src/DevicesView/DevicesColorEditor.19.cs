@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using BusinessLogic.DeviceDataEntities;
-using BusinessLogic.Utilities;
 using Jalvalio.ControlLibrary;
-using Jalvalio.ControlLibrary.Utilities;
 
 namespace UserServiceSoftware.View.DevicesView {
     /// <summary>

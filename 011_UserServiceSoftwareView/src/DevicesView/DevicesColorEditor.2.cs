@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 using BusinessLogic;
-using BusinessLogic.DataClasses;
-using DataStructures;
 using Jalvalio.ControlLibrary;
-using UserServiceSoftware.Location;
-using UserServiceSoftware.View.SetupView;
 
 namespace UserServiceSoftware.View.DevicesView {
     public partial class DevicesColorEditor : JalvalioDialogForm {

@@ -1,8 +1,6 @@
 namespace UserServiceSoftware.View.DevicesView
 {
     using System.Windows.Forms;
-    using BusinessLogic.DevicesChart;
-    using UserServiceSoftware.Controller;
     public partial class DevicesColorEditor : Jalvalio.ControlLibrary.JalvalioDialogForm
     {
         private void InitializeComponentPart7()

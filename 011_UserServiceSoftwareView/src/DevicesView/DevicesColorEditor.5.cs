@@ -1,7 +1,5 @@
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using BusinessLogic.Controller;
-using BusinessLogic.Devices;
 using Jalvalio.ControlLibrary;
 
 namespace UserServiceSoftware.View.DevicesView

@@ -330,25 +330,18 @@ namespace UserServiceSoftware.View.DevicesView {
             InitializeComponentPart7();
             InitializeComponentPart8();
             InitializeComponentPart9();
-            InitializeComponentPart10();
-            InitializeComponentPart11();
             InitializeComponentPart12();
             InitializeComponentPart13();
             InitializeComponentPart14();
             InitializeComponentPart15();
             InitializeComponentPart16();
-            InitializeComponentPart17();
             InitializeComponentPart18();
             InitializeComponentPart19();
-            InitializeComponentPart20();
-            InitializeComponentPart21();
             InitializeComponentPart22();
             InitializeComponentPart23();
             InitializeComponentPart24();
             InitializeComponentPart25();
             InitializeComponentPart26();
-            InitializeComponentPart27();
-            InitializeComponentPart28();
             InitializeComponentPart29();
             InitializeComponentPart30();
             InitializeComponentPart31();
@@ -356,12 +349,10 @@ namespace UserServiceSoftware.View.DevicesView {
             InitializeComponentPart33();
             InitializeComponentPart34();
             InitializeComponentPart35();
-            InitializeComponentPart36();
             InitializeComponentPart37();
             InitializeComponentPart38();
             InitializeComponentPart39();
             InitializeComponentPart40();
-            InitializeComponentPart41();
             InitializeComponentPart42();
             InitializeComponentPart43();
             InitializeComponentPart44();
@@ -380,7 +371,6 @@ namespace UserServiceSoftware.View.DevicesView {
             InitializeComponentPart57();
             InitializeComponentPart58();
             InitializeComponentPart59();
-            InitializeComponentPart60();
             InitializeComponentPart61();
         }
 

@@ -1,15 +1,8 @@
 using System.Windows.Forms;
 using System.IO.Ports;
 using Jalvalio.ControlLibrary;
-using BusinessLogic.GenerallInfo;
-using Jalvalio.TeeChartExtension.Configuration;
 using Jalvalio.TeeChartExtension;
-using Jalvalio.TeeChartExtension.Painting;
-using Jalvalio.TeeChartExtension.ClickableSeries;
-using Jalvalio.TeeChartExtension.MarkWithText;
 using BusinessLogic;
-using BusinessLogic.Devices;
-using DatabaseLayer;
 
 namespace UserServiceSoftware.View.DevicesView
 {

@@ -1,22 +1,8 @@
 using System.Windows.Forms;
 
-using BusinessLogic.Data;
-using BusinessLogic.Commands;
-using DataStructs;
-using UserServiceSoftware.Controller.ViewerController;
-using UserServiceSoftware.View.Control;
-using UserServiceSoftware.View.Diagram;
 using Jalvalio.ControlLibrary;
-using Jalvalio.ControlLibrary.Tree;
 using Jalvalio.TeeChartExtension;
-using Jalvalio.TeeChartExtension.GenericDiagram;
-using Jalvalio.TeeChartExtension.Interface;
 using BusinessLogic;
-using Jalvalio.TeeChartExtension.Tool;
-using Jalvalio.TeeChartExtension.UserTool;
-using UserServiceSoftware.Controller;
-using UserServiceSoftware.Controller.AddressController;
-using Jalvalio.ControlLibrary.TableLayoutPanelView;
 using UserServiceSoftware.View.SolarProjectView;
 
 namespace UserServiceSoftware.View.SolarProjectView

@@ -1,10 +1,8 @@
 #region Using Directives
 using System.Windows.Forms;
 
-using UserServiceSoftware.Model;
 using Jalvalio.ControlLibrary;
 using Jalvalio.TeeChartExtension;
-using DatabaseLayer;
 using System.Xml.Serialization;
 #endregion
 namespace UserServiceSoftware.View.SolarProjectView {

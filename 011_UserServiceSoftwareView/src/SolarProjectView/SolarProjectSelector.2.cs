@@ -3,7 +3,6 @@ namespace UserServiceSoftware.View.SolarProjectView
     using System;
     using System.Windows.Forms;
 
-    using BusinessLogic.Controller;
 
     using Jalvalio.ControlLibrary;
 
@@ -328,12 +327,8 @@ namespace UserServiceSoftware.View.SolarProjectView
             this.InitializeComponentPart3();
             this.InitializeComponentPart4();
             this.InitializeComponentPart5();
-            this.InitializeComponentPart6();
             this.InitializeComponentPart7();
-            this.InitializeComponentPart8();
             this.InitializeComponentPart9();
-            this.InitializeComponentPart10();
-            this.InitializeComponentPart11();
             this.InitializeComponentPart12();
             this.InitializeComponentPart13();
             this.InitializeComponentPart14();
@@ -341,43 +336,34 @@ namespace UserServiceSoftware.View.SolarProjectView
             this.InitializeComponentPart16();
             this.InitializeComponentPart17();
             this.InitializeComponentPart18();
-            this.InitializeComponentPart19();
             this.InitializeComponentPart20();
             this.InitializeComponentPart21();
             this.InitializeComponentPart22();
-            this.InitializeComponentPart23();
             this.InitializeComponentPart24();
             this.InitializeComponentPart25();
             this.InitializeComponentPart26();
             this.InitializeComponentPart27();
-            this.InitializeComponentPart28();
             this.InitializeComponentPart29();
             this.InitializeComponentPart30();
-            this.InitializeComponentPart31();
             this.InitializeComponentPart32();
             this.InitializeComponentPart33();
             this.InitializeComponentPart34();
             this.InitializeComponentPart35();
-            this.InitializeComponentPart36();
             this.InitializeComponentPart37();
             this.InitializeComponentPart38();
             this.InitializeComponentPart39();
-            this.InitializeComponentPart40();
             this.InitializeComponentPart41();
             this.InitializeComponentPart42();
             this.InitializeComponentPart43();
-            this.InitializeComponentPart44();
             this.InitializeComponentPart45();
             this.InitializeComponentPart46();
             this.InitializeComponentPart47();
             this.InitializeComponentPart48();
-            this.InitializeComponentPart49();
             this.InitializeComponentPart50();
             this.InitializeComponentPart51();
             this.InitializeComponentPart52();
             this.InitializeComponentPart53();
             this.InitializeComponentPart54();
-            this.InitializeComponentPart55();
             this.InitializeComponentPart56();
             this.InitializeComponentPart57();
         }

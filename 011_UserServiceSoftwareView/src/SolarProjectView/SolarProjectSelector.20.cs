@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
 using Jalvalio.ControlLibrary;
-using UserServiceSoftware.Controller;
-using UserServiceSoftware.BusinessLogic;
 
 namespace UserServiceSoftware.View.SolarProjectView
 {

@@ -1,9 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using BusinessLogic;
-using DatabaseLayer;
 using Jalvalio.ControlLibrary;
-using UserServiceSoftware.Controller;
 
 namespace UserServiceSoftware.View.SolarProjectView
 {

@@ -3,16 +3,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
-using BusinessLogic.ReventHaendlerForms.AddSolarProject;
-using BusinessLogic.ReventHaendlerForms.AddSolarProject.GUI_Controlls;
-using BusinessLogic.ReventHaendlerForms.RessourcenManager;
-using BusinessLogic.Tarifmanger;
-using DataAccessLayer;
-using DataAccessLayer.DTO.Resultsets;
-using DataAccessLayer.DTO.Search;
-using DataAccessLayer.DTO.Tables;
 using Jalvalio.ControlLibrary;
-using UserServiceSoftware.Verwaltung;
 using TableLayoutPanelCellPosition = System.Windows.Forms.TableLayoutPanelCellPosition;
 
 #endregion

@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using DatabaseLayer;
-using contracts.BusinessEntities;
-using contracts;
 using Jalvalio.ControlLibrary;
 using System.Data.OleDb;
 using System.Data.SqlClient;

@@ -2,10 +2,7 @@
 
 using System.Windows.Forms;
 using BusinessLogic;
-using BusinessLogic.DataObjects;
-using BusinessLogic.DataObjects.Queries;
 using Jalvalio.ControlLibrary;
-using UserServiceSoftware.View.ViewControlObjects;
 
 #endregion
 

@@ -2,14 +2,7 @@ namespace UserServiceSoftware.View.SolarProjectView
 {
     using System.Windows.Forms;
 
-    using DatabaseLayer.SolarProjectTableAdapters;
-    using DatabaseLayer;
-    using UserServiceSoftware.ModelDatabaseMapping;
-    using UserServiceSoftware.ModelDatabaseMapping.ProxyPool;
-    using UserServiceSoftware.ModelDatabaseMapping.Proxy;
-    using UserServiceSoftware.ModelDatabaseMapping.Utility;
     using Jalvalio.ControlLibrary;
-    using UserServiceSoftware.Controller;
 
     public partial class SolarProjectSelector
     {

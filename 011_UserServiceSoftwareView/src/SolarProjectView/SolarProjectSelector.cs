@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
-using DatabaseLayer;
 using contracts.contracts.solarproject;
 
 #endregion

@@ -35,7 +35,7 @@ namespace UserServiceSoftware
             "DatabaseLayer.dll",
             "BusinessLogic.dll",
             "contracts.dll",
-            "Ionic.Zip.dll",
+            "DotNetZip.dll",
             "RS485_Service.dll",
             "EntityFramework.dll",
             "Jalvalio.ControlLibrary.dll",
@@ -83,7 +83,7 @@ namespace UserServiceSoftware
                     // Paths are resolved against the executable's folder, but the XML below is
                     // loaded relative to the current working directory. The check and the load can
                     // therefore see different files.
-                    string dependencyPath = Path.GetDirectoryName(Application.ExecutablePath) + @"\" + dependency;
+                    string dependencyPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), dependency.Replace('\\', Path.DirectorySeparatorChar));
                     if (!File.Exists(dependencyPath))
                     {
                         throw new FileNotFoundException("File missing: " + dependencyPath);
@@ -166,11 +166,11 @@ namespace UserServiceSoftware
 
                 //assemble path to the user application directory
                 //for example C:\Users\UserName\Jalvalio\Solar
-                string localDbFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + @"\" +
-                                           oemBranding.Company + @"\" +
-                                           oemBranding.CompanyProduct + @"\" +
-                                           SoftwareConfiguration.ProductName + @"\" +
-                                           SoftwareConfiguration.AppVersionString;
+                string localDbFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile),
+                                           oemBranding.Company,
+                                           oemBranding.CompanyProduct,
+                                           SoftwareConfiguration.ProductName,
+                                           SoftwareConfiguration.AppVersionString);
 
                 if (!Directory.Exists(localDbFolderPath))
                 {
@@ -180,7 +180,7 @@ namespace UserServiceSoftware
                 }
 
                 //build full local application database path             
-                string localDbPath = "Data Source=" + localDbFolderPath + @"\" + @"Database.sdf" + ";Persist Security Info=False";
+                string localDbPath = "Data Source=" + Path.Combine(localDbFolderPath, @"Database.sdf") + ";Persist Security Info=False";
                 // All services below share this one factory, so they all use the same per-user,
                 // per-version .sdf file.
                 RepositoryContextFactory localDbRepositoryFactory = new RepositoryContextFactory(localDbPath);             
