@@ -49,14 +49,14 @@ namespace Jalvalio.Rs485.IdentificationConverter {
 
             int internalComponentCount = GetChar(internalComponentsCountOffset, chars);
             for (int i = 0; i < internalComponentCount; i++) {
-                // Each record starts where the previous ones end, so records must be added in
-                // order for the running sum to stay correct.
-                int pos = res.InternalComponentTrackingData.Sum(td => td.Lenght) + internalComponentsCountOffset + 1;
+                // Each record starts where the previous ones end (a record with fixed fields also
+                // ends in a terminator), so records must be added in order for the sum to stay correct.
+                int pos = res.InternalComponentTrackingData.Sum(td => td.Lenght + (td.SerialNumber.Length > 0 ? 1 : 0)) + internalComponentsCountOffset + 1;
                 if (pos >= chars.Length) { break; }
                 res.InternalComponentTrackingData.Add(ParseProductionTrackingData(pos, chars));
             }
 
-            softwareVersionCountOffset = internalComponentsCountOffset + 1 + res.InternalComponentTrackingData.Sum(i => i.Lenght);
+            softwareVersionCountOffset = internalComponentsCountOffset + 1 + res.InternalComponentTrackingData.Sum(i => i.Lenght + (i.SerialNumber.Length > 0 ? 1 : 0));
 
             int softwareVersionCount = GetChar(softwareVersionCountOffset, chars);
             for (int i = 0; i < softwareVersionCount; i++) {
@@ -74,6 +74,11 @@ namespace Jalvalio.Rs485.IdentificationConverter {
                 int pos = hardwareVersionCountOffset + 1 + res.HardwareVersions.Sum(f => f.Length);
                 if (pos >= chars.Length) { break; }
                 res.HardwareVersions.Add(ParseHardwareVersion(pos, chars, i));
+            }
+
+            // The module-type prefix is renamed only now, so its longer text cannot move the offsets above.
+            foreach (ProductionTrackingData td in res.InternalComponentTrackingData.Concat(new[] { res.ProductionTrackingData })) {
+                td.Modultyp = td.Modultyp.Replace("STECAGRID", "JalvalioGrid");
             }
 
             return res;
@@ -98,9 +103,8 @@ namespace Jalvalio.Rs485.IdentificationConverter {
                 res.SerialNumber = new String(GetArrayPart(offset + pos + 14, 4, data));
             }
 
-            // Renames the module-type prefix, then turns underscores into spaces. This happens
-            // after Lenght-relevant parsing, so the changed text length affects later offset sums.
-            res.Modultyp = res.Modultyp.Replace("STECAGRID", "JalvalioGrid");
+            // Turns underscores into spaces; the text length stays the same, so the offset sums
+            // that use Lenght are not affected.
             res.Modultyp = res.Modultyp.Replace("_", " ");
 
             return res;

@@ -112,7 +112,7 @@ namespace UserServiceSoftware.View
                     case ErrorMessageClassification.Error: 
                         cellImage = ToolbarIcons.Problem.ToBitmap();
                         break;
-                    case ErrorMessageClassification.Info:
+                    case ErrorMessageClassification.Hint:
                         cellImage = ToolbarIcons.Info.ToBitmap();
                         break;
                     case ErrorMessageClassification.Warning:

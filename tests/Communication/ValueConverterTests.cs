@@ -8,8 +8,8 @@ namespace Communication.Tests
         [Fact]
         public void GetValues_DecodesSignedFloatAndIntegerRecords()
         {
-            // byte 0 is skipped; then: POS_VOLTAGE 1.5, NEG_POWER 2.0, POS_UNIT_LESS_INT 0x0102 * 3
-            byte[] reply = { 0x00, 0x05, 0x80, 0x00, 0x7F, 0x0C, 0x00, 0x00, 0x80, 0x0F, 0x01, 0x02, 0x03 };
+            // byte 0 is skipped; then: POS_VOLTAGE 1.5, NEG_POWER 2.0, percent (stepped over), POS_UNIT_LESS_INT 0x0102 * 3
+            byte[] reply = { 0x00, 0x05, 0x80, 0x00, 0x7F, 0x0C, 0x00, 0x00, 0x80, 0x0E, 0x10, 0x00, 0x80, 0x0F, 0x01, 0x02, 0x03 };
 
             double[] values = RS485ValueConverter.GetValues(reply);
 

@@ -137,14 +137,14 @@ namespace BusinessLogic.Services.Bootloading {
                         state = BootloadingServiceState.Init;
                         break;
                     case Jalvalio.InverterCommunication.Bootloading.BootloadingResponseState.DownloadProcess:
-                        state = BootloadingServiceState.Process;
+                        state = BootloadingServiceState.Downloading;
                         break;
                     case Jalvalio.InverterCommunication.Bootloading.BootloadingResponseState.ErrorCrc:
                     case Jalvalio.InverterCommunication.Bootloading.BootloadingResponseState.ErrorGeneral:
                         state = BootloadingServiceState.Error;
                         break;
                     case Jalvalio.InverterCommunication.Bootloading.BootloadingResponseState.InError:
-                        state = BootloadingServiceState.Inverter_ERROR;
+                        state = BootloadingServiceState.PlatformIncompatible;
                         // Once the inverter itself reports an error the download is aborted, so no
                         // further blocks are sent to it.
                         _communicator.Bootloading.Abort();
@@ -183,7 +183,7 @@ namespace BusinessLogic.Services.Bootloading {
 
                 // An empty address list finishes with EmptyList before the port is opened.
                 if(!addressesToProcess.Any()) {
-                    InvokeBootloadingFinished(BootloadingServiceState.EmptyList);
+                    InvokeBootloadingFinished(BootloadingServiceState.NoDevicesSelected);
                     return;
                 }
 
@@ -210,7 +210,7 @@ namespace BusinessLogic.Services.Bootloading {
 
                                 _actFileProgressPart = bootloaderFile.ProgressPart;
                                 var contentInUse = string.Format("#{0} {1} {2}", address, swTag, versionTag);
-                                InvokeBootloadingProgress(_totalProgress, _deviceProgress, _fileProgress, contentInUse, BootloadingServiceState.Start);
+                                InvokeBootloadingProgress(_totalProgress, _deviceProgress, _fileProgress, contentInUse, BootloadingServiceState.Starting);
 
                                 // A failed download only raises an error when no abort was
                                 // requested; after an abort the loop continues to the cancellation

@@ -86,7 +86,7 @@ namespace BusinessLogic.Services.EnergyManager
                         using (var ctx = repositoryContextFactory.Create())
                         {
                             dataModel = ctx.EnergyManagerDataRepository.FindIncludeMultiple(i => i.Device.SolarProjectId == projectId,
-                                i => i.DeratingData, i => i.DeratingData.DeratingValues, i => i.RelaisControlData).FirstOrDefault();
+                                i => i.DeratingData, i => i.DeratingData.DeratingValues, i => i.RelaisControlData, i => i.Device).FirstOrDefault();
 
                             // The settings are saved to the database before the device write. If
                             // the write then fails, the database keeps the new values while
@@ -94,6 +94,7 @@ namespace BusinessLogic.Services.EnergyManager
                             model.StoreBack(dataModel);
                             ctx.SaveChanges();
 
+                            communicator.Address = dataModel.Device.Address;
                             result = EnergyManagerHelper.WriteToDevice(communicator, dataModel);
                         }
                     }
@@ -126,17 +127,23 @@ namespace BusinessLogic.Services.EnergyManager
                     {
                         using (var ctx = repositoryContextFactory.Create())
                         {
-                            var deviceModel = ctx.DeviceRepository.Find(i => i.SolarProjectId == projectId).FirstOrDefault();
+                            var deviceModel = ctx.DeviceRepository.Find(i => i.SolarProjectId == projectId && !i.IsInverter).FirstOrDefault();
 
                             dataModel = ctx.EnergyManagerDataRepository.FindIncludeMultiple(i => i.Device.SolarProjectId == projectId,
                                 i => i.DeratingData, i => i.DeratingData.DeratingValues, i => i.RelaisControlData).FirstOrDefault();
 
 
-                            // A successful read is added as a new settings row linked to the
-                            // project's first device. The previously loaded row is left in place.
+                            // A successful read replaces the settings row of the project's
+                            // energy manager, removed and saved first as the scan does.
+                            communicator.Address = deviceModel.Address;
                             var eMData = EnergyManagerHelper.ReadFromDevice(communicator);
                             if (eMData != null)
                             {
+                                if (dataModel != null)
+                                {
+                                    ctx.EnergyManagerDataRepository.Delete(dataModel);
+                                    ctx.SaveChanges();
+                                }
                                 eMData.Device = deviceModel;
                                 dataModel = eMData;
                                 result = true;

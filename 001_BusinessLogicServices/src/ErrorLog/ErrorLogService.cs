@@ -5,10 +5,8 @@ using contracts.datacontracts.enums;
 using contracts.datacontracts.models;
 using contracts.datacontracts.models.common;
 using contracts.datacontracts.repositories;
-using DatabaseLayer.Helper;
 using DatabaseLayer.Repositories;
 using Jalvalio.InverterCommunication;
-using Jalvalio.InverterCommunication.ErrorMessages.Combined;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -157,7 +155,7 @@ namespace BusinessLogic.Services.ErrorLog
                                                 GeneralIndex = error.GeneralIndex,
                                                 TimeStampStart = error.TimeStampStart,
                                                 TimeStampEnd = error.TimeStampEnd,
-                                                Type = error.isExtendedEntry ? (int)ErrorMessageType.Developer : (int)ErrorMessageType.Normal
+                                                Type = error.isExtendedEntry ? (int)ErrorMessageType.ErrorLogEntry : (int)ErrorMessageType.ErrorMemoryEntry
                                             });
                                         }
                                     })))
@@ -173,7 +171,7 @@ namespace BusinessLogic.Services.ErrorLog
 
                             // Saving is reported at 100 so the UI can switch from the per-device
                             // read phase to the database phase.
-                            InvokeErrorLogProgress(100, ErrorLogServiceAction.Saving, string.Empty);
+                            InvokeErrorLogProgress(100, ErrorLogServiceAction.SavingToDatabase, string.Empty);
                             repositoryContext.ErrorMessageRepository.AddRange(newErrorMessages);
                             repositoryContext.SaveChanges();
                             newViewModels = repositoryContext.ErrorMessageRepository

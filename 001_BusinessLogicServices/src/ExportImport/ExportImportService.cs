@@ -129,9 +129,9 @@ namespace BusinessLogic.Services.ExportImport
                             switch (mode)
                             {
                                     //csv export of day curves 
-                                case ExportServiceMode.DayCurve:
-                                    exportData = context.YieldRepository.FindIncludeMultiple(i => selectedAddresses.Contains(i.Device.Address) && i.Device.SolarProjectId == projectId, i => i.DayCurves, i => i.Device)
-                                                        .Where(i => i.Type == (int)YieldType.Ac)
+                                case ExportServiceMode.DayCurves:
+                                    exportData = context.YieldRepository.FindIncludeMultiple(i => selectedAddresses.Contains(i.Device.Address) && i.Device.SolarProjectId == projectId, i => i.DayCurves, i => i.Device, i => i.Device.Identification)
+                                                        .Where(i => i.Type == (int)YieldType.Produced)
                                                         .Select(d => new ExportValuesList
                                                         {
                                                             Name = CreateName(d.Device),
@@ -143,9 +143,9 @@ namespace BusinessLogic.Services.ExportImport
                                     break;
 
                                     //csv export of day values    
-                                case ExportServiceMode.DayValue:
-                                    exportData = context.YieldRepository.FindIncludeMultiple(i => selectedAddresses.Contains(i.Device.Address) && i.Device.SolarProjectId == projectId, i => i.DayValues, i => i.Device)
-                                                        .Where(i => i.Type == (int)YieldType.Ac)
+                                case ExportServiceMode.DayValues:
+                                    exportData = context.YieldRepository.FindIncludeMultiple(i => selectedAddresses.Contains(i.Device.Address) && i.Device.SolarProjectId == projectId, i => i.DayValues, i => i.Device, i => i.Device.Identification)
+                                                        .Where(i => i.Type == (int)YieldType.Produced)
                                                         .Select(d => new ExportValuesList
                                                         {
                                                             Name = CreateName(d.Device),
@@ -155,9 +155,9 @@ namespace BusinessLogic.Services.ExportImport
                                     break;
 
                                     //csv export of month values
-                                case ExportServiceMode.MonthValue:
-                                    exportData = context.YieldRepository.FindIncludeMultiple(i => selectedAddresses.Contains(i.Device.Address) && i.Device.SolarProjectId == projectId, i => i.MonthValues, i => i.Device)
-                                                        .Where(i => i.Type == (int)YieldType.Ac)
+                                case ExportServiceMode.MonthValues:
+                                    exportData = context.YieldRepository.FindIncludeMultiple(i => selectedAddresses.Contains(i.Device.Address) && i.Device.SolarProjectId == projectId, i => i.MonthValues, i => i.Device, i => i.Device.Identification)
+                                                        .Where(i => i.Type == (int)YieldType.Produced)
                                                         .Select(d => new ExportValuesList
                                                         {
                                                             Name = CreateName(d.Device),
@@ -169,9 +169,9 @@ namespace BusinessLogic.Services.ExportImport
                                     break;
 
                                     //csv export of year value
-                                case ExportServiceMode.YearValue:
-                                    exportData = context.YieldRepository.FindIncludeMultiple(i => selectedAddresses.Contains(i.Device.Address) && i.Device.SolarProjectId == projectId, i => i.YearValues, i => i.Device)
-                                                        .Where(i => i.Type == (int)YieldType.Ac)
+                                case ExportServiceMode.YearValues:
+                                    exportData = context.YieldRepository.FindIncludeMultiple(i => selectedAddresses.Contains(i.Device.Address) && i.Device.SolarProjectId == projectId, i => i.YearValues, i => i.Device, i => i.Device.Identification)
+                                                        .Where(i => i.Type == (int)YieldType.Produced)
                                                         .Select(d => new ExportValuesList
                                                         {
                                                             Name = CreateName(d.Device),
@@ -351,10 +351,9 @@ namespace BusinessLogic.Services.ExportImport
                                     }
                                 default:
                                 {
-                                    // After reporting NoImportPossible, the empty list is still
-                                    // saved and Success is raised as well.
+                                    // After reporting NoImportPossible nothing is saved.
                                     InvokeImportFinished(ImportServiceState.NoImportPossible, null);
-                                    break;
+                                    return;
                                 }
                             }
 

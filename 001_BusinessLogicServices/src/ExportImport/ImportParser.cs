@@ -27,7 +27,7 @@ namespace BusinessLogic.Services.ExportImport
 
         /// <summary>
         /// Converts a string value from an XML attribute element to YieldType enum.
-        /// If parsing fails YieldType 0 (TotalYield) will be returned
+        /// If parsing fails YieldType 0 (Produced) will be returned
         /// </summary>
         /// <param name="element">Element's attribute</param>
         /// <param name="attributeName">Name of attribute</param>
@@ -40,7 +40,7 @@ namespace BusinessLogic.Services.ExportImport
             }
             catch
             {
-                return YieldType.TotalYield;
+                return YieldType.Produced;
             }
         }
 

@@ -7,6 +7,12 @@ namespace BusinessLogic.Services.ExportImport {
         Error = 1,
         NoImportPossible = 2,
         SavingToDatabase = 3,
-        Importing = 4
+        Importing = 4,
+        // Names the view (011) uses; same values as the members above.
+        PROGRESS_APPLYCHANGES = Importing,
+        PROGRESS_SAVINGTODATABASE = SavingToDatabase,
+        EXPORTIMPORTSERVICESTATE_OK = Success,
+        EXPORTIMPORTSERVICESTATE_ERROR = Error,
+        EXPORTIMPORTSERVICESTATE_UNKNOWN_EXTENSION = NoImportPossible
     }
 }

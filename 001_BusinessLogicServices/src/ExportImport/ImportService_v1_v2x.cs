@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 using contracts.datacontracts.models;
 using contracts.datacontracts.models.common;
-using contracts.datacontracts.models.other;
 
 namespace BusinessLogic.Services.ExportImport
 {

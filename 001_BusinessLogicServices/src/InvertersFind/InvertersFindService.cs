@@ -123,7 +123,7 @@ namespace BusinessLogic.Services.InvertersFind
             Task.Factory.StartNew(() =>
                 {
                     InvertersFindProgressState stateProgress = InvertersFindProgressState.progress_begin;
-                    InvertersFindFinishedState finishedState = InvertersFindFinishedState.state_finished;
+                    InvertersFindFinishedState finishedState = InvertersFindFinishedState.Successful;
                     int iCountScanned = 0;
                     try
                     {
@@ -142,7 +142,7 @@ namespace BusinessLogic.Services.InvertersFind
 
                                 if (project == null)
                                 {
-                                    InvokeInvertersFindError(InverterFindServiceError.Solar_Project_not_found);
+                                    InvokeInvertersFindError(InverterFindServiceError.ProjectNotFound);
                                     // This return leaves the task early, so InvertersFindFinished
                                     // is not raised in this case, only the error event.
                                     return;
@@ -264,7 +264,7 @@ namespace BusinessLogic.Services.InvertersFind
                                         {
                                             repositoryContext.DeviceRepository.Add(model);
                                         }
-                                        stateProgress = InvertersFindProgressState.progress_finished;
+                                        stateProgress = InvertersFindProgressState.FoundInverter;
 
                                     }))
                                     {
@@ -306,10 +306,11 @@ namespace BusinessLogic.Services.InvertersFind
                                 }
 
                                 // scan finished,
-                                InvokeInvertersFindProgress(null, 0, InvertersFindProgressState.progress_aborted);
-                                // The total is taken from the repository after the deletes.
-                                // Devices without a nominal-power reading add whatever value they
-                                // already hold.
+                                InvokeInvertersFindProgress(null, 0, InvertersFindProgressState.SavingToDatabase);
+                                // The total is taken from the repository after the found devices
+                                // and the deletes are saved. Devices without a nominal-power
+                                // reading add whatever value they already hold.
+                                repositoryContext.SaveChanges();
                                 project.CalulatedTotalPower = repositoryContext.DeviceRepository.Find(i => i.SolarProjectId == solarProjectId).Sum(i => i.NominalPower);
                                 repositoryContext.SaveChanges();
                             }
@@ -317,7 +318,7 @@ namespace BusinessLogic.Services.InvertersFind
                     }
                     catch
                     {
-                        finishedState = InvertersFindFinishedState.state_error_SerialPort;
+                        finishedState = InvertersFindFinishedState.Error;
                     }
                     InvokeInvertersFindFinished(finishedState);
 

@@ -7,6 +7,12 @@ using contracts.contracts.inverter;
 
 namespace BusinessLogic.Services.VerifyProject
 {
+    interface IVerifyProject {
+        void VerifyProjectStart(int projectId);
+
+        event Action<bool> VerifyProjectFinished;
+    }
+
     /// <summary>
     /// Service meant to check a project's stored devices; so far it only reads them.
     /// </summary>

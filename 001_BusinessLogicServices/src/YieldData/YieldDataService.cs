@@ -196,15 +196,15 @@ namespace BusinessLogic.Services.YieldData
                                 // use for them.
                                 collection.EnergyManagerData.Produced = YieldGetDayCurve(start, end, energyManager).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                                 collection.EnergyManagerData.Consumed = YieldGetDayCurve(start, end, energyManager, YieldType.Consumed).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
-                                collection.EnergyManagerData.DeratingValue = YieldGetDayCurve(start, end, energyManager, YieldType.DeratingValue).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
+                                collection.EnergyManagerData.DeratingValue = YieldGetDayCurve(start, end, energyManager, YieldType.Derating).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                                 collection.EnergyManagerData.RelaisState = YieldGetDayCurve(start, end, energyManager, YieldType.RelaisState).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                             }
                         }
                         break;
-                    // The day histogram reads daily values, even though the helpers are named
-                    // after month histograms. Each notation shifts up one storage level in the
-                    // same way.
-                    case YieldNotation.DayHistogram:
+                    // The month histogram shows the days of a month from the daily values, so
+                    // it uses the helpers named after month histograms; the year histogram
+                    // shows month values and the overall histogram all year values.
+                    case YieldNotation.MonthHistogram:
                         cachedDevices.Where(i => addressesToProcess.Contains(i.Address) && i.IsInverter)
                                      .ToList()
                                      .ForEach(device =>
@@ -222,12 +222,12 @@ namespace BusinessLogic.Services.YieldData
                                 collection.EnergyManagerData.DataPresent = true;
                                 collection.EnergyManagerData.Produced = YieldGetMonthHistogram(start, end, energyManager).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                                 collection.EnergyManagerData.Consumed = YieldGetMonthHistogram(start, end, energyManager, YieldType.Consumed).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
-                                collection.EnergyManagerData.DeratingValue = YieldGetMonthHistogram(start, end, energyManager, YieldType.DeratingValue).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
+                                collection.EnergyManagerData.DeratingValue = YieldGetMonthHistogram(start, end, energyManager, YieldType.Derating).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                                 collection.EnergyManagerData.RelaisState = YieldGetMonthHistogram(start, end, energyManager, YieldType.RelaisState).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                             }
                         }
                         break;
-                    case YieldNotation.MonthHistogram:
+                    case YieldNotation.YearHistogram:
                         cachedDevices.Where(i => addressesToProcess.Contains(i.Address) && i.IsInverter)
                                      .ToList()
                                      .ForEach(device =>
@@ -245,14 +245,14 @@ namespace BusinessLogic.Services.YieldData
                                 collection.EnergyManagerData.DataPresent = true;
                                 collection.EnergyManagerData.Produced = YieldGetYearHistogram(start, end, energyManager).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                                 collection.EnergyManagerData.Consumed = YieldGetYearHistogram(start, end, energyManager, YieldType.Consumed).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
-                                collection.EnergyManagerData.DeratingValue = YieldGetYearHistogram(start, end, energyManager, YieldType.DeratingValue).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
+                                collection.EnergyManagerData.DeratingValue = YieldGetYearHistogram(start, end, energyManager, YieldType.Derating).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                                 collection.EnergyManagerData.RelaisState = YieldGetYearHistogram(start, end, energyManager, YieldType.RelaisState).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                             }
                         }
                         break;
                     // The year view ignores start and end and shows every stored year value.
                     // DataSetCount is still derived from the requested range.
-                    case YieldNotation.YearHistogram:
+                    case YieldNotation.OverallHistogram:
                         cachedDevices.Where(i => addressesToProcess.Contains(i.Address) && i.IsInverter)
                                      .ToList()
                                      .ForEach(device =>
@@ -270,7 +270,7 @@ namespace BusinessLogic.Services.YieldData
                                 collection.EnergyManagerData.DataPresent = true;
                                 collection.EnergyManagerData.Produced = YieldGetOverallHistogram(energyManager).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                                 collection.EnergyManagerData.Consumed = YieldGetOverallHistogram(energyManager, YieldType.Consumed).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
-                                collection.EnergyManagerData.DeratingValue = YieldGetOverallHistogram(energyManager, YieldType.DeratingValue).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
+                                collection.EnergyManagerData.DeratingValue = YieldGetOverallHistogram(energyManager, YieldType.Derating).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                                 collection.EnergyManagerData.RelaisState = YieldGetOverallHistogram(energyManager, YieldType.RelaisState).Values.Select(i => new YieldValueModel { Value = i.Value, TimeStamp = i.TimeStamp });
                             }
                         }
@@ -304,21 +304,21 @@ namespace BusinessLogic.Services.YieldData
                         max = cachedDayCurves.Select(i => i.TimeStamp).Max();
                     }
                     break;
-                case YieldNotation.DayHistogram:
+                case YieldNotation.MonthHistogram:
                     if (cachedDayValues.Any())
                     {
                         min = cachedDayValues.Select(i => i.TimeStamp).Min();
                         max = cachedDayValues.Select(i => i.TimeStamp).Max();
                     }
                     break;
-                case YieldNotation.MonthHistogram:
+                case YieldNotation.YearHistogram:
                     if (cachedMonthValues.Any())
                     {
                         min = cachedMonthValues.Select(i => i.TimeStamp).Min();
                         max = cachedMonthValues.Select(i => i.TimeStamp).Max();
                     }
                     break;
-                case YieldNotation.YearHistogram:
+                case YieldNotation.OverallHistogram:
                     if (cachedYearValues.Any())
                     {
                         min = cachedYearValues.Select(i => i.TimeStamp).Min();

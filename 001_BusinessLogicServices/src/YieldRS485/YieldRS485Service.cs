@@ -93,14 +93,14 @@ namespace BusinessLogic.Services.YieldRS485
             Task.Factory.StartNew(() =>
             {
                 YieldServiceState state = YieldServiceState.InProgress;
-                InvokeYieldRs485TransmissionStarted(YieldServiceState.Connecting);
+                InvokeYieldRs485TransmissionStarted(YieldServiceState.InitializingUpload);
                 try
                 {
                     using (var communicator = new Communicator(ComPortSelection.Selected, null, 2))
                     {
                         using (var repositoryContext = _repositoryContextFactory.Create())
                         {
-                            InvokeYieldRs485TransmissionStarted(YieldServiceState.Started);
+                            InvokeYieldRs485TransmissionStarted(YieldServiceState.StartProcessing);
                             // A fresh token source is made for every run, so an abort requested
                             // during an earlier run does not cancel this one. An abort only
                             // reaches the run that is currently in progress.
@@ -197,7 +197,7 @@ namespace BusinessLogic.Services.YieldRS485
             Task.Factory.StartNew(() =>
             {
                 YieldServiceState state = YieldServiceState.InProgress;
-                InvokeYieldRs485TransmissionStarted(YieldServiceState.Connecting);
+                InvokeYieldRs485TransmissionStarted(YieldServiceState.InitializingDownload);
                 try
                 {
                     using (var communicator = new Communicator(ComPortSelection.Selected, null, 2))
@@ -285,7 +285,7 @@ namespace BusinessLogic.Services.YieldRS485
                             // Everything read is kept only in the context until this single
                             // SaveChanges call. An exception before it discards all values read in
                             // this run.
-                            InvokeYieldRs485TransmissionProcess(100, String.Empty, YieldServiceState.Completing);
+                            InvokeYieldRs485TransmissionProcess(100, String.Empty, YieldServiceState.SavingToDatabase);
                             repositoryContext.SaveChanges();
                         }
                     }
@@ -347,7 +347,7 @@ namespace BusinessLogic.Services.YieldRS485
                         {
                             communicator.DateTime.Write(DateTime.Now);
                             datetimeChanged = true;
-                            InvokeYieldRs485TransmissionProcess(0, String.Empty, YieldServiceState.DateTimeRefresh);
+                            InvokeYieldRs485TransmissionProcess(0, String.Empty, YieldServiceState.SynchDateTime);
                             // Waits ten seconds after setting a clock before the bus is used
                             // again.
                             Thread.Sleep(10000);

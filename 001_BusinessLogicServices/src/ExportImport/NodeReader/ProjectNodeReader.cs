@@ -17,7 +17,7 @@ namespace BusinessLogic.Services.ExportImport.NodeReader
                            PanelType = ImportParser.TryParseStringAttributeValue(xProject, "PanelType"),
                            PanelCount = ImportParser.TryParseStringAttributeValue(xProject, "PanelCount"),
                            Pitch = ImportParser.TryParseStringAttributeValue(xProject, "Pitch"),
-                           Alignment = ImportParser.TryParseStringAttributeValue(xProject, "Alignement"),
+                           Alignment = ImportParser.TryParseStringAttributeValue(xProject, "Alignment"),
                            TotalPower = ImportParser.TryParseStringAttributeValue(xProject, "TotalPower"),
                            CalulatedTotalPower = ImportParser.TryParseIntAttributeValue(xProject, "CalculatedTotalPower"),
                            City = ImportParser.TryParseStringAttributeValue(xProject, "City"),

@@ -13,7 +13,12 @@ namespace contracts.contracts.energyManager
         PowerManagement,
         RelaisControl,
         RippleControl,
-        EasyBoxMode
+        EasyBoxMode,
+        // Names the view (011) uses; same values as the members above.
+        PowerManager = PowerManagement,
+        FreeRelayControl = RelaisControl,
+        RippleControlreceiver = RippleControl,
+        EasyBox = EasyBoxMode
     }
 
     /// <summary>

@@ -14,5 +14,17 @@ namespace contracts.datacontracts.enums
         NoResponse,
         PlatformIncompatible,
         NoDevicesSelected,
+        // Names the business logic (001) and the view (011) use; same values as the members above.
+        Init = Connecting,
+        NextFile = Complete,
+        Aborted = AbortedByUser,
+        BOOTLOADINGSERVICESTATE_RUNNING = Starting,
+        BOOTLOADINGSERVICESTATE_PROGRESS = Downloading,
+        BOOTLOADINGSERVICESTATE_SUCCESS = Complete,
+        BOOTLOADINGSERVICESTATE_ABORTED = AbortedByUser,
+        BOOTLOADINGSERVICESTATE_FAILED = NoResponse,
+        BOOTLOADINGSERVICESTATE_ERROR = Error,
+        BOOTLOADINGSERVICESTATE_PACKET_INCOMPATIBLE = PlatformIncompatible,
+        BOOTLOADINGSERVICESTATE_NODEVICESSELECTED = NoDevicesSelected
     }
 }

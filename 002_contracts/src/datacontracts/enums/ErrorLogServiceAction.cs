@@ -8,6 +8,14 @@ namespace contracts.datacontracts.enums
         ReadingFromDevice,
         ReadingFromDatabase,
         Deleting,
-        SavingToDatabase
+        SavingToDatabase,
+        // Names the business logic (001) and the view (011) use; same values as the members above.
+        Read = ReadingFromDevice,
+        Delete = Deleting,
+        ReadFromDeviceAndSaveToDB = ReadingFromDevice,
+        ReadFromDB = SavingToDatabase,
+        DeleteCompletely = Deleting,
+        // Shares a switch section with DeleteCompletely in the view, so it needs a value of its own; never raised.
+        DeleteEntriesInDB = 4
     }
 }

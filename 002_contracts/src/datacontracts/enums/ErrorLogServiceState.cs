@@ -7,6 +7,11 @@ namespace contracts.datacontracts.enums
     {
         Ok,
         CommunicationError,
-        DeletingNotSupported
+        DeletingNotSupported,
+        // Names the business logic (001) and the view (011) use; same values as the members above.
+        Finished = Ok,
+        Erroneous = CommunicationError,
+        CompletedErroneous = DeletingNotSupported,
+        Canceled = DeletingNotSupported
     }
 }

@@ -8,6 +8,11 @@ namespace contracts.datacontracts.enums
         DayCurves,
         DayValues,
         MonthValues,
-        YearValues
+        YearValues,
+        // Names the view (011) uses; same values as the members above.
+        DailyYield = DayCurves,
+        DailyValues = DayValues,
+        MonthlyValues = MonthValues,
+        YearlyValues = YearValues
     }
 }

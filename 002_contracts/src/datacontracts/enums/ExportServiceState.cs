@@ -6,6 +6,9 @@ namespace contracts.datacontracts.enums
     public enum ExportServiceState
     {
         Error,
-        Success
+        Success,
+        // Names the business logic (001) and the view (011) use; same values as the members above.
+        Failed = Error,
+        EXPORTSERVICESTATE_OK = Success
     }
 }

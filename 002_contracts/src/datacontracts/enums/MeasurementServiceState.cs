@@ -8,6 +8,10 @@ namespace contracts.datacontracts.enums
         Ok,
         NoResponse,
         NoInvertersToProcess,
-        CommunicationError
+        CommunicationError,
+        // Names the business logic (001) and the view (011) use; same values as the members above.
+        Success = Ok,
+        PartiallyFailed = NoResponse,
+        Failed = CommunicationError
     }
 }

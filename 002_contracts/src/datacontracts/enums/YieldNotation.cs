@@ -8,6 +8,16 @@ namespace contracts.datacontracts.enums
         DayCurve,
         MonthHistogram,
         YearHistogram,
-        OverallHistogram
+        OverallHistogram,
+        // Names the view (011) uses, by the combo order above (MainForm.cs, MainForm.2.cs); same values as the members above.
+        Daily = DayCurve,
+        Monthly = MonthHistogram,
+        Yearly = YearHistogram,
+        Total = OverallHistogram,
+        Power = DayCurve,
+        Day = MonthHistogram,
+        Month = YearHistogram,
+        Year = OverallHistogram,
+        Hourly = DayCurve
     }
 }

@@ -13,6 +13,19 @@ namespace contracts.datacontracts.enums
         SavingToDatabase,
         Error,
         Finished,
-        NoResponse
+        NoResponse,
+        // Names the business logic (001) and the view (011) use; same values as the members above.
+        DeviceChanged = StartProcessing,
+        InProgress = Processing,
+        RS485CommunicationErrorWhileProcessing = NoResponse,
+        ApplicationErrorWhileProcessing = Error,
+        Success = Finished,
+        Reading = InitializingDownload,
+        Sending = InitializingUpload,
+        Skip_Answer = StartProcessing,
+        Communication = Processing,
+        PreProcessing = SynchDateTime,
+        PostProcessing = SavingToDatabase,
+        DatabaseError = Error
     }
 }

@@ -8,6 +8,9 @@ namespace contracts.datacontracts.enums
         Produced,
         Consumed,
         Derating,
-        RelaisState
+        RelaisState,
+        // Voltage curves the yield receive divides by six; no stored yield has these types.
+        AcVoltage = 4,
+        DcVoltage = 5
     }
 }

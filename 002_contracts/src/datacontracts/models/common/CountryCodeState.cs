@@ -9,6 +9,14 @@ namespace contracts.datacontracts.models.common
         WritingToDatabase,
         Finished,
         Aborting,
-        Error
+        Error,
+        // Names the business logic (001) and the view (011) use; same values as the members above.
+        Querying = Processing,
+        Aborted = Aborting,
+        Receiving_Failed = Error,
+        Ok = Processing,
+        NoResponse = Error,
+        SaveToDatabase = WritingToDatabase,
+        Abort = Aborting
     }
 }

@@ -6,6 +6,8 @@ namespace contracts.datacontracts.models.common
     public enum InvertersFindFinishedState
     {
         Successful,
-        Error
+        Error,
+        // Names the view (011) uses; same values as the members above.
+        NoResponse = Error
     }
 }

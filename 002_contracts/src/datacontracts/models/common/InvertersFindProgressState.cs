@@ -8,6 +8,10 @@ namespace contracts.datacontracts.models.common
         Running,
         Finished,
         FoundInverter,
-        SavingToDatabase
+        SavingToDatabase,
+        // Names the business logic (001) and the view (011) use; same values as the members above.
+        progress_begin = Running,
+        InverterFound = FoundInverter,
+        SaveToDatabase = SavingToDatabase
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace contracts.datacontracts.models.common
 {
@@ -35,5 +36,14 @@ namespace contracts.datacontracts.models.common
         /// Derating value send by smart energy network master.
         /// </summary>
         public IEnumerable<YieldValueModel> DeratingValue { get; set; }
+
+
+        /// <summary>
+        /// Totals of the series for the yield table.
+        /// </summary>
+        public double TotalSumConsumed { get { return Consumed == null ? 0 : Consumed.Sum(v => v.Value); } }
+        public double TotalSumProduced { get { return Produced == null ? 0 : Produced.Sum(v => v.Value); } }
+        public double TotalPercentOfTimeDigitalOutputEnabled { get { return RelaisState == null || !RelaisState.Any() ? 0 : 100.0 * RelaisState.Count(v => v.Value != 0) / RelaisState.Count(); } }
+        public double MaxDeratingValue { get { return DeratingValue == null || !DeratingValue.Any() ? 0 : DeratingValue.Max(v => v.Value); } }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace contracts.datacontracts.models.common
 {
@@ -12,5 +13,10 @@ namespace contracts.datacontracts.models.common
         public int NominalPower { get; set; }
         public String Name { get; set; }
         public System.Drawing.Color TraceColor { get; set; }
+
+        /// <summary>
+        /// Sum of all values of the trace (the total row of the yield table).
+        /// </summary>
+        public double TotalSum { get { return Values == null ? 0 : Values.Sum(v => v.Value); } }
     }
 }

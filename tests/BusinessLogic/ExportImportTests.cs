@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using BusinessLogic.Services.ExportImport;
+using contracts.datacontracts.enums;
+using contracts.datacontracts.models;
+using Xunit;
+
+namespace BusinessLogic.Tests
+{
+    public class ExportImportTests
+    {
+        private static ImportServiceState Import(ExportImportService service, string file)
+        {
+            // The last of the finished events counts: an import must not report two outcomes.
+            var states = new System.Collections.Concurrent.ConcurrentQueue<ImportServiceState>();
+            var done = new TaskCompletionSource<bool>();
+            service.ImportFinished += (s, p) => { states.Enqueue(s); done.TrySetResult(true); };
+            service.ImportDatabaseFromXml(file);
+            Env.Wait(done);
+            System.Threading.Thread.Sleep(1000);
+            return states.Last();
+        }
+
+        [Fact]
+        public void ExportedProjectComesBackWithItsYieldsAndErrors()
+        {
+            var factory = Env.NewFactory();
+            Env.StoreProject(factory);
+            var service = new ExportImportService(factory);
+            string file = Path.Combine(Env.NewFolder(), "Roof.udb");
+            var exported = new TaskCompletionSource<ExportServiceState>();
+            service.ExportFinished += s => exported.TrySetResult(s);
+            service.ExportDatabaseAsXml(file, null);
+            Assert.Equal(ExportServiceState.Success, Env.Wait(exported));
+            Assert.Equal("4.0", System.Xml.Linq.XDocument.Load(file).Descendants("Version").First().Value);
+
+            Assert.Equal(ImportServiceState.Success, Import(service, file));
+
+            using (var ctx = factory.Create())
+            {
+                var project = ctx.SolarProjectRepository.Find(p => p.Name == "Roof [imported]").Single();
+                Assert.Equal("South", project.Alignment);
+                var device = ctx.DeviceRepository.FindIncludeMultiple(d => d.SolarProjectId == project.Id && d.Address == 2, d => d.ErrorMessages).Single();
+                Assert.Equal((int)ErrorMessageClassification.Hint, device.ErrorMessages.Single().Classification);
+                var dayValue = ctx.DayValueRepository.Find(v => v.Yield.DeviceId == device.Id).Single();
+                Assert.Equal(3.0, dayValue.Value);
+                Assert.Equal(1200.0, ctx.DayCurveRepository.Find(v => v.Yield.DeviceId == device.Id).Single().TenMinuteValues.Max(v => v.Value));
+            }
+        }
+
+        [Theory]
+        [InlineData("2.1", ImportServiceState.Success, 1)]
+        [InlineData("7.0", ImportServiceState.NoImportPossible, 0)]
+        public void ImportPicksItsReaderByTheMajorVersion(string version, ImportServiceState expected, int projects)
+        {
+            var factory = Env.NewFactory();
+            string file = Path.Combine(Env.NewFolder(), "old.udb");
+            File.WriteAllText(file, "<ProjectRepository><Version>" + version + "</Version><Project Name=\"Old\" Owner=\"\" Alignement=\"East\">" +
+                "<Inverter SerialNumber=\"S1\" Name=\"WR\" Address=\"3\" NominalPower=\"5000\" CountryCode=\"1\" TotalYield=\"12\">" +
+                "<DayValue TimeStamp=\"2011-05-04T00:00:00\" Value=\"2.5\" /></Inverter></Project></ProjectRepository>");
+
+            Assert.Equal(expected, Import(new ExportImportService(factory), file));
+
+            using (var ctx = factory.Create())
+            {
+                var imported = ctx.SolarProjectRepository.GetData().ToList();
+                Assert.Equal(projects, imported.Count);
+                if (projects == 1)
+                {
+                    Assert.Equal(new[] { "Old [imported]", "East" }, new[] { imported[0].Name, imported[0].Alignment });
+                    Assert.Equal(2.5, ctx.DayValueRepository.GetData().Single().Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void CsvExportListsTheProducedValuesPerDevice()
+        {
+            var factory = Env.NewFactory();
+            int projectId = Env.StoreProject(factory);
+            var service = new ExportImportService(factory);
+            string file = Path.Combine(Env.NewFolder(), "yield.csv");
+            var done = new TaskCompletionSource<ExportServiceState>();
+            service.ExportFinished += s => done.TrySetResult(s);
+
+            service.ExportYieldAsCsv(file, projectId, new byte[] { 2 }, ExportServiceMode.DayValues);
+
+            Assert.Equal(ExportServiceState.Success, Env.Wait(done));
+            var lines = File.ReadAllLines(file);
+            Assert.Equal("Header", lines[0]);
+            Assert.StartsWith("Exported: ", lines[1]);
+            Assert.Equal(new[] { "", "", "", "Device: #2 Inverter 2 (Serial:SN2)", new string('-', 123), "Timestamp; Value", "02.06.2020; " + 3.0 },
+                lines.Skip(2).ToArray());
+        }
+    }
+}
