@@ -59,7 +59,7 @@ namespace UserServiceSoftware.View
             // The energy manager node is the first device node under the project root that is not
             // an inverter. Its child nodes carry string tags that are set in
             // ShowUpdateSolarProject.
-            var semNode = ProjectTreeView.TopNode.Nodes.Cast<TreeNode>().FirstOrDefault(i => i.Tag is DeviceEditViewModel && !(i.Tag as DeviceEditViewModel).IsInverter);
+            var semNode = ProjectTreeView.Nodes[0].Nodes.Cast<TreeNode>().FirstOrDefault(i => i.Tag is DeviceEditViewModel && !(i.Tag as DeviceEditViewModel).IsInverter);
             var semNodes = semNode != null ? semNode.Nodes.Cast<TreeNode>().ToList() : new List<TreeNode>();
             // An energy manager series counts as selected only when DataPresent is true and its
             // child node is checked. When there is no energy manager node, semNodes is empty and
@@ -124,8 +124,7 @@ namespace UserServiceSoftware.View
                     // Setting ColumnCount to 0 removes every column, so the table is rebuilt from
                     // scratch. The columns are added in a fixed order: time, one per inverter,
                     // sum, consumed, produced, relais, derating. The totals row further down
-                    // depends on this order, because it addresses the last four columns by their
-                    // offset from the end.
+                    // depends on this order.
                     DataGridView_Yield.ColumnCount = 0;
                     DataGridView_Yield.ReadOnly = true;
                     DataGridView_Yield.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
@@ -201,42 +200,25 @@ namespace UserServiceSoftware.View
 
                             if (areaDataVisible)
                             {
-                                // Every column except the timestamp column gets the plant
-                                // TotalSum, and this includes the per-inverter columns.
+                                // Each inverter column gets its own TotalSum, the columns after
+                                // them the plant TotalSum.
                                 for (int i = 1; i < DataGridView_Yield.ColumnCount; i++)
                                 {
-                                    DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i].Value = yieldDataCollection.PlantData.TotalSum.ToString(valueFormatString);
+                                    DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i].Value = (i <= data.Count() ? data.ElementAt(i - 1).TotalSum : yieldDataCollection.PlantData.TotalSum).ToString(valueFormatString);
                                 }
                             }
                             else
                             {
-                                // Each column total is found by parsing the cell values in all
-                                // rows above the totals row and adding them up. Empty cells
-                                // convert to 0. The variable total adds up TotalSum across the
-                                // inverters and is written to the columns after them only when
-                                // neither consumed nor produced is selected.
+                                // Each inverter column gets its own TotalSum. The variable total
+                                // adds up TotalSum across the inverters and is written to the
+                                // columns after them only when neither consumed nor produced is
+                                // selected.
                                 var total = 0.0;
                                 int i = 1;
-                                while (i < DataGridView_Yield.ColumnCount)
+                                foreach (var d in data)
                                 {
-                                    var value = 0.0;
-                                    foreach (var d in data)
-                                    {
-                                        total += d.TotalSum;
-                                        for (int j = 0; j < DataGridView_Yield.RowCount - 1; j++)
-                                        {
-                                            value += Convert.ToDouble(DataGridView_Yield.Rows[j].Cells[i].Value);
-                                        }
-                                        // Column index i moves forward by one for each
-                                        // inverter. The loop stops at the last column so that
-                                        // the write below stays within range.
-                                        i++;
-                                        if (i == DataGridView_Yield.ColumnCount)
-                                        {
-                                            break;
-                                        }
-                                    }
-                                    DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i - 1].Value = value;
+                                    total += d.TotalSum;
+                                    DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[i++].Value = d.TotalSum.ToString(valueFormatString);
                                 }
                                 if (!SemConsumedSelected && !SemProducedSelected)
                                 {
@@ -255,24 +237,24 @@ namespace UserServiceSoftware.View
                             DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[1].Value = data.First().TotalSum.ToString(valueFormatString);
 
                         }
-                        // The energy manager totals are placed by their offset from the last
-                        // column. The offsets -4, -3, -2 and -1 only line up with the right
-                        // columns when all four energy manager columns are present.
+                        // The energy manager totals fill the last columns, one per selected
+                        // series, in the column order.
+                        var semColumn = DataGridView_Yield.ColumnCount - new[] { SemConsumedSelected, SemProducedSelected, SemRelaisSelected, SemDeratingSelected }.Count(s => s);
                         if (SemConsumedSelected)
                         {
-                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 4].Value = yieldDataCollection.EnergyManagerData.TotalSumConsumed.ToString(valueFormatString);
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[semColumn++].Value = yieldDataCollection.EnergyManagerData.TotalSumConsumed.ToString(valueFormatString);
                         }
                         if (SemProducedSelected)
                         {
-                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 3].Value = yieldDataCollection.EnergyManagerData.TotalSumProduced.ToString(valueFormatString);
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[semColumn++].Value = yieldDataCollection.EnergyManagerData.TotalSumProduced.ToString(valueFormatString);
                         }
                         if (SemRelaisSelected)
                         {
-                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 2].Value = yieldDataCollection.EnergyManagerData.TotalPercentOfTimeDigitalOutputEnabled.ToString(valueFormatString);
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[semColumn++].Value = yieldDataCollection.EnergyManagerData.TotalPercentOfTimeDigitalOutputEnabled.ToString(valueFormatString);
                         }
                         if (SemDeratingSelected)
                         {
-                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[DataGridView_Yield.ColumnCount - 1].Value = yieldDataCollection.EnergyManagerData.MaxDeratingValue.ToString(valueFormatString);
+                            DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[semColumn].Value = yieldDataCollection.EnergyManagerData.MaxDeratingValue.ToString(valueFormatString);
                         }
                         DataGridView_Yield.AutoResizeColumns();
                         DataGridView_Yield.Refresh();
@@ -451,15 +433,16 @@ namespace UserServiceSoftware.View
                     this.solarProjectEditor.CanBeCanceled = false;
                     this.solarProjectEditor.ShowDialog(new SolarProjectEditViewModel { Name = LanguageText.MY_SOLAR_SYSTEM });
                     this.solarProjectEditor.OnOkClick -= Invoke_SolarProject_Save;
+                    this.solarProjectEditor.CanBeCanceled = true;
                 }
 
                 return;
             }
 
-            ProjectTreeView.TopNode.Text = projectNew.ToString();
+            ProjectTreeView.Nodes[0].Text = projectNew.ToString();
             // The device nodes are rebuilt for every refresh. Virtual devices are left out.
-            ProjectTreeView.TopNode.Nodes.Clear();
-            ProjectTreeView.TopNode.Checked = true;
+            ProjectTreeView.Nodes[0].Nodes.Clear();
+            ProjectTreeView.Nodes[0].Checked = true;
 
             var devices = Invoke_Devices_GetInfo(projectNew.Id);
             devices.Where(i => !i.IsVirtual).ToList().ForEach(i =>
@@ -475,7 +458,7 @@ namespace UserServiceSoftware.View
                     node.Nodes.Add(new TreeNode(LanguageText.TREEVIEW_ENERGYMANAGER_RELAIS) { Tag = "Relais", Checked = false });
                     node.Nodes.Add(new TreeNode(LanguageText.TREEVIEW_ENERGYMANAGER_DERATING) { Tag = "Derating", Checked = false });
                 }
-                ProjectTreeView.TopNode.Nodes.Add(node);
+                ProjectTreeView.Nodes[0].Nodes.Add(node);
             });
 
             ProjectTreeView.ExpandAll();

@@ -136,7 +136,7 @@ namespace UserServiceSoftware.View
                 Directory.CreateDirectory(BusinessLogic.SoftwareConfiguration.AppDataPath);
 
             dialog.Filter = BusinessLogic.SoftwareConfiguration.UdbFileFilter;
-            if (Directory.Exists(Path.GetDirectoryName(Properties.Settings.Default.DatabaseExportFileName)))
+            if (Properties.Settings.Default.DatabaseExportFileName != "" && Directory.Exists(Path.GetDirectoryName(Properties.Settings.Default.DatabaseExportFileName)))
             {
                 // The path helpers throw on invalid path characters in the stored setting; the
                 // dialog then falls back to the drive root.
@@ -324,7 +324,7 @@ namespace UserServiceSoftware.View
         {
             // Entering the bootloader tab saves the check state of each top-level node and then
             // clears every check. Devices for an update must be picked fresh.
-            var nodeColl= this.ProjectTreeView.TopNode.Nodes;
+            var nodeColl= this.ProjectTreeView.Nodes[0].Nodes;
             lastTreeCheckedConfiguration = new List<bool>();
             foreach (TreeNode node in nodeColl)
             {
@@ -335,11 +335,11 @@ namespace UserServiceSoftware.View
 
         private void TabPage_Bootloader_Left(object sender, EventArgs e)
         {
-            for (int i = 0; i < this.ProjectTreeView.TopNode.Nodes.Count; i++)
+            for (int i = 0; i < this.ProjectTreeView.Nodes[0].Nodes.Count; i++)
             {
                 // Check states are restored by index, so the top-level nodes must keep the same
                 // count and order between entering and leaving the tab.
-                this.ProjectTreeView.TopNode.Nodes[i].Checked = lastTreeCheckedConfiguration[i];
+                this.ProjectTreeView.Nodes[0].Nodes[i].Checked = lastTreeCheckedConfiguration[i];
             }
         }
 

@@ -409,11 +409,11 @@ namespace UserServiceSoftware.View
         private IEnumerable<byte> GetSelectedDeviceAddresses()
         {
             // With no project in the tree the result is empty, never null.
-            if (ProjectTreeView.TopNode == null) return Enumerable.Empty<byte>();
+            if (ProjectTreeView.Nodes.Count == 0) return Enumerable.Empty<byte>();
 
             // Only direct children of the top node are considered; nodes without a Tag are
             // skipped.
-            var checkedDevices = ProjectTreeView.TopNode.Nodes.Cast<TreeNode>()
+            var checkedDevices = ProjectTreeView.Nodes[0].Nodes.Cast<TreeNode>()
                 .Where(n => n.Checked && n.Tag != null)
                 .Select(n => n.Tag as DeviceEditViewModel);
             // A checked node whose Tag is not a DeviceEditViewModel gives null here, and reading
@@ -427,9 +427,9 @@ namespace UserServiceSoftware.View
         /// <returns></returns>
         private IEnumerable<byte> GetSelectedInvertersAddresses()
         {
-            if (ProjectTreeView.TopNode == null) return Enumerable.Empty<byte>();
+            if (ProjectTreeView.Nodes.Count == 0) return Enumerable.Empty<byte>();
             
-            var checkedDevices = ProjectTreeView.TopNode.Nodes.Cast<TreeNode>()
+            var checkedDevices = ProjectTreeView.Nodes[0].Nodes.Cast<TreeNode>()
                 .Where(n => n.Checked && n.Tag != null)
                 .Select(n => n.Tag as DeviceEditViewModel);
             // Same as above, but only devices marked as inverters are returned.
@@ -442,10 +442,10 @@ namespace UserServiceSoftware.View
         /// <returns></returns>
         private bool PlantSelected()
         {
-            if (ProjectTreeView.TopNode == null) return false;
+            if (ProjectTreeView.Nodes.Count == 0) return false;
 
             // The top node's check state stands for the whole plant being selected.
-            return ProjectTreeView.TopNode.Checked;
+            return ProjectTreeView.Nodes[0].Checked;
         }
 
 
@@ -456,7 +456,7 @@ namespace UserServiceSoftware.View
         /// <param name="e"></param>
         private void ToolStripMenuItem_File_Close_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            this.Close();
         }
 
         /// <summary>

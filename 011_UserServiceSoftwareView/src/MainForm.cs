@@ -58,9 +58,9 @@ namespace UserServiceSoftware.View
             else if (state == YieldServiceState.Sending) progressScreen.Text = LanguageText.DIALOG_UPLOAD_YIELD;
             
             progressScreen.Text_AbortButton = LanguageText.DIALOG_ABORT;
-            // The abort handler is attached on every start and removed in
-            // YieldRs485TransmissionFinished. Each start must be paired with a finish, or later
-            // aborts raise the event once per leftover subscription.
+            // The abort handler is attached once per transfer (the send direction starts twice)
+            // and removed in YieldRs485TransmissionFinished.
+            progressScreen.OnAbort -= InvokeYieldRs485TransmissionAbort;
             progressScreen.OnAbort += InvokeYieldRs485TransmissionAbort;
             progressScreen.ShowModal();
         }

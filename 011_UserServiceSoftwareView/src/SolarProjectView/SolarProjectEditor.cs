@@ -58,7 +58,7 @@ namespace UserServiceSoftware.View.SolarProjectView
             this.closeWithoutProjectMessage = closeWithoutProjectMessage;
             this.closeWithoutProjectTitle = closeWithoutProjectTitle;
             Text = title;
-            ClientSize = new Size(460, 420);
+            ClientSize = new Size(480, 480);
 
             TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, Padding = new Padding(4) };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 140));
@@ -75,6 +75,9 @@ namespace UserServiceSoftware.View.SolarProjectView
             AddRow(table, alignment, TextBox_Alignment, null);
             AddRow(table, panelType, TextBox_PanelType, TextBox_PanelCount);
             AddRow(table, totalPower, TextBox_TotalPower, null);
+            // An empty last row takes the remaining height, so the rows above keep their size.
+            table.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
+            table.RowCount++;
 
             JalvalioGroupBox group = new JalvalioGroupBox { Text = projectProperties, Dock = DockStyle.Fill };
             group.Controls.Add(table);
@@ -98,27 +101,29 @@ namespace UserServiceSoftware.View.SolarProjectView
         private static void AddHeading(TableLayoutPanel table, string text)
         {
             JalvalioLabelMedium label = new JalvalioLabelMedium { Text = text, AutoSize = true, Margin = new Padding(3, 8, 3, 3) };
-            table.Controls.Add(label, 0, table.RowCount);
+            int row = table.RowCount++;
+            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            table.Controls.Add(label, 0, row);
             table.SetColumnSpan(label, 3);
-            table.RowCount++;
         }
 
         private static void AddRow(TableLayoutPanel table, string text, TextBox first, TextBox second)
         {
             JalvalioLabel label = new JalvalioLabel { Text = text, AutoSize = true, Anchor = AnchorStyles.Left };
             first.Dock = DockStyle.Fill;
-            table.Controls.Add(label, 0, table.RowCount);
-            table.Controls.Add(first, 1, table.RowCount);
+            int row = table.RowCount++;
+            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            table.Controls.Add(label, 0, row);
+            table.Controls.Add(first, 1, row);
             if (second != null)
             {
                 second.Dock = DockStyle.Fill;
-                table.Controls.Add(second, 2, table.RowCount);
+                table.Controls.Add(second, 2, row);
             }
             else
             {
                 table.SetColumnSpan(first, 2);
             }
-            table.RowCount++;
         }
 
         /// <summary>

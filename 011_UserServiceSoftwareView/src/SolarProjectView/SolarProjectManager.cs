@@ -27,7 +27,7 @@ namespace UserServiceSoftware.View.SolarProjectView
         public SolarProjectManager(string deleteText, string exportText, string selectText)
         {
             Text = "Solar Project Manager";
-            ClientSize = new Size(440, 360);
+            ClientSize = new Size(480, 360);
 
             Panel_Entries = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
 
