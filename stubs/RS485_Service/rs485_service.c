@@ -828,7 +828,7 @@ EXPORT int32_t RS485Service_MasterRequest_threadsafe(RS485Transaction_t *tx, RS4
     if (!d) code = RC_NO_RESPONSE;
     else if (tx->PayloadLength > MAXPAYLOAD) code = RC_WRITE_SIZE;
     else {
-        /* the request payload is copied first: tx and rx may share nothing, but stay safe */
+        /* the request is copied first, in case tx and rx point at one buffer */
         uint8_t req[MAXPAYLOAD];
         memcpy(req, tx->pPayload, tx->PayloadLength);
         code = answer(d, tx->ServiceCode, req, tx->PayloadLength, rx->pPayload, &outlen);
@@ -846,62 +846,42 @@ EXPORT int32_t RS485Service_MasterRequest_threadsafe(RS485Transaction_t *tx, RS4
     return CALL_OK;
 }
 
-/* ---- bootloading: runs on its own thread, the way a flash transfer runs beside the caller ---- */
+/* ---- bootloading ----
+ * Runs the transfer on the caller's thread and reports through the callback: CONNECTING, then
+ * BOOTLOADING per block with the progress in percent, then FINISHED (or CORRUPT for empty data);
+ * a callback answering 0 stops it. Returns 1 (started and run to its end). upd is not read after
+ * the final callback. */
 
-typedef struct { uint8_t slave; uint8_t *data; uint32_t len; RS485_BootloaderCallback_t cb; } boot_job_t;
-
-static void *boot_thread(void *arg)
+EXPORT uint8_t RS485Bootloader_performBootloading(uint8_t slave, const uint8_t *upd, uint32_t len, RS485_BootloaderCallback_t cb)
 {
-    boot_job_t *job = arg;
-    RS485_BootloaderCallback_t cb = job->cb;
+    if (!cb || (len && !upd) || !started) return 0;
     pthread_mutex_lock(&lock);
-    int present = devices[job->slave] != NULL;
+    int present = devices[slave] != NULL;
     pthread_mutex_unlock(&lock);
 
     if (!present) {
         /* nobody answers the connect request: keep trying until the caller gives up */
         for (int i = 0; i < 120; i++) {
-            if (!cb(BL_CONNECTING, RC_NO_RESPONSE, 0)) goto done;
+            if (!cb(BL_CONNECTING, RC_NO_RESPONSE, 0)) return 1;
             sleep(1);
         }
         cb(BL_CORRUPT, RC_NO_RESPONSE, 0);
-        goto done;
+        return 1;
     }
-    if (!cb(BL_CONNECTING, RC_OK, 0)) goto done;
-    if (job->len == 0) { cb(BL_CORRUPT, RC_OK, 0); goto done; }   /* nothing to flash */
+    if (!cb(BL_CONNECTING, RC_OK, 0)) return 1;
+    if (len == 0) { cb(BL_CORRUPT, RC_OK, 0); return 1; }   /* nothing to flash */
 
     /* blocks of at least 256 bytes, at most 50 of them */
-    uint32_t block = job->len / 50 > 256 ? job->len / 50 : 256, sent = 0;
-    while (sent < job->len) {
-        uint32_t n = job->len - sent < block ? job->len - sent : block;
-        sent += n;
+    uint32_t block = len / 50 > 256 ? len / 50 : 256, sent = 0;
+    while (sent < len) {
+        sent += len - sent < block ? len - sent : block;
         usleep(20000);
-        if (!cb(BL_BOOTLOADING, RC_OK, (float)(100.0 * sent / job->len))) goto done;
+        if (!cb(BL_BOOTLOADING, RC_OK, (float)(100.0 * sent / len))) return 1;
     }
     pthread_mutex_lock(&lock);
-    if (devices[job->slave]) devices[job->slave]->boot = mono_now();   /* restarts with the new firmware */
+    if (devices[slave]) devices[slave]->boot = mono_now();   /* restarts with the new firmware */
     pthread_mutex_unlock(&lock);
     cb(BL_FINISHED, RC_OK, 100);
-done:
-    free(job->data);
-    free(job);
-    return NULL;
-}
-
-EXPORT uint8_t RS485Bootloader_performBootloading(uint8_t slave, const uint8_t *upd, uint32_t len, RS485_BootloaderCallback_t cb)
-{
-    if (!cb || (len && !upd) || !started) return 0;
-    boot_job_t *job = malloc(sizeof *job);
-    job->slave = slave; job->len = len; job->cb = cb;
-    job->data = malloc(len ? len : 1);
-    if (len) memcpy(job->data, upd, len);   /* upd is freed by 007 after the final callback */
-    pthread_t th;
-    pthread_attr_t attr;
-    pthread_attr_init(&attr);
-    pthread_attr_setdetachstate(&attr, PTHREAD_CREATE_DETACHED);
-    int r = pthread_create(&th, &attr, boot_thread, job);
-    pthread_attr_destroy(&attr);
-    if (r) { free(job->data); free(job); return 0; }
     return 1;
 }
 
