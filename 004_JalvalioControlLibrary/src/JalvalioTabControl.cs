@@ -14,6 +14,14 @@ namespace Jalvalio.ControlLibrary
             Font = JalvalioControlCommon.FontSmall;
         }
 
+        protected override void OnCreateControl()
+        {
+            // Mono widens a header for its image only when the page has an ImageIndex; ImageKey alone cuts the text.
+            foreach (TabPage page in TabPages)
+                if (ImageList != null && page.ImageIndex < 0) page.ImageIndex = ImageList.Images.IndexOfKey(page.ImageKey);
+            base.OnCreateControl();
+        }
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             TabPage page = TabPages[e.Index];

@@ -380,6 +380,7 @@ namespace UserServiceSoftware.View
             selectedProjectId = project != null ? project.Id : 0;
 
             ShowUpdateSolarProject();
+            ShowUpdateDeviceData();
 
             if (startScan && project != null)
             {

@@ -91,6 +91,7 @@ typedef struct {
 } device_t;
 
 static device_t *devices[256];
+static device_t *em_series[256];   /* yield series 1..3 of an energy manager at A, answered at A+1..A+3 */
 static int loaded;
 static int started;
 static uint8_t master_address;
@@ -441,7 +442,7 @@ static void load_devices(void)
         return;
     }
     char line[4096]; int lineno = 0;
-    device_t *d = NULL;
+    device_t *d = NULL, *y = NULL; int a = 0;
     while (fgets(line, sizeof line, fp)) {
         lineno++;
         char *s = line;
@@ -455,7 +456,7 @@ static void load_devices(void)
         while (e > val && (e[-1] == ' ' || e[-1] == '\t')) *--e = 0;
         if (!strcmp(s, "device")) {
             finish_device(d);
-            int a = atoi(val);
+            a = atoi(val); y = NULL;
             if (a < 1 || a > 255) { d = NULL; fprintf(stderr, "%s:%d: bad address\n", path, lineno); continue; }
             free(devices[a]);
             d = devices[a] = calloc(1, sizeof(device_t));
@@ -465,7 +466,14 @@ static void load_devices(void)
             fixed(d->tracking, "", 18);
             continue;
         }
-        if (!d || !parse_line(d, s, val))
+        if (!strcmp(s, "em_series")) {
+            int u = atoi(val);
+            if (!d || !d->em || u < 0 || u > 3 || a + u > 255) { fprintf(stderr, "%s:%d: bad em_series\n", path, lineno); continue; }
+            if (u == 0) y = d;
+            else { free(em_series[a + u]); y = em_series[a + u] = calloc(1, sizeof(device_t)); y->em = 1; }
+            continue;
+        }
+        if (!d || !parse_line(y ? y : d, s, val))
             fprintf(stderr, "%s:%d: line not understood: %s\n", path, lineno, s);
     }
     finish_device(d);
@@ -516,12 +524,10 @@ static block_t *yield_block(device_t *d, uint8_t id, int *max_n, int *exact)
         *max_n = 12; return &d->months[i];
     }
     if ((i = find_index(ids_dayvals, 13, id)) >= 0) {
-        if (!d->has_dayvals[i]) {
-            struct tm tm; clock_now(d, &tm);
-            int m = tm.tm_mon - i, y = tm.tm_year + 1900;
-            while (m < 0) { m += 12; y--; }
-            d->dayvals[i].n = days_in_month(y, m + 1);
-        }
+        struct tm tm; clock_now(d, &tm);
+        int m = tm.tm_mon - i, y = tm.tm_year + 1900;
+        while (m < 0) { m += 12; y--; }
+        if (!d->has_dayvals[i] || d->dayvals[i].n > days_in_month(y, m + 1)) d->dayvals[i].n = days_in_month(y, m + 1);
         *max_n = 31; *exact = 0; return &d->dayvals[i];
     }
     if ((i = find_index(ids_curves, 31, id)) >= 0) {
@@ -624,7 +630,7 @@ static int answer(device_t *d, uint8_t svc, const uint8_t *req, int reqlen, uint
             n = 8;
         } else if (id == 0x08) {
             out[0] = 0; put_be32(out + 1, (uint32_t)(int64_t)((mono_now() - d->boot) * 1000)); n = 5;
-        } else if (d->inverter && (b = yield_block(d, id, &max_n, &exact)) != NULL) {
+        } else if ((d->inverter || d->em) && (b = yield_block(d, id, &max_n, &exact)) != NULL) {
             n = put_block(out, b);
         } else if (d->em && id == 0x0A) {
             out[0] = 0; memcpy(out + 1, d->emcfg, 87); n = 88;
@@ -659,7 +665,7 @@ static int answer(device_t *d, uint8_t svc, const uint8_t *req, int reqlen, uint
             if (len != 6) return RC_WRITE_SIZE;
             d->clock_offset = naive(2000 + data[0], data[1], data[2], data[3], data[4], data[5]) - local_naive_now();
             d->clock_set = 1;
-        } else if (d->inverter && (b = yield_block(d, id, &max_n, &exact)) != NULL) {
+        } else if ((d->inverter || d->em) && (b = yield_block(d, id, &max_n, &exact)) != NULL) {
             if (len % 4 || len / 4 > max_n || (exact && len / 4 != max_n)) return RC_WRITE_SIZE;
             b->n = len / 4;
             for (int i = 0; i < b->n; i++) b->v[i] = get_float(data + 4 * i);
@@ -824,7 +830,11 @@ EXPORT int32_t RS485Service_MasterRequest_threadsafe(RS485Transaction_t *tx, RS4
     if (!started) { pthread_mutex_unlock(&lock); return CALL_NOT_INITIALIZED; }
     uint8_t slave = tx->ReceiverAddress;
     device_t *d = devices[slave];
-    int outlen = 0, code;
+    int outlen = 0, code, max_n, exact;
+    /* an energy manager's series 1..3 answer yield reads and writes only */
+    if (!d && em_series[slave] && (tx->ServiceCode == SVC_UPLOAD || tx->ServiceCode == SVC_DOWNLOAD)
+        && tx->PayloadLength > 0 && yield_block(em_series[slave], tx->pPayload[0], &max_n, &exact))
+        d = em_series[slave];
     if (!d) code = RC_NO_RESPONSE;
     else if (tx->PayloadLength > MAXPAYLOAD) code = RC_WRITE_SIZE;
     else {

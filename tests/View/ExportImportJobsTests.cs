@@ -32,6 +32,9 @@ namespace View.Tests
                     ctx.YieldRepository.Add(yield);
                     ctx.ErrorMessageRepository.Add(new ErrorMessageModel { DeviceId = device.Id, Text = "Grid fault", TimeStampStart = new DateTime(2021, 3, 2), TimeStampEnd = new DateTime(2021, 3, 2) });
                 }
+                // The project editor stores empty text boxes as "" (the export writes every field).
+                var project = ctx.SolarProjectRepository.Find(p => p.Id == app.ProjectId).Single();
+                project.PanelType = project.Pitch = project.Alignment = project.City = project.ZipCode = project.Street = project.StreetNumber = "";
                 ctx.SaveChanges();
             }
             return app;
@@ -80,7 +83,8 @@ namespace View.Tests
                 string file = TempFile("new.udb");
                 File.WriteAllText(file, "<ProjectRepository><Version>9.1</Version><Project Name=\"X\" /></ProjectRepository>");
                 app.Raise("ImportDatabase", file);
-                app.Pump(() => false == true && boxes.Count > 1);
+                var end = DateTime.Now.AddSeconds(5);
+                app.Pump(() => DateTime.Now > end);
                 watch.Stop();
                 Assert.Single(boxes);
                 Assert.Empty(Imported(app));

@@ -28,6 +28,7 @@ namespace View.Tests
         public readonly RepositoryContextFactory Factory;
         public readonly SolarProjectService Projects;
         readonly Timer answer = new Timer { Interval = 100 };
+        public object Answer = JalvalioDialogResult.Cancel_Abort_No;
 
         public JobsApp()
         {
@@ -54,8 +55,8 @@ namespace View.Tests
             new ErrorLogPresenter(new BusinessLogic.Services.ErrorLog.ErrorLogService(Factory), Form);
             new EnergyManagerPresenter(new BusinessLogic.Services.EnergyManager.EnergyManagerService(Factory), Form);
             Call("DoInitialisationWork", null, EventArgs.Empty);
-            // Yes/No questions and message boxes are answered "No" by closing them.
-            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+            // Yes/No questions and message boxes are answered with Answer ("No") by closing them.
+            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { f.Tag = Answer; f.Close(); });
             answer.Start();
         }
 

@@ -52,6 +52,7 @@ namespace View.Tests
                 if (!program.HasExited) program.Kill();
                 Assert.Equal("JalvalioGrid ServiceSoftware 4.0", title);
             }
+            Directory.Delete(home, true);
         }
     }
 }

@@ -304,6 +304,8 @@ namespace BusinessLogic.Services.InvertersFind
                                     if (InvokeInvertersFindQuestionDeleteMissingInverters() == true)
                                         missingdevices.ForEach(md => repositoryContext.DeviceRepository.Delete(md));
                                 }
+                                if (!devicesFound.Any())
+                                    finishedState = InvertersFindFinishedState.NoResponse;
 
                                 // scan finished,
                                 InvokeInvertersFindProgress(null, 0, InvertersFindProgressState.SavingToDatabase);
