@@ -13,6 +13,7 @@ using BusinessLogic.Services.Measurement;
 using BusinessLogic.Services.SolarProject;
 using contracts.contracts.inverter;
 using contracts.contracts.solarproject;
+using contracts.datacontracts.models.common;
 using DatabaseLayer.repositories;
 using Jalvalio.ControlLibrary;
 using UserServiceSoftware.Presenter;
@@ -27,6 +28,7 @@ namespace View.Tests
         public readonly MainForm Form;
         public readonly RepositoryContextFactory Factory;
         public readonly SolarProjectService Projects;
+        public readonly InvertersFindService Finder;
         readonly Timer answer = new Timer { Interval = 100 };
         public object Answer = JalvalioDialogResult.Cancel_Abort_No;
 
@@ -43,7 +45,7 @@ namespace View.Tests
             Form = new MainForm();
             SoftwareConfiguration.UiTaskScheduler = TaskScheduler.FromCurrentSynchronizationContext();
             new CommunicationPortPresenter(new ComPortService(), Form);
-            new InvertersFindPresenter(new InvertersFindService(Factory), Form);
+            new InvertersFindPresenter(Finder = new InvertersFindService(Factory), Form);
             new SolarProjectPresenter(Projects, Form);
             new DevicePresenter(new DevicesService(Factory), Form);
             new MeasurementPresenter(new MeasurementService(Factory), Form);
@@ -86,11 +88,15 @@ namespace View.Tests
         public int ProjectId { get { return Projects.SolarProjectGetAll().First().Id; } }
         public TreeNode Root { get { return Get<TreeView>("ProjectTreeView").Nodes[0]; } }
 
-        /// <summary>Scans as the window does after the port dialog's OK: the view event InvertersFind.</summary>
+        /// <summary>Scans as the window does after the port dialog's OK: the view event InvertersFind; waits for the scan's end.</summary>
         public void Scan()
         {
+            var finished = false;
+            Action<InvertersFindFinishedState> done = s => finished = true;
+            Finder.InvertersFindFinished += done;
             Raise("InvertersFind", ProjectId);
-            Pump(() => Root.Nodes.Count == 3 && !Get<Form>("progressScreen").Visible);
+            Pump(() => finished);
+            Finder.InvertersFindFinished -= done;
         }
 
         public void Dispose()
@@ -179,6 +185,25 @@ namespace View.Tests
                 using (var context = app.Factory.Create())
                     Assert.Equal(context.DeviceRepository.Find(d => d.SolarProjectId == app.ProjectId).Sum(d => d.NominalPower),
                                  context.SolarProjectRepository.Find(p => p.Id == app.ProjectId).Single().CalulatedTotalPower);
+            }
+        }
+
+        [Fact]
+        public void RescanAddsAnsweringDevicesAndDeletesMissingOnesOnYes()
+        {
+            using (var app = new JobsApp())
+            {
+                app.Scan();
+                // The stand-in reads its bus once per process: the change is made on the project's side.
+                using (var context = app.Factory.Create())
+                {
+                    context.DeviceRepository.Delete(context.DeviceRepository.Find(d => d.Address == 2).Single());
+                    context.DeviceRepository.Add(new DeviceModel { SolarProjectId = app.ProjectId, Address = 7, IsInverter = true, Name = "Gone" });
+                    context.SaveChanges();
+                }
+                app.Answer = JalvalioDialogResult.Yes;
+                app.Scan();
+                Assert.Equal(new byte[] { 1, 2, 101 }, new DevicesService(app.Factory).Devices_GetInfo(app.ProjectId).Where(d => !d.IsVirtual).Select(d => d.Address).OrderBy(a => a));
             }
         }
 
