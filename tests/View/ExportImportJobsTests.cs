@@ -22,6 +22,8 @@ namespace View.Tests
         static JobsApp AppWithYields()
         {
             var app = new JobsApp();
+            // Program.Main sets the version the export writes.
+            BusinessLogic.SoftwareConfiguration.AppVersion = typeof(UserServiceSoftware.View.MainForm).Assembly.GetName().Version;
             app.Scan();
             using (var ctx = app.Factory.Create())
             {
@@ -34,7 +36,7 @@ namespace View.Tests
                 }
                 // The project editor stores empty text boxes as "" (the export writes every field).
                 var project = ctx.SolarProjectRepository.Find(p => p.Id == app.ProjectId).Single();
-                project.PanelType = project.Pitch = project.Alignment = project.City = project.ZipCode = project.Street = project.StreetNumber = "";
+                project.PanelType = project.Pitch = project.Alignment = project.City = project.ZipCode = project.Street = project.StreetNumber = project.PanelCount = project.TotalPower = "";
                 ctx.SaveChanges();
             }
             return app;
@@ -58,8 +60,11 @@ namespace View.Tests
                 Assert.True(app.Pump(() => File.Exists(file) && !app.Get<Form>("progressScreen").Visible));
                 File.WriteAllText(file, File.ReadAllText(file).Replace("<Version>4.0</Version>", "<Version>" + version + "</Version>"));
 
+                // A good import ends by opening the project selector; wait for it so that nothing is left for the next test.
+                bool selectorShown = false;
+                app.Get<Form>("solarProjectSelector").VisibleChanged += (s, e) => selectorShown = true;
                 app.Raise("ImportDatabase", file);
-                Assert.True(app.Pump(() => Imported(app).Any() && !app.Get<Form>("progressScreen").Visible));
+                Assert.True(app.Pump(() => selectorShown && Imported(app).Any() && !app.Get<Form>("progressScreen").Visible));
                 using (var ctx = app.Factory.Create())
                 {
                     int id = Imported(app).Single().Id;

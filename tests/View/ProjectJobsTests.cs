@@ -31,6 +31,12 @@ namespace View.Tests
         public readonly InvertersFindService Finder;
         readonly Timer answer = new Timer { Interval = 100 };
         public object Answer = JalvalioDialogResult.Cancel_Abort_No;
+        public readonly List<string> Shown = new List<string>();
+
+        public static IEnumerable<Control> Descendants(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(i => new[] { i }.Concat(Descendants(i)));
+        }
 
         public JobsApp()
         {
@@ -57,8 +63,8 @@ namespace View.Tests
             new ErrorLogPresenter(new BusinessLogic.Services.ErrorLog.ErrorLogService(Factory), Form);
             new EnergyManagerPresenter(new BusinessLogic.Services.EnergyManager.EnergyManagerService(Factory), Form);
             Call("DoInitialisationWork", null, EventArgs.Empty);
-            // Yes/No questions and message boxes are answered with Answer ("No") by closing them.
-            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { f.Tag = Answer; f.Close(); });
+            // Yes/No questions and message boxes are recorded and answered with Answer ("No") by closing them.
+            answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => { Shown.Add(string.Join("|", Descendants(f).Select(c => c.Text))); f.Tag = Answer; f.Close(); });
             answer.Start();
         }
 

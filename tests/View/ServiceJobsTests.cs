@@ -22,8 +22,6 @@ namespace View.Tests
     /// <summary>Country code, error log, energy manager, bootloading, language and about, driven through MainForm over the bus stand-in.</summary>
     public class ServiceJobsTests : IDisposable
     {
-        readonly List<string> shown = new List<string>();
-        readonly Timer yes = new Timer { Interval = 100 };
         JobsApp app;
 
         /// <summary>A scanned window (service edition); each message box is recorded and answered with its first button (OK/Yes).</summary>
@@ -34,25 +32,14 @@ namespace View.Tests
             SoftwareConfiguration.AppVersion = typeof(MainForm).Assembly.GetName().Version;
             app = new JobsApp();
             app.Scan();
-            ((Timer)typeof(JobsApp).GetField("answer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app)).Stop();
-            yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f =>
-            {
-                shown.Add(string.Join("|", Descendants(f).Select(c => c.Text)));
-                Descendants(f).OfType<Button>().First(b => new[] { "OK", "Yes", "Ok" }.Contains(b.Text)).PerformClick();
-            });
-            yes.Start();
+            app.Answer = JalvalioDialogResult.Ok_Yes;
+            app.Shown.Clear();
             return app;
         }
 
         public void Dispose()
         {
-            yes.Dispose();
             if (app != null) app.Dispose();
-        }
-
-        static IEnumerable<Control> Descendants(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(i => new[] { i }.Concat(Descendants(i)));
         }
 
         static string[] Rows(DataGridView grid, params int[] columns)
@@ -67,7 +54,7 @@ namespace View.Tests
 
         bool Shown(int count)
         {
-            return app.Pump(() => shown.Count == count);
+            return app.Pump(() => app.Shown.Count == count);
         }
 
         [Fact]
@@ -79,7 +66,7 @@ namespace View.Tests
 
             Click("Button_CountryCode_Read_Click");
             Assert.True(Shown(1));
-            Assert.Contains(LanguageText.COUNTRYCODE_READSUCCESSULL, shown[0]);
+            Assert.Contains(LanguageText.COUNTRYCODE_READSUCCESSULL, app.Shown[0]);
             Assert.Equal(new[] { "0|DE|Germany (VDE-AR-N 4105)", "2|AT|Austria (TOR Erzeuger)", "3|CH|Switzerland (NA/EEA)", "6|NL|Netherlands (EN 50549-1)" }, Rows(codes, 0, 1, 2));
 
             codes.ClearSelection();
@@ -88,12 +75,12 @@ namespace View.Tests
             Assert.True(Shown(2));
             Click("Button_CountryCode_Read_Click");
             Assert.True(Shown(3));
-            Assert.Contains(LanguageText.COUNTRYCODE_WRITESUCCESSFULL, shown[1]);
+            Assert.Contains(LanguageText.COUNTRYCODE_WRITESUCCESSFULL, app.Shown[1]);
             Assert.Equal(new[] { "#1|3 - CH", "#2|3 - CH" }, Rows(settings, 0, 1));
 
             Click("Button_CountryCode_Delete_Click");
             Assert.True(Shown(4));
-            Assert.Contains(LanguageText.COUNTRYCODE_DELETESUCCESSULL, shown[3]);
+            Assert.Contains(LanguageText.COUNTRYCODE_DELETESUCCESSULL, app.Shown[3]);
             Assert.Equal(new[] { "#1|" + LanguageText.COUNTRYCODE_NOTSET, "#2|" + LanguageText.COUNTRYCODE_NOTSET }, Rows(settings, 0, 1));
         }
 
@@ -108,13 +95,13 @@ namespace View.Tests
             // 7 (GB) is in the list of #1 only: #2 refuses it
             app.Call("InvokeCounrtyCodeStartWrite", app.ProjectId, new byte[] { 1, 2 }, 7);
             Assert.True(Shown(2));
-            Assert.Contains(LanguageText.COUNTRYCODE_WRITENOTSUCCESSFULL, shown[1]);
+            Assert.Contains(LanguageText.COUNTRYCODE_WRITENOTSUCCESSFULL, app.Shown[1]);
             Assert.Equal("#1|7 - GB", Rows(settings, 0, 1)[0]);
             Assert.NotEqual("#2|7 - GB", Rows(settings, 0, 1)[1]);
 
             app.Call("InvokeCountryCodePerformFactoryReset");
             Assert.True(Shown(3));
-            Assert.Contains(LanguageText.COUNTRYCODE_FACTORYRESETSUCCESSULL, shown[2]);
+            Assert.Contains(LanguageText.COUNTRYCODE_FACTORYRESETSUCCESSULL, app.Shown[2]);
             Assert.Equal(new[] { "#1|7 - GB", "#2|" + LanguageText.COUNTRYCODE_NOTSET }, Rows(settings, 0, 1));
         }
 
@@ -124,8 +111,8 @@ namespace View.Tests
             App();
             app.Call("InvokeCounrtyCodeStartDelete", app.ProjectId, new byte[] { 1, 9 });
             Assert.True(Shown(2));
-            Assert.Contains(LanguageText.ERROR_COUNTRYCODE_DELETION_NOT_SUCCESSFULL_MESSAGE, shown[0]);
-            Assert.Contains(LanguageText.COUNTRYCODE_FACTORYRESETNOTSUCCESSULL, shown[1]);
+            Assert.Contains(LanguageText.ERROR_COUNTRYCODE_DELETION_NOT_SUCCESSFULL_MESSAGE, app.Shown[0]);
+            Assert.Contains(LanguageText.COUNTRYCODE_FACTORYRESETNOTSUCCESSULL, app.Shown[1]);
         }
 
         [Fact]
@@ -177,7 +164,7 @@ namespace View.Tests
             app.Get<RadioButton>("RadioButton_EnergyManagerMode_PowerManagement").Checked = true;
             Assert.True(run("SEMButtonReceive_Click"));
 
-            Assert.Empty(shown);
+            Assert.Empty(app.Shown);
             Assert.True(relais.Checked);
             Assert.Equal(EnergyManagerMode.RelaisControl, app.Get<EnergyManagerViewEditModel>("energyManagerModel").Mode);
             Assert.IsType<UserServiceSoftware.View.EnergyManager.SEM_RelaisControlControl>(app.Get<Control>("GroupBox_EnergyManager_Content").Controls[0]);
@@ -226,10 +213,10 @@ namespace View.Tests
             app.Root.Nodes[1].Checked = true;
             Click("Button_Bootloader_StartUpdate_Click");
             Assert.True(Shown(1));
-            Assert.Contains(LanguageText.MESSAGE_BOOTLAODING_SUCCESSFUL, shown[0]);
+            Assert.Contains(LanguageText.MESSAGE_BOOTLAODING_SUCCESSFUL, app.Shown[0]);
             var screen = app.Get<JalvalioProgressScreenBase>("BootloadingProgressScreen");
-            Assert.Contains("#2 Power_Control 3.3.1100", string.Join("|", Descendants(screen).Select(c => c.Text)));
-            Assert.All(Descendants(screen).OfType<JalvalioProgressBar>(), bar => Assert.InRange(bar.Value, 99, 100));
+            Assert.Contains("#2 Power_Control 3.3.1100", string.Join("|", JobsApp.Descendants(screen).Select(c => c.Text)));
+            Assert.All(JobsApp.Descendants(screen).OfType<JalvalioProgressBar>(), bar => Assert.InRange(bar.Value, 99, 100));
         }
 
         [Fact]
@@ -288,9 +275,9 @@ namespace View.Tests
             App();
             Click("ToolStripMenuItem_Help_About_Click");
             var branding = new UserServiceSoftware.OemBranding.Jalvalio.OemBrandingJalvalio();
-            Assert.Contains(branding.CompanyProduct + " " + SoftwareConfiguration.ProductName, shown.Single());
-            Assert.Contains("Version " + SoftwareConfiguration.AppVersionString, shown[0]);
-            Assert.Contains(branding.CompanyFullName, shown[0]);
+            Assert.Contains(branding.CompanyProduct + " " + SoftwareConfiguration.ProductName, app.Shown.Single());
+            Assert.Contains("Version " + SoftwareConfiguration.AppVersionString, app.Shown[0]);
+            Assert.Contains(branding.CompanyFullName, app.Shown[0]);
         }
     }
 }

@@ -11,23 +11,13 @@ namespace View.Tests
 {
     public class YieldJobsTests
     {
-        /// <summary>Scans (the energy manager left unchecked: the bus stand-in keeps no yields for it), then answers every question with the first button (Yes/OK).</summary>
+        /// <summary>Scans, then answers every question with Yes/OK.</summary>
         static JobsApp ScannedApp()
         {
             var app = new JobsApp();
             app.Scan();
-            ((Timer)typeof(JobsApp).GetField("answer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(app)).Stop();
-            var yes = new Timer { Interval = 100 };
-            yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()
-                .ForEach(f => Descendants(f).OfType<Button>().First(b => b.Text == "OK" || b.Text == "Yes").PerformClick());
-            yes.Start();
-            app.Root.Nodes.Cast<TreeNode>().Last().Checked = false;
+            app.Answer = JalvalioDialogResult.Ok_Yes;
             return app;
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(i => new[] { i }.Concat(Descendants(i)));
         }
 
         static bool Pump(Func<bool> done, int seconds)
@@ -38,7 +28,7 @@ namespace View.Tests
         }
 
         [Fact]
-        public void ReceiveStoresTheYieldsSetsTheClockAndLeavesNoAbortHandler()
+        public void ReceiveStoresTheYieldsOfAllDevicesSetsTheClockAndLeavesNoAbortHandler()
         {
             using (var app = ScannedApp())
             {
@@ -51,13 +41,16 @@ namespace View.Tests
                 {
                     var second = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 2);
                     Assert.Equal(58.5, ctx.DayValueRepository.Find(v => v.Yield.Device.Address == 2 && v.TimeStamp == second).Single().Value, 3);
-                    Assert.Equal(2, ctx.DayCurveRepository.Find(v => v.TimeStamp == DateTime.Today).Count());
+                    // Two inverters and the energy manager's four series (read at 101..104).
+                    Assert.Equal(6, ctx.DayCurveRepository.Find(v => v.TimeStamp == DateTime.Today).Count());
+                    Assert.Equal(9.75, ctx.DayValueRepository.Find(v => v.Yield.Device.Address == 101 && v.Yield.Type == 1 && v.TimeStamp == second).Single().Value, 3);
                 }
                 DateTime? clock = null;
                 using (var communicator = new Communicator(ComPortSelection.Selected, null, 2)) { communicator.Address = 2; communicator.DateTime.Read(d => clock = d); }
                 Assert.InRange((DateTime.Now - clock.Value).TotalSeconds, -60, 60);
                 Assert.Null(typeof(JalvalioProgressScreenBase).GetField("OnAbort", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(screen));
-                // The chart was redrawn from the stored day curves: both inverters and the plant.
+                // The chart was redrawn from the stored day curves: both inverters and the plant (the energy
+                // manager's series are ticked in the tree only while the Yield tab is shown).
                 Assert.Equal(3, app.Get<Steema.TeeChart.TChart>("Chart_Yield").Series.Count);
             }
         }
@@ -67,6 +60,7 @@ namespace View.Tests
         {
             using (var app = ScannedApp())
             {
+                app.Root.Nodes.Cast<TreeNode>().Last().Checked = false;
                 using (var ctx = app.Factory.Create())
                 {
                     foreach (var device in ctx.DeviceRepository.Find(d => d.IsInverter).ToList())
