@@ -18,7 +18,7 @@ namespace BusinessLogic
             {
                 // Builds CommonDocuments\CompanyProduct\ProductName\Exports; it throws while
                 // ProductType is unset, because ProductName does.
-                return Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + @"\" + CompanyProduct + @"\" + ProductName + @"\Exports";
+                return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), CompanyProduct, ProductName, "Exports");
             }
         }
 
