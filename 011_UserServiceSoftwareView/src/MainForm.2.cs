@@ -381,6 +381,7 @@ namespace UserServiceSoftware.View
 
             ShowUpdateSolarProject();
             ShowUpdateDeviceData();
+            Mainform_YieldInit();
 
             if (startScan && project != null)
             {

@@ -335,10 +335,10 @@ namespace UserServiceSoftware.View
 
         private void TabPage_Bootloader_Left(object sender, EventArgs e)
         {
-            for (int i = 0; i < this.ProjectTreeView.Nodes[0].Nodes.Count; i++)
+            for (int i = 0; i < this.ProjectTreeView.Nodes[0].Nodes.Count && i < lastTreeCheckedConfiguration.Count; i++)
             {
-                // Check states are restored by index, so the top-level nodes must keep the same
-                // count and order between entering and leaving the tab.
+                // Check states are restored by index; nodes added while on the tab (a scan) keep
+                // their own state.
                 this.ProjectTreeView.Nodes[0].Nodes[i].Checked = lastTreeCheckedConfiguration[i];
             }
         }

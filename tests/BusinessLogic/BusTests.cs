@@ -5,8 +5,10 @@ using System.Threading.Tasks;
 using BusinessLogic.Services.EnergyManager;
 using BusinessLogic.Services.InvertersFind;
 using BusinessLogic.Services.SolarProject;
+using BusinessLogic.Services.YieldRS485;
 using contracts.contracts.energyManager;
 using contracts.contracts.solarproject;
+using contracts.datacontracts.enums;
 using contracts.datacontracts.models.common;
 using Xunit;
 
@@ -59,6 +61,24 @@ namespace BusinessLogic.Tests
             using (var ctx = factory.Create())
                 Assert.Equal((byte)101, ctx.EnergyManagerDataRepository.FindIncludeMultiple(e => e.Device.SolarProjectId == projectId, e => e.Device).Single().Device.Address);
             Assert.NotNull(service.GetFromDatabase(projectId));
+        }
+
+        [Fact]
+        public void ReceiveAbortStopsBeforeTheNextDevice()
+        {
+            var factory = Env.NewFactory();
+            int projectId = ScannedProject(factory);
+            var service = new YieldRS485Service(factory);
+            var devices = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            var done = new TaskCompletionSource<YieldServiceState>();
+            service.YieldRs485QuestionSetTime += t => false;
+            service.YieldRs485TransmissionProcess += (p, device, state) => { if (state == YieldServiceState.DeviceChanged) { devices.Enqueue(device); service.YieldRs485TransmissionAbort(); } };
+            service.YieldRs485TransmissionFinished += s => done.TrySetResult(s);
+
+            service.YieldRs485ReceiveFromInverter(projectId, new byte[] { 1, 2 });
+
+            Env.Wait(done);
+            Assert.Single(devices);
         }
     }
 }

@@ -94,5 +94,17 @@ namespace BusinessLogic.Tests
             Assert.Equal(new[] { "", "", "", "Device: #2 Inverter 2 (Serial:SN2)", new string('-', 123), "Timestamp; Value", "02.06.2020; " + 3.0 },
                 lines.Skip(2).ToArray());
         }
+
+        [Fact]
+        public void CsvExportWithoutDataReportsFailure()
+        {
+            var service = new ExportImportService(Env.NewFactory());
+            var done = new TaskCompletionSource<ExportServiceState>();
+            service.ExportFinished += s => done.TrySetResult(s);
+
+            service.ExportYieldAsCsv(Path.Combine(Env.NewFolder(), "none.csv"), 1, new byte[] { 1 }, ExportServiceMode.DayValues);
+
+            Assert.Equal(ExportServiceState.Failed, Env.Wait(done));
+        }
     }
 }

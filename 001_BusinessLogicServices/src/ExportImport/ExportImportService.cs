@@ -185,10 +185,10 @@ namespace BusinessLogic.Services.ExportImport
                         {
                         }
 
-                        // With no matching device the task returns without raising ExportFinished,
-                        // so the UI gets no finished event.
+                        // With no matching device nothing is written and the export is reported as failed.
                         if (!exportData.Any())
                         {
+                            InvokeExportFinished(ExportServiceState.Failed);
                             return;
                         }
 

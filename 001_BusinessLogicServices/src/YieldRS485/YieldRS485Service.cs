@@ -279,6 +279,10 @@ namespace BusinessLogic.Services.YieldRS485
                                     // the old stamp in place.
                                     yield.TimeStamp = DateTime.Today;
                                 }
+                                if (cancellationTokenSource.IsCancellationRequested)
+                                {
+                                    break;
+                                }
                             }
 
                             state = YieldServiceState.Success;
