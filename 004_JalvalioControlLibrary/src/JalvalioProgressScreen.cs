@@ -30,7 +30,7 @@ namespace Jalvalio.ControlLibrary
             Padding = new Padding(8);
 
             Bars = new JalvalioProgressBar[bars];
-            Panel barPanel = new Panel { Dock = DockStyle.Top, Height = 32 * bars, BackColor = JalvalioControlCommon.BackColorContent };
+            Panel barPanel = new Panel { Dock = DockStyle.Top, Width = ClientSize.Width - Padding.Horizontal, Height = 32 * bars, BackColor = JalvalioControlCommon.BackColorContent };
             for (int i = 0; i < bars; i++)
             {
                 Bars[i] = new JalvalioProgressBar { Location = new Point(8, 6 + 32 * i), Size = new Size(448, 24), Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top };

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace Jalvalio.ControlLibrary
 {
     /// <summary>
-    /// Checkbox tree where double-clicks are ignored, and checking the root node cascades to its
-    /// direct children.
+    /// Checkbox tree where nodes never take selection through the base path, double-clicks are
+    /// ignored, and checking the root node cascades to its direct children.
     /// </summary>
     public class JalvalioTreeView : TreeView
     {
@@ -57,6 +57,14 @@ namespace Jalvalio.ControlLibrary
         {
             get { return base.LineColor; }
             internal set { base.LineColor = value; }
+        }
+
+        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+        {
+            // Cancelled before the base raises BeforeSelect, so subscribers see it already
+            // cancelled.
+            e.Cancel = true;
+            base.OnBeforeSelect(e);
         }
 
         protected override void OnAfterCheck(TreeViewEventArgs e)

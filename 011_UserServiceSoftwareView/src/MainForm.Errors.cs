@@ -171,9 +171,9 @@ namespace UserServiceSoftware.View
         {
             if (ErrorLogReadEntriesFromDevice == null)
                 throw new System.NotImplementedException();
-            // The flag is true only when the configured product type is the service software. The subscriber
+            // The flag is true only when the configured product type is datalogger. The subscriber
             // receives it as the third argument.
-            bool isIP = (SoftwareConfiguration.ProductType == ProductTypes.ServiceSoftare);
+            bool isIP = (SoftwareConfiguration.ProductType == ProductTypes.datalogger);
             ErrorLogReadEntriesFromDevice(projectId, addressesToProcess,isIP);
         }
 

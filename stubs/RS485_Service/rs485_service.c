@@ -38,7 +38,7 @@ typedef struct {
 typedef uint8_t (*RS485_BootloaderCallback_t)(int32_t state, int32_t code, float progress);
 
 enum { CALL_OK = 0, CALL_NOT_INITIALIZED = 1, CALL_INVALID_BUFFERADDRESS = 3, CALL_INVALID_COMPORT = 4,
-       CALL_INVALID_ATTEMPTS = 6, CALL_COMMAND_FAILED = 10 };
+       CALL_INVALID_ATTEMPTS = 6 };
 enum { RC_OK = 0, RC_NOT_SUPPORTED = 1, RC_OUT_OF_RANGE = 2, RC_WRITE_SIZE = 6, RC_NO_RESPONSE = 15 };
 enum { BL_CONNECTING = 0, BL_BOOTLOADING = 1, BL_FINISHED = 2, BL_CORRUPT = 3 };
 enum { SVC_RESET = 0x11, SVC_IDENT = 0x20, SVC_DIAG = 0x22, SVC_ERRBUF = 0x30, SVC_ERRENV = 0x32,
@@ -739,7 +739,6 @@ EXPORT void RS485Service_stop(void)
     pthread_mutex_unlock(&lock);
 }
 
-EXPORT uint8_t RS485Service_requestInProgress(void) { return 0; }
 EXPORT int32_t RS485Service_getAuthorizationLevel(void) { return auth_level; }
 EXPORT int32_t RS485Service_setAuthorizationLevel(int32_t level) { auth_level = level; return CALL_OK; }
 EXPORT uint8_t RS485Service_getMaxAttempts(void) { return max_attempts; }
@@ -893,10 +892,4 @@ EXPORT uint8_t RS485Bootloader_performBootloading(uint8_t slave, const uint8_t *
     pthread_mutex_unlock(&lock);
     cb(BL_FINISHED, RC_OK, 100);
     return 1;
-}
-
-EXPORT int32_t RS485Bootloader_performBootloadingEx(uint8_t slave, const uint8_t *upd, uint32_t len, void *cb)
-{
-    (void)slave; (void)upd; (void)len; (void)cb;
-    return CALL_COMMAND_FAILED;   /* not used by the program */
 }

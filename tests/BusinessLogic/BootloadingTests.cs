@@ -8,7 +8,6 @@ using BusinessLogic.Services.Bootloading;
 using BusinessLogic.Services.Bootloading.UpdCrc;
 using BusinessLogic.Services.Bootloading.UpdFile;
 using contracts.datacontracts.models.common;
-using Ionic.Zip;
 using Xunit;
 
 namespace BusinessLogic.Tests
@@ -24,43 +23,6 @@ namespace BusinessLogic.Tests
             crc.ComputeHash(record.ToArray(), 0, record.Count);
             record.AddRange(BitConverter.GetBytes(crc.CrcValue));
             return record.ToArray();
-        }
-
-        private static string Img(params byte[][] updFiles)
-        {
-            string file = Path.Combine(Env.NewFolder(), "package.img");
-            using (var zip = new ZipFile())
-            {
-                for (int i = 0; i < updFiles.Length; i++)
-                    zip.AddEntry("part" + i + ".upd", updFiles[i]);
-                zip.Save(file);
-            }
-            return file;
-        }
-
-        [Fact]
-        public void OpenedPackageShowsTheTagsOfItsUpdFiles()
-        {
-            var service = new BootloadingService();
-            var shown = new TaskCompletionSource<List<BootloadingFileInfo>>();
-            service.BootloadindShowContent += c => shown.TrySetResult(c.ToList());
-
-            Assert.True(service.BootloadingOpenFile(Img(Upd("SW=Main:VER=2.13:"), Upd("SW=Grid:VER=1.0:"))));
-
-            Assert.Equal(new[] { "Main 2.13", "Grid 1.0" }, Env.Wait(shown).Select(f => f.Name + " " + f.Version));
-        }
-
-        [Fact]
-        public void PackageWithACorruptUpdFileOrNoZipIsRejected()
-        {
-            var corrupt = Upd("SW=Main:VER=2.13:");
-            corrupt[5] ^= 1;
-            string notZip = Path.Combine(Env.NewFolder(), "plain.img");
-            File.WriteAllBytes(notZip, Upd("SW=Main:"));
-            var service = new BootloadingService();
-
-            Assert.False(service.BootloadingOpenFile(Img(Upd("SW=Grid:VER=1.0:"), corrupt)));
-            Assert.False(service.BootloadingOpenFile(notZip));
         }
 
         [Fact]

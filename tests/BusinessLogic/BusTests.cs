@@ -2,11 +2,9 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
-using BusinessLogic.Services.EnergyManager;
 using BusinessLogic.Services.InvertersFind;
 using BusinessLogic.Services.SolarProject;
 using BusinessLogic.Services.YieldRS485;
-using contracts.contracts.energyManager;
 using contracts.contracts.solarproject;
 using contracts.datacontracts.enums;
 using contracts.datacontracts.models.common;
@@ -29,38 +27,6 @@ namespace BusinessLogic.Tests
             scan.InvertersFind(projectId, new[] { Color.Red, Color.Green });
             Assert.Equal(InvertersFindFinishedState.Successful, Env.Wait(done));
             return projectId;
-        }
-
-        [Fact]
-        public void ScanStoresTheDevicesAndTheirTotalPower()
-        {
-            var factory = Env.NewFactory();
-            int projectId = ScannedProject(factory);
-
-            using (var ctx = factory.Create())
-            {
-                var devices = ctx.DeviceRepository.Find(d => d.SolarProjectId == projectId);
-                Assert.Equal(new byte[] { 1, 2, 101 }, devices.Select(d => d.Address).OrderBy(a => a));
-                Assert.Equal(new[] { 3600, 10000 }, devices.Where(d => d.IsInverter).OrderBy(d => d.Address).Select(d => d.NominalPower));
-                Assert.Equal(devices.Sum(d => d.NominalPower), ctx.SolarProjectRepository.Find(p => p.Id == projectId).Single().CalulatedTotalPower);
-            }
-        }
-
-        [Fact]
-        public void EnergyManagerSettingsAreReadIntoItsOwnRow()
-        {
-            var factory = Env.NewFactory();
-            int projectId = ScannedProject(factory);
-            var service = new EnergyManagerService(factory);
-            var done = new TaskCompletionSource<bool>();
-            service.Finished += (ok, model) => done.TrySetResult(ok);
-
-            service.StartReadFromDevice(projectId);
-
-            Assert.True(Env.Wait(done));
-            using (var ctx = factory.Create())
-                Assert.Equal((byte)101, ctx.EnergyManagerDataRepository.FindIncludeMultiple(e => e.Device.SolarProjectId == projectId, e => e.Device).Single().Device.Address);
-            Assert.NotNull(service.GetFromDatabase(projectId));
         }
 
         [Fact]

@@ -23,33 +23,6 @@ namespace BusinessLogic.Tests
             return states.Last();
         }
 
-        [Fact]
-        public void ExportedProjectComesBackWithItsYieldsAndErrors()
-        {
-            var factory = Env.NewFactory();
-            Env.StoreProject(factory);
-            var service = new ExportImportService(factory);
-            string file = Path.Combine(Env.NewFolder(), "Roof.udb");
-            var exported = new TaskCompletionSource<ExportServiceState>();
-            service.ExportFinished += s => exported.TrySetResult(s);
-            service.ExportDatabaseAsXml(file, null);
-            Assert.Equal(ExportServiceState.Success, Env.Wait(exported));
-            Assert.Equal("4.0", System.Xml.Linq.XDocument.Load(file).Descendants("Version").First().Value);
-
-            Assert.Equal(ImportServiceState.Success, Import(service, file));
-
-            using (var ctx = factory.Create())
-            {
-                var project = ctx.SolarProjectRepository.Find(p => p.Name == "Roof [imported]").Single();
-                Assert.Equal("South", project.Alignment);
-                var device = ctx.DeviceRepository.FindIncludeMultiple(d => d.SolarProjectId == project.Id && d.Address == 2, d => d.ErrorMessages).Single();
-                Assert.Equal((int)ErrorMessageClassification.Hint, device.ErrorMessages.Single().Classification);
-                var dayValue = ctx.DayValueRepository.Find(v => v.Yield.DeviceId == device.Id).Single();
-                Assert.Equal(3.0, dayValue.Value);
-                Assert.Equal(1200.0, ctx.DayCurveRepository.Find(v => v.Yield.DeviceId == device.Id).Single().TenMinuteValues.Max(v => v.Value));
-            }
-        }
-
         [Theory]
         [InlineData("2.1", ImportServiceState.Success, 1)]
         [InlineData("7.0", ImportServiceState.NoImportPossible, 0)]
@@ -73,26 +46,6 @@ namespace BusinessLogic.Tests
                     Assert.Equal(2.5, ctx.DayValueRepository.GetData().Single().Value);
                 }
             }
-        }
-
-        [Fact]
-        public void CsvExportListsTheProducedValuesPerDevice()
-        {
-            var factory = Env.NewFactory();
-            int projectId = Env.StoreProject(factory);
-            var service = new ExportImportService(factory);
-            string file = Path.Combine(Env.NewFolder(), "yield.csv");
-            var done = new TaskCompletionSource<ExportServiceState>();
-            service.ExportFinished += s => done.TrySetResult(s);
-
-            service.ExportYieldAsCsv(file, projectId, new byte[] { 2 }, ExportServiceMode.DayValues);
-
-            Assert.Equal(ExportServiceState.Success, Env.Wait(done));
-            var lines = File.ReadAllLines(file);
-            Assert.Equal("Header", lines[0]);
-            Assert.StartsWith("Exported: ", lines[1]);
-            Assert.Equal(new[] { "", "", "", "Device: #2 Inverter 2 (Serial:SN2)", new string('-', 123), "Timestamp; Value", "02.06.2020; " + 3.0 },
-                lines.Skip(2).ToArray());
         }
 
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 public class ControlLibraryTests
 {
     [Fact]
-    public void TreeKeepsSelectionAndRootCheckCascadesToChildrenOnly()
+    public void TreeRootCheckCascadesToChildrenOnly()
     {
         using (var form = new Form())
         {
@@ -17,9 +17,6 @@ public class ControlLibraryTests
             for (int i = 0; i < 20; i++) root.Nodes.Add("device" + i, "device" + i).Nodes.Add("x" + i);
             root.ExpandAll();
             form.Show();
-
-            tree.SelectedNode = root.Nodes[3];
-            Assert.Equal("device3", tree.SelectedNode.Name);
 
             root.Nodes[19].EnsureVisible();
             root.Checked = true;

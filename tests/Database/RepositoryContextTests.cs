@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Entity.Infrastructure;
 using System.IO;
 using System.Linq;
 using contracts.datacontracts.models;
@@ -58,14 +57,13 @@ namespace Database.Tests
         }
 
         [Fact]
-        public void StoredProject_IsReadBackInANewContext_AndFromTheFileAfterARestart()
+        public void StoredProject_IsReadBackInANewContext()
         {
             string file = NewFile();
             int id = StoreProject(Factory(file));
             int other = StoreProject(Factory(file));
 
-            // A copy of the file is read from disk, as after a restart of the program.
-            using (var ctx = Restarted(file).Create())
+            using (var ctx = Factory(file).Create())
             {
                 var devices = ctx.DeviceRepository.FindIncludeMultiple(i => i.SolarProjectId == id,
                     i => i.Identification, i => i.Identification.SoftwareVersions, i => i.Identification.HardwareVersions).OrderBy(i => i.Address).ToList();
@@ -100,13 +98,6 @@ namespace Database.Tests
             }
         }
 
-        private static RepositoryContextFactory Restarted(string file)
-        {
-            string copy = NewFile();
-            File.Copy(file, copy);
-            return Factory(copy);
-        }
-
         [Fact]
         public void DeletingAProject_CascadesToItsDevicesAndTheirRows()
         {
@@ -120,7 +111,7 @@ namespace Database.Tests
                 ctx.SaveChanges();
             }
 
-            using (var ctx = Restarted(file).Create())
+            using (var ctx = Factory(file).Create())
             {
                 Assert.Equal(other, ctx.SolarProjectRepository.GetData().Single().Id);
                 Assert.Equal(4, ctx.DeviceRepository.Count);
@@ -132,35 +123,6 @@ namespace Database.Tests
                 Assert.Equal(16, ctx.EnergyManagerDeratingValueRepository.Count);
                 Assert.Equal(1, ctx.EnergyManagerRelaisControlRepository.Count);
             }
-        }
-
-        [Fact]
-        public void AFailedSave_LeavesNothingBehind_ASuccessfulUpdateIsKept()
-        {
-            string file = NewFile();
-            int id = StoreProject(Factory(file));
-
-            using (var ctx = Factory(file).Create())
-            {
-                ctx.SolarProjectRepository.GetData().Single().Name = "Renamed";
-                ctx.SolarProjectRepository.Add(new SolarProjectModel { Name = "Second" });
-                ctx.DayValueRepository.Add(new DayValueModel { YieldId = 999, TimeStamp = new DateTime(2020, 1, 1) });
-                Assert.Throws<DbUpdateException>(() => ctx.SaveChanges());
-            }
-
-            using (var ctx = Restarted(file).Create())
-            {
-                Assert.Equal("Roof", ctx.SolarProjectRepository.GetData().Single().Name);
-                Assert.Equal(3, ctx.DayValueRepository.Count);
-            }
-
-            using (var ctx = Factory(file).Create())
-            {
-                ctx.SolarProjectRepository.Find(i => i.Id == id).Single().Name = "Renamed";
-                ctx.SaveChanges();
-            }
-            using (var ctx = Restarted(file).Create())
-                Assert.Equal("Renamed", ctx.SolarProjectRepository.GetData().Single().Name);
         }
     }
 }

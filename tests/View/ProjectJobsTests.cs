@@ -188,9 +188,9 @@ namespace View.Tests
                 var boxes = app.Get<FlowLayoutPanel>("FlowLayoutPanel_Information").Controls.Cast<JalvalioInverterInfoBox>().ToList();
                 Assert.Equal(3, boxes.Count);
                 Assert.Contains(devices[0].SerialNumber, boxes[0].TextBox_Info_Text);
+                // The sample's inverters: 3600 W and 10000 W; the energy manager does not count.
                 using (var context = app.Factory.Create())
-                    Assert.Equal(context.DeviceRepository.Find(d => d.SolarProjectId == app.ProjectId).Sum(d => d.NominalPower),
-                                 context.SolarProjectRepository.Find(p => p.Id == app.ProjectId).Single().CalulatedTotalPower);
+                    Assert.Equal(3600 + 10000, context.SolarProjectRepository.Find(p => p.Id == app.ProjectId).Single().CalulatedTotalPower);
             }
         }
 

@@ -310,10 +310,10 @@ namespace BusinessLogic.Services.InvertersFind
                                 // scan finished,
                                 InvokeInvertersFindProgress(null, 0, InvertersFindProgressState.SavingToDatabase);
                                 // The total is taken from the repository after the found devices
-                                // and the deletes are saved. Devices without a nominal-power
-                                // reading add whatever value they already hold.
+                                // and the deletes are saved; only the inverters count, the energy
+                                // manager's nominal power is never read.
                                 repositoryContext.SaveChanges();
-                                project.CalulatedTotalPower = repositoryContext.DeviceRepository.Find(i => i.SolarProjectId == solarProjectId).Sum(i => i.NominalPower);
+                                project.CalulatedTotalPower = repositoryContext.DeviceRepository.Find(i => i.SolarProjectId == solarProjectId && i.IsInverter).Sum(i => i.NominalPower);
                                 repositoryContext.SaveChanges();
                             }
                         }

@@ -344,7 +344,7 @@ namespace BusinessLogic.Services.YieldRS485
                         // every later inverter with a wrong clock.
                         if (ask)
                         {
-                            askResult = InvokeYieldRs485QuestionSetTime(String.Empty);
+                            askResult = InvokeYieldRs485QuestionSetTime(new DeviceEditViewModel(device).ToString());
                             ask = false;
                         }
                         if (askResult)

@@ -168,7 +168,7 @@ namespace Jalvalio.InverterCommunication.ErrorMessages
                             errors.Add(new CommunicatorErrorMessageModel
                             {
                                 isExtendedEntry = true,
-                                ErrorCount = 1,
+                                ErrorCount = errorCount,
                                 ErrorClassification = (CommunicatorErrorClassification)errorClassification,
                                 ErrorText = errorText,
                                 ErrorState = errorState2,

@@ -67,7 +67,7 @@ namespace UserServiceSoftware.Language
         public static string ERROR_BOOTLOADER_PACKET_INCOMPATIBLE_MESSAGE = "The update package does not fit this device."; // Error_Bootloading_Platform_Incompatible_Message
         public static string ERROR_BOOTLOADER_PACKET_INCOMPATIBLE_TITLE = "Incompatible package"; // Error_Bootloading_Platform_Incompatible_Title
         public static string ERROR_COUNTRYCODE_TITLE = "Country code error"; // Error_CountryCode_Title
-        public static string ERROR_COUNTRYCODE_DELETION_NOT_SUCCESSFULL_MESSAGE = "The country code could not be deleted in all devices."; // Error_CountryCode_Deletion_Not_Successfull_Message
+        public static string ERROR_COUNTRYCODE_DELETION_NOT_SUCCESSFULL_MESSAGE = "The country code could not be deleted in all devices. Reset the devices to factory settings?"; // Error_CountryCode_Deletion_Not_Successfull_Message
         public static string COUNTRYCODE_PROCESSING = "Processing country code ..."; // Dialog_CountryCode_Processing
         public static string COUNTRYCODE_WRITESUCCESSFULL = "The country code was written."; // Dialog_CountryCode_WriteSuccessfull
         public static string COUNTRYCODE_WRITENOTSUCCESSFULL = "The country code could not be written."; // Dialog_CountryCode_WriteNotSuccessfull
@@ -117,7 +117,6 @@ namespace UserServiceSoftware.Language
         public static string MEASUREMENTVALUE_TIME = "Time"; // MeasurementValue_Time
 
         // Not in the language resources: these keep their English texts in every language.
-        public static string TREEVIEW_PROJECT_PLANTDATA = "Plant";
         public static string YIELD_TABLE_HEADER_TOTAL = "Total";
     }
 }

@@ -17,7 +17,6 @@ namespace contracts.datacontracts.enums
         Power = DayCurve,
         Day = MonthHistogram,
         Month = YearHistogram,
-        Year = OverallHistogram,
-        Hourly = DayCurve
+        Year = OverallHistogram
     }
 }
