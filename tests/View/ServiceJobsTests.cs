@@ -136,7 +136,7 @@ namespace View.Tests
             SoftwareConfiguration.ProductType = ProductTypes.SP;
             Assert.True(run("Button_ErrorLog_Read_Click", 5));
             Assert.Equal(5, stored());
-            Assert.Contains("#1 JalvalioGrid 3600|ENS Voltage Too High L1|2024-05-28 13:44:55", Rows(grid, 0, 2, 4));
+            Assert.Contains("#1 JalvalioGrid 3600|ENS Voltage Too High L1|2024-05-28 13:44:55|4", Rows(grid, 0, 2, 4, 6));
             Assert.True(run("Button_ErrorLog_DeleteCompletly_Click", 0));
             Assert.Equal(0, stored());
             Assert.True(run("Button_ErrorLog_Read_Click", 5));

@@ -48,6 +48,7 @@ namespace View.Tests
                 DateTime? clock = null;
                 using (var communicator = new Communicator(ComPortSelection.Selected, null, 2)) { communicator.Address = 2; communicator.DateTime.Read(d => clock = d); }
                 Assert.InRange((DateTime.Now - clock.Value).TotalSeconds, -60, 60);
+                Assert.Contains(app.Shown, m => m.Contains("'#2 JalvalioGrid 10000'"));
                 Assert.Null(typeof(JalvalioProgressScreenBase).GetField("OnAbort", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(screen));
                 // The chart was redrawn from the stored day curves: both inverters and the plant (the energy
                 // manager's series are ticked in the tree only while the Yield tab is shown).
