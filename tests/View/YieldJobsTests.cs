@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using BusinessLogic.Services.ComPort;
+using contracts.contracts.solarproject;
 using contracts.datacontracts.models;
 using Jalvalio.ControlLibrary;
 using Jalvalio.InverterCommunication;
@@ -53,6 +54,54 @@ namespace View.Tests
                 // The chart was redrawn from the stored day curves: both inverters and the plant (the energy
                 // manager's series are ticked in the tree only while the Yield tab is shown).
                 Assert.Equal(3, app.Get<Steema.TeeChart.TChart>("Chart_Yield").Series.Count);
+            }
+        }
+
+        [Fact]
+        public void SentYieldsAreWhatAReceiveIntoAnotherProjectGetsBack()
+        {
+            using (var app = ScannedApp())
+            {
+                var screen = app.Get<JalvalioProgressScreenBase>("progressScreen");
+                Func<string, bool> run = handler => { app.Call(handler, null, EventArgs.Empty); return Pump(() => screen.Visible, 10) && Pump(() => !screen.Visible, 180); };
+                var day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 3);
+                var march = new DateTime(DateTime.Today.Year, 3, 1);
+                // Day value, month value and total of inverter #1 (24.75, 285.5 and 11353 in the data file).
+                Func<int, double[]> stored = project =>
+                {
+                    using (var ctx = app.Factory.Create())
+                        return new[] { ctx.DayValueRepository.Find(v => v.Yield.Device.SolarProjectId == project && v.Yield.Device.Address == 1 && v.TimeStamp == day).Single().Value,
+                                       ctx.MonthValueRepository.Find(v => v.Yield.Device.SolarProjectId == project && v.Yield.Device.Address == 1 && v.TimeStamp == march).Single().Value,
+                                       ctx.YieldRepository.Find(y => y.Device.SolarProjectId == project && y.Device.Address == 1).Single().Total };
+                };
+
+                // Only inverter #1 is ticked in the tree (it keeps the transfers short).
+                Action onlyFirst = () => app.Root.Nodes[1].Checked = app.Root.Nodes[2].Checked = false;
+                int a = app.ProjectId;
+                onlyFirst();
+                Assert.True(run("Button_YieldReceiveFromInverters_Click"));
+                Assert.Equal(new[] { 24.75, 285.5, 11353 }, stored(a));
+                using (var ctx = app.Factory.Create())
+                {
+                    ctx.DayValueRepository.Find(v => v.Yield.Device.Address == 1 && v.TimeStamp == day).Single().Value = 77.25;
+                    ctx.MonthValueRepository.Find(v => v.Yield.Device.Address == 1 && v.TimeStamp == march).Single().Value = 321.5;
+                    ctx.YieldRepository.Find(y => y.Device.Address == 1).Single().Total = 12345.5;
+                    ctx.SaveChanges();
+                }
+                Assert.True(run("Button_YieldSendToInverters_Click"));
+
+                // A new project becomes the selected one; it is scanned as JobsApp.Scan does (its
+                // port dialog is cancelled), and its receive reads back what the send wrote.
+                app.Projects.SolarProjectSave(new SolarProjectEditViewModel { Name = "Barn", Owner = "" });
+                Assert.True(app.Pump(() => app.Root.Text == "Barn"));
+                int b = app.Projects.SolarProjectGetAll().Single(p => p.Id != a).Id;
+                var scanned = false;
+                app.Finder.InvertersFindFinished += s => scanned = true;
+                app.Raise("InvertersFind", b);
+                Assert.True(app.Pump(() => scanned && app.Root.Nodes.Count == 3));
+                onlyFirst();
+                Assert.True(run("Button_YieldReceiveFromInverters_Click"));
+                Assert.Equal(new[] { 77.25, 321.5, 12345.5 }, stored(b));
             }
         }
 
