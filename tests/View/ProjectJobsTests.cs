@@ -94,13 +94,13 @@ namespace View.Tests
         public int ProjectId { get { return Projects.SolarProjectGetAll().First().Id; } }
         public TreeNode Root { get { return Get<TreeView>("ProjectTreeView").Nodes[0]; } }
 
-        /// <summary>Scans as the window does after the port dialog's OK: the view event InvertersFind; waits for the scan's end.</summary>
-        public void Scan()
+        /// <summary>Scans as the window does after the port dialog's OK: the view event InvertersFind (for the first project unless another is named); waits for the scan's end.</summary>
+        public void Scan(int? projectId = null)
         {
             var finished = false;
             Action<InvertersFindFinishedState> done = s => finished = true;
             Finder.InvertersFindFinished += done;
-            Raise("InvertersFind", ProjectId);
+            Raise("InvertersFind", projectId ?? ProjectId);
             Pump(() => finished);
             Finder.InvertersFindFinished -= done;
         }

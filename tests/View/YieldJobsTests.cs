@@ -90,15 +90,13 @@ namespace View.Tests
                 }
                 Assert.True(run("Button_YieldSendToInverters_Click"));
 
-                // A new project becomes the selected one; it is scanned as JobsApp.Scan does (its
-                // port dialog is cancelled), and its receive reads back what the send wrote.
+                // A new project becomes the selected one; it is scanned (its port dialog is
+                // cancelled), and its receive reads back what the send wrote.
                 app.Projects.SolarProjectSave(new SolarProjectEditViewModel { Name = "Barn", Owner = "" });
                 Assert.True(app.Pump(() => app.Root.Text == "Barn"));
                 int b = app.Projects.SolarProjectGetAll().Single(p => p.Id != a).Id;
-                var scanned = false;
-                app.Finder.InvertersFindFinished += s => scanned = true;
-                app.Raise("InvertersFind", b);
-                Assert.True(app.Pump(() => scanned && app.Root.Nodes.Count == 3));
+                app.Scan(b);
+                Assert.True(app.Pump(() => app.Root.Nodes.Count == 3));
                 onlyFirst();
                 Assert.True(run("Button_YieldReceiveFromInverters_Click"));
                 Assert.Equal(new[] { 77.25, 321.5, 12345.5 }, stored(b));
