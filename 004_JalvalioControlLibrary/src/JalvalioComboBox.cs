@@ -92,10 +92,13 @@ namespace Jalvalio.ControlLibrary
             // painted.
             if (SelectedItem != null)
             {
-                pe.Graphics.DrawString(this.Text, 
-                                       new Font(Font, FontStyle.Bold), 
-                                       aSolidBrush, 
-                                       4, 4);
+                // Disposed at once: under Mono a bold font left to the finalizer is freed on
+                // its thread while the window thread draws, which crashes libgdiplus.
+                using (Font boldFont = new Font(Font, FontStyle.Bold))
+                    pe.Graphics.DrawString(this.Text, 
+                                           boldFont, 
+                                           aSolidBrush, 
+                                           4, 4);
             }
         }
 
