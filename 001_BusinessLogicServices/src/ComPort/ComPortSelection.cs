@@ -30,8 +30,8 @@ namespace BusinessLogic.Services.ComPort
                 }
                 else
                 {
-                    // GetPortNames can list a port twice, and in that case Single throws.
-                    return list.Single(i => i == Settings.Default.COMPort);
+                    // GetPortNames can list a port twice, so the first match is taken.
+                    return list.First(i => i == Settings.Default.COMPort);
                 }
             }
         }
