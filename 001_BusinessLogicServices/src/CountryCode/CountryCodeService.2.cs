@@ -138,20 +138,23 @@ namespace BusinessLogic.Services.CountryCode {
 
         /// <summary>
         /// Runs the action for each selected address with its database device; an address missing
-        /// from the database throws at device.Type.
+        /// from the database is skipped.
         /// </summary>
         private static void CountryCodeForEachInverter(int projectId, IEnumerable<byte> selectedInverters, Action<DatabaseLayer.Device, bool> action) {
             using(var dbAccess = new DbAccess(projectId)) {
                 foreach(var address in selectedInverters.Select(a => (int)a)) {
                     DatabaseLayer.Device device = dbAccess.GetModelRepository().GetDeviceByAddress((int)address);
+                    if(device == null) {
+                        continue;
+                    }
                     action(device, SoftwareConfiguration.CountryCodeNeedsMeasurements(device.Type));
                 }
             }
         }
 
         /// <summary>
-        /// Builds the command for each inverter but only stores the code in the database; nothing
-        /// is sent on the bus here.
+        /// Sends the command to each inverter and stores the code in the database once the
+        /// inverter has accepted it.
         /// </summary>
         public void CountryCodeWrite(int projectId, IEnumerable<byte> selectedInverters, int countryCode) {
             Task.Factory.StartNew(() => {
@@ -180,6 +183,14 @@ namespace BusinessLogic.Services.CountryCode {
                     // The second word is the code minus 23, also little-endian.
                     inv.u8TX_DATA[2] = (byte)((countryCode - 23) & 0xFF);
                     inv.u8TX_DATA[3] = (byte)(((countryCode - 23) >> 8) & 0xFF);
+
+                    using(var communicator = new Communicator(ComPortSelection.Selected, SoftwareConfiguration.UiTaskScheduler, SoftwareConfiguration.CommunicationNrOfRetries)) {
+                        communicator.Address = (byte)device.Address;
+                        if(communicator.AddressRange.Cmd(inv) == false) {
+                            successful = false;
+                            return;
+                        }
+                    }
 
                     using(var dbAccess = new DbAccess(projectId)) {
                         // Stores the value rebuilt from the first two bytes, which equals the
@@ -215,6 +226,14 @@ namespace BusinessLogic.Services.CountryCode {
                     inverter.u8TX_DATA[1] = 0xff;
                     inverter.u8TX_DATA[2] = 0x0;
                     inverter.u8TX_DATA[3] = 0x0;
+
+                    using(var communicator = new Communicator(ComPortSelection.Selected, SoftwareConfiguration.UiTaskScheduler, SoftwareConfiguration.CommunicationNrOfRetries)) {
+                        communicator.Address = (byte)device.Address;
+                        if(communicator.AddressRange.Cmd(inverter) == false) {
+                            successful = false;
+                            return;
+                        }
+                    }
 
                     using(var dbAccess = new DbAccess(projectId)) {
                         dbAccess.GetModelRepository().CountryCodeUpdate((int)device.Address, inverter.u8TX_DATA[0] | ((int)inverter.u8TX_DATA[1] << 8));
