@@ -106,9 +106,15 @@ namespace BusinessLogic.Services.CountryCode
         {
             var countryCodeIntersection = new List<int>();
 
-            var countryCodesCollectionSelected = countryCodesCollection
-                .Where(x => selectedInverters.Contains(x.Address))
-                .ToList();
+            List<CountryCodeSingleInverter> countryCodesCollectionSelected;
+            List<CountryCodeSingleInverter> countryCodesSnapshot;
+            lock (countryCodesCollection)
+            {
+                countryCodesCollectionSelected = countryCodesCollection
+                    .Where(x => selectedInverters.Contains(x.Address))
+                    .ToList();
+                countryCodesSnapshot = countryCodesCollection.ToList();
+            }
 
             if (countryCodesCollectionSelected.Count > 0)
             {
@@ -127,7 +133,7 @@ namespace BusinessLogic.Services.CountryCode
 
             countryCodeIntersection = countryCodeIntersection.OrderBy(x => x).ToList();
 
-            InvokeCountryCodeShowList(countryCodeIntersection, countryCodesCollection);
+            InvokeCountryCodeShowList(countryCodeIntersection, countryCodesSnapshot);
         }
 
         public void CountryCodeRead(int projectId, IEnumerable<byte> selectedInverters)
@@ -144,7 +150,7 @@ namespace BusinessLogic.Services.CountryCode
                     {
                         using (var repository = _repositoryContextFactory.Create())
                         {
-                            countryCodesCollection.Clear();
+                            lock (countryCodesCollection) countryCodesCollection.Clear();
 
                             // A new token is created for each run, so an abort from an earlier run
                             // does not carry over.
@@ -202,7 +208,7 @@ namespace BusinessLogic.Services.CountryCode
 
                                 // The entry is added even if the read failed, so that inverter
                                 // will have no available codes and the intersection becomes empty.
-                                countryCodesCollection.Add(invertersCountryCodes);
+                                lock (countryCodesCollection) countryCodesCollection.Add(invertersCountryCodes);
                             }
                         
 
@@ -210,7 +216,7 @@ namespace BusinessLogic.Services.CountryCode
                             // Delete all inverter data, if read is aborted
                             if(cancellationTokenSource.IsCancellationRequested)
                             {
-                                countryCodesCollection.Clear();
+                                lock (countryCodesCollection) countryCodesCollection.Clear();
                             }
 
                             InvokeCountryCodeProcess(progress, string.Empty, CountryCodeState.Finished);
