@@ -14,6 +14,7 @@ namespace BusinessLogic.Services.Devices {
         private static DbAccess _uow = null;
 
         public IEnumerable<DeviceEditViewModel> Devices_GetInfo(int projectId) {
+            if(_uow != null) _uow.Dispose();
             _uow = new DbAccess(projectId);
             ModelRepository deviceRepository = _uow.GetModelRepository();
 
@@ -29,8 +30,7 @@ namespace BusinessLogic.Services.Devices {
                         StringCount = device.StringCount
                     }).ToList();
 
-            // The access object is disposed here but stays in the field for the later save.
-            _uow.Dispose();
+            // The access object stays open in the field for the later save; the next read disposes it.
             return ret;
         }
 
