@@ -65,7 +65,7 @@ namespace BusinessLogic.Services.ErrorLog
                     ctx.ErrorMessageRepository.FindIncludeMultiple(
                         i => addressesToProcess.Contains(i.Device.Address) && i.Device.SolarProjectId == projectId, i => i.Device);
 
-                if (models != null & models.Any())
+                if (models != null && models.Any())
                 {
                     // Entries are ordered by start time, and ties are broken by end time.
                     models = models.OrderBy(i => i.TimeStampStart).ThenBy(i => i.TimeStampEnd).ToList();
