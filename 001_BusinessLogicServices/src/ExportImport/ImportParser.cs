@@ -297,7 +297,7 @@ namespace BusinessLogic.Services.ExportImport
                     var yield = new YieldValueModel()
                     {
                         TimeStamp = TryParseDateTimeAttributeValue(dayCurveValue, "TimeStamp"),
-                        Value = double.Parse(value, NumberStyles.Any),
+                        Value = double.Parse(value, NumberStyles.Any, CultureInfo.InvariantCulture),
                     };
                     valueList.Add(yield);
                 }
@@ -321,7 +321,7 @@ namespace BusinessLogic.Services.ExportImport
                 foreach (var dayCurveValue in element.Descendants("Value"))
                 {
                     var value = dayCurveValue.Value;
-                    valueList.Add(double.Parse(value, NumberStyles.Any));
+                    valueList.Add(double.Parse(value, NumberStyles.Any, CultureInfo.InvariantCulture));
                 }
 
                 return valueList;
