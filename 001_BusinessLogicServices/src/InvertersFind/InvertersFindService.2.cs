@@ -101,12 +101,12 @@ namespace BusinessLogic.Services.InvertersFind {
                                 // cost of a longer scan.
                                 floodingCommunicator.Flooding.FloodNodes(new byte[] { (byte)(outerCounter) }, SoftwareConfiguration.FindDevicesResponseWaitTimeMs);
 
-                                // Overwritten on every attempt, so after the loop it holds only
-                                // the last read; the database step below stores just those
-                                // devices.
-                                _foundDevices = floodingCommunicator.Information.Read();
-                                if(_foundDevices.Length > 0) {
-                                    InvokeInvertersFindProgress(string.Format("{0} {1} ({2} / {3})", outerCounter, _foundDevices.First<InverterInfo>().Description, find, SoftwareConfiguration.CommunicationNrOfRetries), outerCounter, InvertersFindProgressState.Working);
+                                // Each read is appended, so after the loop the list holds the
+                                // devices of every address; the database step below stores them.
+                                var readDevices = floodingCommunicator.Information.Read();
+                                _foundDevices = (_foundDevices ?? new InverterInfo[0]).Concat(readDevices).ToArray();
+                                if(readDevices.Length > 0) {
+                                    InvokeInvertersFindProgress(string.Format("{0} {1} ({2} / {3})", outerCounter, readDevices.First<InverterInfo>().Description, find, SoftwareConfiguration.CommunicationNrOfRetries), outerCounter, InvertersFindProgressState.Working);
                                     break;
                                 }
                                 if(_cancellationTokenSource.IsCancellationRequested) {
@@ -150,6 +150,8 @@ namespace BusinessLogic.Services.InvertersFind {
                                     // count.
                                     InvokeInvertersFindProgress(string.Format("{0} : #{1}", deviceIndex++, device.Address), index++, InvertersFindProgressState.Working);
                                 }
+
+                                deviceRepository.SubmitChanges();
 
                                 InvokeInvertersFindProgress("Writing data to database...", maxNrOfAddressesToScan, InvertersFindProgressState.Finished);
                             }
