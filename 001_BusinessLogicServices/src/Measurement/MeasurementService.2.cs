@@ -131,9 +131,9 @@ namespace BusinessLogic.Services.Measurement
                                         break;
                                     }
 
-                                    // Sleeps (waitingTime / waitingTimeIncrements) * 100 ms per
-                                    // poll, which is 10 seconds for the 16000 ms example.
-                                    Thread.Sleep(waitingTime / waitingTimeIncrements*100);
+                                    // Sleeps waitingTime / waitingTimeIncrements ms per
+                                    // poll, which is 100 ms for the 16000 ms example.
+                                    Thread.Sleep(waitingTime / waitingTimeIncrements);
                                     if(communicator.Measurement.MeasurementState() == false) {
                                         running = false;
                                         break;
@@ -146,20 +146,24 @@ namespace BusinessLogic.Services.Measurement
                             communicator.Measurement.MeasurementCache();
 
                             // Up to 5 read attempts, 500 ms apart; the first success ends the
-                            // loop. After 5 failures the code carries on with whatever messages it
-                            // holds.
+                            // loop. After 5 failures the measurement ends with Error.
+                            bool readDone = false;
                             for(var progressIndex = 1; progressIndex<=5; ++progressIndex) {
                                 InvokeMeasurementProgress((float)_deviceProgress, displayText + " MSR READ ("+ progressIndex + "/5)", MeasurementServiceState.NextAddress);
                             
                                 try {
                                     if(!communicator.Measurement.MeasurementReadAll() && !_cancellationTokenSource.IsCancellationRequested) {
-                                        state = MeasurementServiceState.Error;
                                         throw new Exception("Measurement not successfull!");
                                     }
+                                    readDone = true;
                                     break;
                                 } catch {
                                     Thread.Sleep(500);
                                 }
+                            }
+                            if(!readDone) {
+                                state = MeasurementServiceState.Error;
+                                throw new Exception("Measurement not successfull!");
                             }
 
                             InvokeMeasurementProgress((float)_deviceProgress, displayText + " MSR SAVE", MeasurementServiceState.NextAddress);
@@ -219,11 +223,10 @@ namespace BusinessLogic.Services.Measurement
                                    (((messageList[5].Data[11] << 8 | messageList[5].Data[10]) & mask) > 0) ? "On" : "Off";
                                 mask <<= 1;
 
-                                uint localTemp;
+                                ulong localTemp;
 
                                 // Each yield is a 40-bit value put together from bytes spread over
-                                // several messages, high byte first; shifting a uint left keeps
-                                // only the low 32 bits, so the top byte drops out.
+                                // several messages, high byte first, held in a 64-bit value.
                                 localTemp = (uint)(messageList[8].Data[12 + 2 * i] << 8);
                                 localTemp |= messageList[7].Data[4 + 2 * i];
                                 localTemp <<= 8;
