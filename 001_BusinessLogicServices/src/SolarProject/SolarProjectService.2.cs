@@ -37,6 +37,7 @@ namespace BusinessLogic.Services.SolarProject {
                 DbAccess.DeleteDbFile(project.ActualFilePath);
 
                 repository.Remove(id);
+                uow.SaveChanges();
             }
         }
 
