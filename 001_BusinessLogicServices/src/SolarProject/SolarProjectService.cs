@@ -28,7 +28,7 @@ namespace BusinessLogic.Services.SolarProject
         {
             // Handlers run through UIContext; the bool tells subscribers whether a device scan
             // should follow.
-            UIContext.Execute(() => SolarProjectUpdate_StartScan(project, scanDevices));
+            UIContext.Execute(() => SolarProjectUpdate_StartScan?.Invoke(project, scanDevices));
         }
 
         public void SolarProjectRemove(int id)
