@@ -221,6 +221,10 @@ namespace BusinessLogic.Services.YieldRS485
                                 int loops = device.IsInverter ? 1 : 4;
                                 for (int e = 0; e < loops; e++)
                                 {
+                                    if (cancellationTokenSource.IsCancellationRequested)
+                                    {
+                                        break;
+                                    }
                                     // The loop index doubles as the YieldType value, so the first
                                     // four enum values must keep their order and their numbers 0
                                     // to 3.
