@@ -73,7 +73,7 @@ namespace contracts.contracts.solarproject
         {
             // Leaves out the brackets when no owner is set, for example "Home" rather than "Home
             // ()".
-            if (Owner.Length == 0)
+            if (String.IsNullOrEmpty(Owner))
                 return String.Format("{0}", Name);
             else
                 return String.Format("{0} ({1})", Name, Owner);
