@@ -104,9 +104,9 @@ namespace Jalvalio.ControlLibrary
 					ChartAreas[0].AxisX.IntervalType = DateTimeIntervalType.Days;
 					ChartAreas[0].AxisX.LabelStyle.Format = "dd.MMM";
 					ChartAreas[0].AxisY.Title = "kWh";
-					// With SumEnabled the series are stacked, so each bar shows the total of all
+					// With SumEnabled the series are stacked, so each column shows the total of all
 					// series.
-					chartSeriesTemplate.ChartType = SumEnabled ? SeriesChartType.StackedBar : SeriesChartType.Bar;
+					chartSeriesTemplate.ChartType = SumEnabled ? SeriesChartType.StackedColumn : SeriesChartType.Column;
 				break;
 
 				case JalvalioChartType.YearHistogram:
@@ -114,14 +114,14 @@ namespace Jalvalio.ControlLibrary
 					ChartAreas[0].AxisX.LabelStyle.Format = "MMM yyyy";
 					ChartAreas[0].AxisX.IntervalOffsetType = DateTimeIntervalType.Months;
 					ChartAreas[0].AxisY.Title = "kWh";
-					chartSeriesTemplate.ChartType = SumEnabled ? SeriesChartType.StackedBar : SeriesChartType.Bar;
+					chartSeriesTemplate.ChartType = SumEnabled ? SeriesChartType.StackedColumn : SeriesChartType.Column;
 				break;
 
 				case JalvalioChartType.OverallHistogram:
 					ChartAreas[0].AxisX.IntervalType = DateTimeIntervalType.Years;
 					ChartAreas[0].AxisX.LabelStyle.Format = "yyyy";
 					ChartAreas[0].AxisY.Title = "kWh";
-					chartSeriesTemplate.ChartType = SumEnabled ? SeriesChartType.StackedBar : SeriesChartType.Bar;
+					chartSeriesTemplate.ChartType = SumEnabled ? SeriesChartType.StackedColumn : SeriesChartType.Column;
 				break;
 
 				default:
