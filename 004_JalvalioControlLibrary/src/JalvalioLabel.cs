@@ -30,7 +30,7 @@ namespace Jalvalio.ControlLibrary
         /// </summary>
         public new string Text
         {
-            get { return base.Text; }
+            get { return base.Text.Replace("&&", "&"); }
             set { base.Text = value.Replace("&", "&&"); }
         }
 
