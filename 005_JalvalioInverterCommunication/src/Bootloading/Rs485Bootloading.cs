@@ -49,10 +49,12 @@ namespace Jalvalio.InverterCommunication.Bootloading
 
         public bool Download(System.Collections.Generic.IEnumerable<byte> fileContent, Action<BootloadingResponseModel> publishProgress)
         {
+            var acquired = false;
             try
             {
                 // Blocks while another download is still in progress.
                 waitReady.WaitOne();
+                acquired = true;
                 downloadSuccessfull = false;
                 cancellationToken = new CancellationTokenSource();
                 timeoutStart = DateTime.Now;
@@ -81,6 +83,11 @@ namespace Jalvalio.InverterCommunication.Bootloading
             {
                 // Any failure, including the null-callback check, is rethrown with the original
                 // exception discarded.
+                if (acquired)
+                {
+                    advancedServices.PerformBootloadingContinuation -= servicesCallback;
+                    waitReady.Release();
+                }
                 throw new Exception("RS485 Bootloading Start");
             }
         }
@@ -153,9 +160,9 @@ namespace Jalvalio.InverterCommunication.Bootloading
                     }
                     if (responseCode == RS485ResponseCode.ServiceNotSupported && state != RS485BootloaderState.Finished)
                     {
-                        // The threshold is compared in seconds, but the overall timeout ends the
-                        // transfer well before it is reached.
-                        if (timeout.TotalSeconds > 5000)
+                        // The threshold is compared in milliseconds, so it is reached before the
+                        // overall timeout ends the transfer.
+                        if (timeout.TotalMilliseconds > 5000)
                         {
                             responseState = BootloadingResponseState.PlatformIncompatible;
                             isFinished = true;
