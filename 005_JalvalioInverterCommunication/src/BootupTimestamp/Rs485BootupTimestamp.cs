@@ -25,17 +25,17 @@ namespace Jalvalio.InverterCommunication.BootupTimestamp
             services.UploadDataById((byte)0x08);
             if (services.Response.ResponseCode == RS485ResponseCode.OK)
             {
-                // Payload bytes 1 to 4 hold a big-endian 32-bit count. Values above int.MaxValue
-                // turn negative.
-                var millis = (services.Response.Payload[1] << 24) + (services.Response.Payload[2] << 16) + (services.Response.Payload[3] << 8) + services.Response.Payload[4];
+                // Payload bytes 1 to 4 hold a big-endian 32-bit count. The count is read as
+                // unsigned.
+                var millis = ((uint)services.Response.Payload[1] << 24) + ((uint)services.Response.Payload[2] << 16) + ((uint)services.Response.Payload[3] << 8) + (uint)services.Response.Payload[4];
                 // For example 3,723,000 ms becomes 3723 s, which is 1 h 2 min 3 s; sub-second
                 // parts are dropped.
                 millis = millis / 1000;
-                int seconds = millis % 60;
+                int seconds = (int)(millis % 60);
                 millis = millis / 60;
-                int minutes = millis % 60;
+                int minutes = (int)(millis % 60);
                 millis = millis / 60;
-                int hours = millis;
+                int hours = (int)millis;
                 // The result is relative to the local clock at the time of the read, so it shifts
                 // with network latency.
                 publishResult(DateTime.Now - new TimeSpan(hours, minutes, seconds));
