@@ -64,12 +64,14 @@ namespace Jalvalio.InverterCommunication.DateTime
             if (services.Response.ResponseCode == RS485ResponseCode.Error)
             {
                 // This path reads a value list by a different ID rather than the time record; a
-                // missing element becomes 0, and a month or day of 0 makes the DateTime
-                // constructor throw.
+                // list with fewer than six elements is rejected, and a month or day of 0 makes the
+                // DateTime constructor throw.
                 services.ReadDataById(0x04);
                 if (services.Response.ResponseCode == RS485ResponseCode.OK)
                 {
                     var value = RS485ValueConverter.GetValues(services.Response.Payload);
+                    if (value == null || value.Count() < 6)
+                        return false;
                     var year = (int)value.ElementAtOrDefault(0);
                     var month = (int)value.ElementAtOrDefault(1);
                     var day = (int)value.ElementAtOrDefault(2);
