@@ -85,7 +85,17 @@ namespace Jalvalio.RS485.CommunicationFoundation.Internal
                     {
                         // Only one main task exists at a time, so queued requests run one after
                         // another in FIFO order.
-                        var response = requestObject.Request();
+                        IRS485Transaction response;
+
+                        try
+                        {
+                            response = requestObject.Request();
+                        }
+                        catch (Exception)
+                        {
+                            // A failing request must not end the loop; later requests still run.
+                            continue;
+                        }
                         var responseHandler = requestObject.ResponseHandler;
 
                         var tupleData = new Tuple<IRS485Transaction, Action<IRS485Transaction>>(response, responseHandler);
@@ -147,6 +157,8 @@ namespace Jalvalio.RS485.CommunicationFoundation.Internal
                 // loop that reused the old token would exit at once.
                 this.cancellationTokenSource = new CancellationTokenSource();
             }
+
+            this.asyncMode = false;
         }
 
         #region dispose pattern
