@@ -1923,7 +1923,7 @@ namespace UserServiceSoftware.View
             this.Column_Type.Name = "Column_Type";
             this.Column_Type.ReadOnly = true;
             this.Column_Type.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.Column_Type.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.Column_Type.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.Column_Type.Width = 40;
             // 
             // Column_Text
