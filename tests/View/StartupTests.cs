@@ -33,13 +33,17 @@ namespace View.Tests
 
         /// <summary>
         /// Starts the program as the README does (Program.Main of UserServiceSoftware.exe, all presenters
-        /// joined, own HOME), waits for the main window and reads its title from the display, then ends it.
+        /// joined, own HOME), or from another folder as a shortcut may, waits for the main window and reads
+        /// its title from the display, then ends it.
         /// </summary>
-        [Fact]
-        public void ProgramStartsToTheBrandedMainWindow()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ProgramStartsToTheBrandedMainWindow(bool fromAnotherFolder)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory, home = Path.Combine(Path.GetTempPath(), "start" + Guid.NewGuid().ToString("N"));
-            var start = new ProcessStartInfo("mono", "UserServiceSoftware.exe") { WorkingDirectory = dir, UseShellExecute = false };
+            Directory.CreateDirectory(home);
+            var start = new ProcessStartInfo("mono", Path.Combine(dir, "UserServiceSoftware.exe")) { WorkingDirectory = fromAnotherFolder ? home : dir, UseShellExecute = false };
             start.EnvironmentVariables["HOME"] = home;
             using (var program = Process.Start(start))
             {

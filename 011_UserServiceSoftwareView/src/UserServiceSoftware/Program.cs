@@ -80,9 +80,8 @@ namespace UserServiceSoftware
                 //app checks if all require files are located in app directory
                 foreach (string dependency in RequiredDependecies)
                 {
-                    // Paths are resolved against the executable's folder, but the XML below is
-                    // loaded relative to the current working directory. The check and the load can
-                    // therefore see different files.
+                    // Paths are resolved against the executable's folder, and the XML below is
+                    // loaded from the same folder, so the check and the load see the same files.
                     string dependencyPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), dependency.Replace('\\', Path.DirectorySeparatorChar));
                     if (!File.Exists(dependencyPath))
                     {
@@ -91,7 +90,7 @@ namespace UserServiceSoftware
                 }
 
                 //## READ GENERATED XML CONFIG FILE
-                XDocument doc = XDocument.Load("ProductConfiguration.xml");
+                XDocument doc = XDocument.Load(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ProductConfiguration.xml"));
                 // If the element is absent this is an empty sequence, not null, so the null check
                 // below always passes. Single() then throws for zero or duplicate entries, and the
                 // outer catch reports it.
