@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -187,7 +188,7 @@ namespace Jalvalio.ControlLibrary
                 // DTDs are skipped and no external resources are resolved while the file is
                 // parsed.
                 XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
-                using (XmlReader reader = XmlReader.Create("ProductConfiguration.xml", settings))
+                using (XmlReader reader = XmlReader.Create(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ProductConfiguration.xml"), settings))
                 {
                     document = XDocument.Load(reader);
                 }
