@@ -9,7 +9,7 @@ namespace contracts.datacontracts.enums
         MonthHistogram,
         YearHistogram,
         OverallHistogram,
-        // Names the view uses, by the combo order above (MainForm.cs, MainForm.2.cs); same values as the members above.
+        // Names the view uses, by the combo order above (MainForm.cs, MainForm.YieldDataProjectsComPorts.cs); same values as the members above.
         Daily = DayCurve,
         Monthly = MonthHistogram,
         Yearly = YearHistogram,
