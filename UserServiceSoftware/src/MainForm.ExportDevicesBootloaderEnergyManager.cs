@@ -611,16 +611,16 @@ namespace UserServiceSoftware.View
                 RadioButton_EnergyManagerMode_EasyBox.Enabled = model != null;
 
                 // The first non-inverter device decides whether send and receive are possible.
-                var virtualDevice = Invoke_Devices_GetInfo(selectedProjectId).Where(i => !i.IsInverter).FirstOrDefault();
+                var energyManagerDevice = Invoke_Devices_GetInfo(selectedProjectId).Where(i => !i.IsInverter).FirstOrDefault();
 
-                bool isAVirtualDevice = virtualDevice != null;
-                bool isAVirtualAndIsReal = virtualDevice != null && virtualDevice.IsVirtual;
+                bool energyManagerPresent = energyManagerDevice != null;
+                bool energyManagerIsVirtual = energyManagerDevice != null && energyManagerDevice.IsVirtual;
                 bool communicationPortAvailable = this.InvokeCommunicationPortAvailbale();
 
                 // Send and receive need a non-inverter device that is not virtual, plus an
                 // available communication port.
-                Button_EnergieManager_Receive.Enabled = isAVirtualDevice && !isAVirtualAndIsReal && communicationPortAvailable;
-                Button_EnergieManager_Send.Enabled = isAVirtualDevice && !isAVirtualAndIsReal && communicationPortAvailable;
+                Button_EnergieManager_Receive.Enabled = energyManagerPresent && !energyManagerIsVirtual && communicationPortAvailable;
+                Button_EnergieManager_Send.Enabled = energyManagerPresent && !energyManagerIsVirtual && communicationPortAvailable;
 
                 if (model == null)
                 {
