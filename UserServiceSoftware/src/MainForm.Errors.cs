@@ -173,8 +173,8 @@ namespace UserServiceSoftware.View
                 throw new System.NotImplementedException();
             // The flag is true only when the configured product type is datalogger. The subscriber
             // receives it as the third argument.
-            bool isIP = (SoftwareConfiguration.ProductType == ProductTypes.datalogger);
-            ErrorLogReadEntriesFromDevice(projectId, addressesToProcess,isIP);
+            bool isServiceSoftware = (SoftwareConfiguration.ProductType == ProductTypes.datalogger);
+            ErrorLogReadEntriesFromDevice(projectId, addressesToProcess,isServiceSoftware);
         }
 
         public event System.Action<int, System.Collections.Generic.IEnumerable<byte> > ErrorLogDeleteEntriesInDB;
