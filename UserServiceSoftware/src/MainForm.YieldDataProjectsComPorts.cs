@@ -537,11 +537,11 @@ namespace UserServiceSoftware.View
             {
                 if (item is ToolStripMenuItem)
                 {
-                    var item2 = item as ToolStripMenuItem;
-                    if (item2.Tag is CommunicationPortModel)
+                    var menuItem = item as ToolStripMenuItem;
+                    if (menuItem.Tag is CommunicationPortModel)
                     {
-                        var port2 = item2.Tag as CommunicationPortModel;
-                        item2.Checked = port2.ConnectionString == port.ConnectionString;
+                        var itemPort = menuItem.Tag as CommunicationPortModel;
+                        menuItem.Checked = itemPort.ConnectionString == port.ConnectionString;
                     }
                 }
             }
