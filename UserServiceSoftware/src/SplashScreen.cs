@@ -22,7 +22,7 @@ namespace UserServiceSoftware.View
         public event EventHandler DoInitialisationWork;
         public event EventHandler DoInitialisationWorkFinished;
 
-        private readonly CancellationTokenSource cancellationToken;
+        private readonly CancellationTokenSource cancellationTokenSource;
 
         private readonly System.Windows.Forms.Timer _timerSplashScreen = new System.Windows.Forms.Timer();
 
@@ -35,11 +35,11 @@ namespace UserServiceSoftware.View
             labelProductName.Text = productName;
             pictureBox.Image = backgroundImage;
 
-            cancellationToken = new CancellationTokenSource();
+            cancellationTokenSource = new CancellationTokenSource();
 
             // Both the timer tick and a click on the picture end the splash by cancelling the same
             // token.
-            this._timerSplashScreen.Tick += (x, y) => cancellationToken.Cancel();
+            this._timerSplashScreen.Tick += (x, y) => cancellationTokenSource.Cancel();
         }
 
         public new DialogResult ShowDialog()
@@ -63,7 +63,7 @@ namespace UserServiceSoftware.View
 
                 while (true)
                 {
-                    if (cancellationToken.IsCancellationRequested)
+                    if (cancellationTokenSource.IsCancellationRequested)
                     {
                         break;
                     }
@@ -71,7 +71,7 @@ namespace UserServiceSoftware.View
                     Refresh();
                     Application.DoEvents();
                 }
-            }, cancellationToken.Token, TaskCreationOptions.None, SoftwareConfiguration.UiTaskScheduler).Wait();
+            }, cancellationTokenSource.Token, TaskCreationOptions.None, SoftwareConfiguration.UiTaskScheduler).Wait();
 
             QuitSplashScreen();
             return this.DialogResult;
@@ -96,7 +96,7 @@ namespace UserServiceSoftware.View
 
         private void pictureBox_Click(object sender, EventArgs e)
         {
-            cancellationToken.Cancel();
+            cancellationTokenSource.Cancel();
         }
     }
 }
