@@ -59,7 +59,7 @@ namespace UserServiceSoftware.View.DevicesView
             // With no subscriber, nothing is written back, and the devices keep their old colours.
             if (OnOkClick != null)
             {
-                var colors = new List<DeviceEditViewModel>(); 
+                var devices = new List<DeviceEditViewModel>(); 
                 // The foreach cast requires that the panel holds only configurators. ShowDialog
                 // adds nothing else.
                 foreach (JalvalioInverterConfigurator control in FlowLayoutPanel_InverterColors.Controls)
@@ -71,11 +71,11 @@ namespace UserServiceSoftware.View.DevicesView
                         // shows on those instances even if the handler ignores the list it is
                         // passed.
                         device.Color = control.Color;
-                        colors.Add(device);
+                        devices.Add(device);
                     }
 
                 }
-                OnOkClick(colors);
+                OnOkClick(devices);
             }
 
             
