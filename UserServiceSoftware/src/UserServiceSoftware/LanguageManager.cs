@@ -144,13 +144,13 @@ namespace UserServiceSoftware
         /// <summary>
         /// Sets the current culture.
         /// </summary>
-        public void SetCulture(string CultureDescriptor)
+        public void SetCulture(string cultureDescriptor)
         {
             try
             {
                 // The old culture is already overwritten when the handler runs. If the handler
                 // throws, the new culture stays set even though the call reports failure.
-                this.cultureInfo = CultureInfo.CreateSpecificCulture(CultureDescriptor);
+                this.cultureInfo = CultureInfo.CreateSpecificCulture(cultureDescriptor);
                 if (this.OnCultureChanged != null)
                 {
                     OnCultureChanged(this);
