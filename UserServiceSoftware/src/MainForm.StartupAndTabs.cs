@@ -210,7 +210,7 @@ namespace UserServiceSoftware.View
                         // clicked one is set.
                         foreach (ToolStripMenuItem item in this.ToolStripMenuItem_Edit_Settings_Language.DropDownItems)
                         {
-                            (item as ToolStripMenuItem).Checked = false;
+                            item.Checked = false;
                         }
                         (sender as ToolStripMenuItem).Checked = true;
 
