@@ -187,18 +187,18 @@ namespace UserServiceSoftware.View.EnergyManager
          /// </summary>
          private void ButtonEnergyManagerRelaisHelper_Click(object sender, EventArgs e)
         {
-            var f = new JalvalioForm();
+            var form = new JalvalioForm();
 
             var pictureBox = new PictureBox();
             pictureBox.Image = HelpImages.EnergyManagerRelaisHelp;
             pictureBox.Dock = DockStyle.Fill;
             pictureBox.SizeMode = PictureBoxSizeMode.Zoom;
 
-            f.BackColor = JalvalioControlCommon.BackColorContent;
-            f.Controls.Add(pictureBox);
-            f.Icon = null;
-            f.Text = "?";
-            f.ShowDialog();
+            form.BackColor = JalvalioControlCommon.BackColorContent;
+            form.Controls.Add(pictureBox);
+            form.Icon = null;
+            form.Text = "?";
+            form.ShowDialog();
         }
     }
 }
