@@ -161,31 +161,31 @@ namespace Jalvalio.RS485.CommunicationFoundation
                 // Lock-free add: Combine builds a new delegate, and CompareExchange stores it only
                 // if the field still holds tmp. If another thread changed the field in between,
                 // the loop retries with the value it found.
-                Action<IRS485Transaction> warningEventHandler = this.readIdentificationFinished;
+                Action<IRS485Transaction> currentHandler = this.readIdentificationFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readIdentificationFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readIdentificationFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
                 // Same lock-free pattern as add. Remove on a handler that is not subscribed leaves
                 // the list unchanged and still ends the loop.
-                Action<IRS485Transaction> warningEventHandler = this.readIdentificationFinished;
+                Action<IRS485Transaction> currentHandler = this.readIdentificationFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readIdentificationFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readIdentificationFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -196,29 +196,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.readDiagnosticServicesFinished;
+                Action<IRS485Transaction> currentHandler = this.readDiagnosticServicesFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readDiagnosticServicesFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readDiagnosticServicesFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.readDiagnosticServicesFinished;
+                Action<IRS485Transaction> currentHandler = this.readDiagnosticServicesFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readDiagnosticServicesFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readDiagnosticServicesFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -229,29 +229,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.readErrorBufferFinished;
+                Action<IRS485Transaction> currentHandler = this.readErrorBufferFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readErrorBufferFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readErrorBufferFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.readErrorBufferFinished;
+                Action<IRS485Transaction> currentHandler = this.readErrorBufferFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readErrorBufferFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readErrorBufferFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -262,29 +262,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.readErrorBufferEnvDataFinished;
+                Action<IRS485Transaction> currentHandler = this.readErrorBufferEnvDataFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readErrorBufferEnvDataFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readErrorBufferEnvDataFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.readErrorBufferEnvDataFinished;
+                Action<IRS485Transaction> currentHandler = this.readErrorBufferEnvDataFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readErrorBufferEnvDataFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readErrorBufferEnvDataFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -295,29 +295,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.clearErrorBufferFinished;
+                Action<IRS485Transaction> currentHandler = this.clearErrorBufferFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.clearErrorBufferFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.clearErrorBufferFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.clearErrorBufferFinished;
+                Action<IRS485Transaction> currentHandler = this.clearErrorBufferFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.clearErrorBufferFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.clearErrorBufferFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -328,29 +328,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.readDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.readDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.readDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.readDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.readDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.readDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -361,29 +361,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.writeDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.writeDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.writeDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.writeDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.writeDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.writeDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.writeDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.writeDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -395,29 +395,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.getDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.getDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.getDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.getDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.getDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.getDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.getDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.getDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -428,29 +428,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.downloadDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.downloadDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.downloadDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.downloadDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.downloadDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.downloadDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.downloadDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.downloadDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -461,29 +461,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.downloadDataByAddressFinished;
+                Action<IRS485Transaction> currentHandler = this.downloadDataByAddressFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.downloadDataByAddressFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.downloadDataByAddressFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.downloadDataByAddressFinished;
+                Action<IRS485Transaction> currentHandler = this.downloadDataByAddressFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.downloadDataByAddressFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.downloadDataByAddressFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -494,29 +494,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.uploadDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.uploadDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.uploadDataByIdFinished;
+                Action<IRS485Transaction> currentHandler = this.uploadDataByIdFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByIdFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByIdFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -527,29 +527,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.uploadDataByIdInternFinished;
+                Action<IRS485Transaction> currentHandler = this.uploadDataByIdInternFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByIdInternFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByIdInternFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.uploadDataByIdInternFinished;
+                Action<IRS485Transaction> currentHandler = this.uploadDataByIdInternFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByIdInternFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByIdInternFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -560,29 +560,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.uploadDataByAddressFinished;
+                Action<IRS485Transaction> currentHandler = this.uploadDataByAddressFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByAddressFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByAddressFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.uploadDataByAddressFinished;
+                Action<IRS485Transaction> currentHandler = this.uploadDataByAddressFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByAddressFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.uploadDataByAddressFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
@@ -593,29 +593,29 @@ namespace Jalvalio.RS485.CommunicationFoundation
         {
             add
             {
-                Action<IRS485Transaction> warningEventHandler = this.bootloaderConnectFinished;
+                Action<IRS485Transaction> currentHandler = this.bootloaderConnectFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Combine(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.bootloaderConnectFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.bootloaderConnectFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
             remove
             {
-                Action<IRS485Transaction> warningEventHandler = this.bootloaderConnectFinished;
+                Action<IRS485Transaction> currentHandler = this.bootloaderConnectFinished;
                 Action<IRS485Transaction> tmp;
 
                 do
                 {
-                    tmp = warningEventHandler;
+                    tmp = currentHandler;
                     var newEventHandler = (Action<IRS485Transaction>)Delegate.Remove(tmp, value);
-                    warningEventHandler = System.Threading.Interlocked.CompareExchange(ref this.bootloaderConnectFinished, newEventHandler, tmp);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref this.bootloaderConnectFinished, newEventHandler, tmp);
                 }
-                while (warningEventHandler != tmp);
+                while (currentHandler != tmp);
             }
         }
 
