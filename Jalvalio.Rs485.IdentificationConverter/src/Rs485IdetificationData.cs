@@ -125,9 +125,9 @@ namespace Jalvalio.Rs485.IdentificationConverter {
             res.Index = index;
             // Author, computer and time follow as consecutive zero-terminated strings. Each offset
             // is derived from the previous string's length plus 1.
-            int offsetOfName = offset + 4 + pos;
-            res.Author = new string(GetArrayPart(offsetOfName, GetStringLength(offsetOfName, data) - 1, data));
-            int offsetOfComputer = offsetOfName + res.Author.Length + 1;
+            int offsetOfAuthor = offset + 4 + pos;
+            res.Author = new string(GetArrayPart(offsetOfAuthor, GetStringLength(offsetOfAuthor, data) - 1, data));
+            int offsetOfComputer = offsetOfAuthor + res.Author.Length + 1;
             res.Computer = new string(GetArrayPart(offsetOfComputer, GetStringLength(offsetOfComputer, data) - 1, data));
             int offsetOfTimeString = offsetOfComputer + res.Computer.Length + 1;
             res.TimeString = new string(GetArrayPart(offsetOfTimeString, GetStringLength(offsetOfTimeString, data) -1, data));
