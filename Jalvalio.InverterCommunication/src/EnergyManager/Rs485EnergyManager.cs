@@ -31,7 +31,7 @@ namespace Jalvalio.InverterCommunication.EnergyManager
             services.UploadDataById((byte)13);
             if (services.Response.ResponseCode == RS485ResponseCode.OK)
             {
-                var result = CreateMeasureentModelFromR485Payload(services.Response.Payload);
+                var result = CreateMeasurementModelFromRs485Payload(services.Response.Payload);
                 if (publishResult != null)
                 {
                     publishResult(result);
@@ -59,16 +59,16 @@ namespace Jalvalio.InverterCommunication.EnergyManager
 				// Values are 4-byte floats after the leading byte, so a 9-byte payload yields two
 				// values at offsets 1 and 5.
 				int offsetScaling = 1; // is 1 because first byte is the scaling factor
-				var yieldHistory = new List<double>();
+				var relaisHistory = new List<double>();
                 // A trailing fragment shorter than 4 bytes makes BitConverter throw.
                 while (services.Response.PayloadLength > offsetScaling)
 				{
-					yieldHistory.Add(BitConverter.ToSingle(services.Response.Payload, offsetScaling));
+					relaisHistory.Add(BitConverter.ToSingle(services.Response.Payload, offsetScaling));
 					offsetScaling += 4;
 				}
 				if (publishResult != null)
 				{
-					publishResult(yieldHistory);
+					publishResult(relaisHistory);
 					return true;
 				}
             }
@@ -107,7 +107,7 @@ namespace Jalvalio.InverterCommunication.EnergyManager
         /// Fields are read strictly in wire order; each Extract call consumes bytes from the front,
         /// so reordering the initializer changes the parse.
         /// </summary>
-        private EMMeasurements CreateMeasureentModelFromR485Payload(byte[] payload)
+        private EMMeasurements CreateMeasurementModelFromRs485Payload(byte[] payload)
         {
             // The version byte is read only to advance past it and is not checked here.
             var payloadVersion = Extract1Byte(ref payload);
