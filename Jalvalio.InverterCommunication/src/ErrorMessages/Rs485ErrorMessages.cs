@@ -96,7 +96,7 @@ namespace Jalvalio.InverterCommunication.ErrorMessages
                         // offset 5.
                         byte nErrors2Ignore = services.Response.Payload[3];
                         int nErrors4Report = services.Response.Payload[4];
-                        int jsonStartIdx = 5;
+                        int readIndex = 5;
 
                         
                         // Each record holds: a state byte; two timestamps of six bytes each (year
@@ -109,35 +109,35 @@ namespace Jalvalio.InverterCommunication.ErrorMessages
                             var errorState = 0;
                             var errorClassification = 2;
                             var generalIndex = 0;
-                            errorState = services.Response.Payload[jsonStartIdx++];
+                            errorState = services.Response.Payload[readIndex++];
                             // An invalid date leaves the timestamp at DateTime.MinValue. The index
                             // still advances for every byte read before the failure.
                             try
                             {
-                                timestampStart = new DateTime(2000 + services.Response.Payload[jsonStartIdx++], 
-                                    (int)services.Response.Payload[jsonStartIdx++], 
-                                    (int)services.Response.Payload[jsonStartIdx++],
-                                    (int)services.Response.Payload[jsonStartIdx++],
-                                    (int)services.Response.Payload[jsonStartIdx++],
-                                    (int)services.Response.Payload[jsonStartIdx++]);
+                                timestampStart = new DateTime(2000 + services.Response.Payload[readIndex++], 
+                                    (int)services.Response.Payload[readIndex++], 
+                                    (int)services.Response.Payload[readIndex++],
+                                    (int)services.Response.Payload[readIndex++],
+                                    (int)services.Response.Payload[readIndex++],
+                                    (int)services.Response.Payload[readIndex++]);
                             }
                             catch { }
                             try
                             {
-                                timestampEnd = new DateTime(2000 + services.Response.Payload[jsonStartIdx++],
-                                    (int)services.Response.Payload[jsonStartIdx++],
-                                    (int)services.Response.Payload[jsonStartIdx++],
-                                    (int)services.Response.Payload[jsonStartIdx++],
-                                    (int)services.Response.Payload[jsonStartIdx++],
-                                    (int)services.Response.Payload[jsonStartIdx++]);
+                                timestampEnd = new DateTime(2000 + services.Response.Payload[readIndex++],
+                                    (int)services.Response.Payload[readIndex++],
+                                    (int)services.Response.Payload[readIndex++],
+                                    (int)services.Response.Payload[readIndex++],
+                                    (int)services.Response.Payload[readIndex++],
+                                    (int)services.Response.Payload[readIndex++]);
                             }
                             catch { }
 
-                            var errorCount = services.Response.Payload[jsonStartIdx++];
-                            generalIndex = services.Response.Payload[jsonStartIdx++];
+                            var errorCount = services.Response.Payload[readIndex++];
+                            generalIndex = services.Response.Payload[readIndex++];
 
                             // Any nonzero flag marks the entry Active; zero marks it Deleted.
-                            var errorState2 = services.Response.Payload[jsonStartIdx++] > 0 ? CommunicatorErrorState.Active : CommunicatorErrorState.Deleted;
+                            var errorState2 = services.Response.Payload[readIndex++] > 0 ? CommunicatorErrorState.Active : CommunicatorErrorState.Deleted;
 
 
                             // The state byte selects the severity. 1 is Hint, 2 is Warning, and
@@ -161,7 +161,7 @@ namespace Jalvalio.InverterCommunication.ErrorMessages
                             // The text is decoded from the rest of the payload and cut at the
                             // first NUL. If no NUL is present, IndexOf returns -1 and Substring
                             // throws.
-                            var errorText = Encoding.ASCII.GetString(services.Response.Payload.Skip(jsonStartIdx++).ToArray());
+                            var errorText = Encoding.ASCII.GetString(services.Response.Payload.Skip(readIndex++).ToArray());
                             errorText = errorText.Substring(0, errorText.IndexOf('\0'));
 
 
@@ -179,7 +179,7 @@ namespace Jalvalio.InverterCommunication.ErrorMessages
                             // The post-increment on Skip already stepped over one byte, the
                             // terminator. Adding the text length moves the index to the next
                             // record, so a 5 character text takes 6 bytes.
-                            jsonStartIdx += errorText.Length;
+                            readIndex += errorText.Length;
                         }
 
                     }
