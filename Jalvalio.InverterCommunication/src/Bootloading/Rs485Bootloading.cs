@@ -32,7 +32,7 @@ namespace Jalvalio.InverterCommunication.Bootloading
         /// which releases it on a final state.
         /// </summary>
         private readonly Semaphore waitReady;
-        private CancellationTokenSource cancellationToken;
+        private CancellationTokenSource cancellationTokenSource;
 
         private DateTime timeoutStart;
         private DateTime bootloadingStart;
@@ -56,7 +56,7 @@ namespace Jalvalio.InverterCommunication.Bootloading
                 waitReady.WaitOne();
                 acquired = true;
                 downloadSuccessfull = false;
-                cancellationToken = new CancellationTokenSource();
+                cancellationTokenSource = new CancellationTokenSource();
                 timeoutStart = DateTime.Now;
                 bootloadingStart = DateTime.Now;
                 lastCallbackTimestamp = DateTime.Now;
@@ -98,7 +98,7 @@ namespace Jalvalio.InverterCommunication.Bootloading
         /// </summary>
         public void Abort()
         {
-            cancellationToken.Cancel();
+            cancellationTokenSource.Cancel();
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Jalvalio.InverterCommunication.Bootloading
                     responseState = BootloadingResponseState.Timeout;
                     isFinished = true;
                 }
-                else if (cancellationToken.IsCancellationRequested)
+                else if (cancellationTokenSource.IsCancellationRequested)
                 {
                     responseState = BootloadingResponseState.Aborted;
                     isFinished = true;
