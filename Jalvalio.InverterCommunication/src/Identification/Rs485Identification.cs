@@ -71,7 +71,7 @@ namespace Jalvalio.InverterCommunication.Identification
                 // Assumes TryParse returns an object. The shown code does not check for null
                 // before it is used.
                 Rs485IdetificationData rs485Identification = Rs485IdetificationData.TryParse(this.services.Response.Payload);
-                Communicator_IdentificationData cidentification = new Communicator_IdentificationData()
+                Communicator_IdentificationData identificationData = new Communicator_IdentificationData()
                 {
                     Address = this.services.SlaveAddress,
                     Name = rs485Identification.ProductionTrackingData.Modultyp,
@@ -92,7 +92,7 @@ namespace Jalvalio.InverterCommunication.Identification
                     }),
                 };
                 if (publishResult != null)
-                    publishResult(cidentification);
+                    publishResult(identificationData);
 
                 // Returns true on a successful read even when the callback is null.
                 return true;
