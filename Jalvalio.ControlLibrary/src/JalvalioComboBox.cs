@@ -71,14 +71,14 @@ namespace Jalvalio.ControlLibrary
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         protected override void OnPaint(PaintEventArgs pe)
         {
-            Pen r = new Pen(ForeColor, 2);
+            Pen borderPen = new Pen(ForeColor, 2);
             SolidBrush aSolidBrush = new SolidBrush(ForeColor);
-            Pen r2 = new Pen(BackColor, 2);
+            Pen backColorPen = new Pen(BackColor, 2);
             // Fills the border area with the back colour first, so the dotted disabled border
             // shows that colour between its dots.
-            pe.Graphics.DrawRectangle(r2, ClientRectangle);
-            r.DashStyle = Enabled ? DashStyle.Solid : DashStyle.Dot;
-            pe.Graphics.DrawRectangle(r, ClientRectangle);
+            pe.Graphics.DrawRectangle(backColorPen, ClientRectangle);
+            borderPen.DashStyle = Enabled ? DashStyle.Solid : DashStyle.Dot;
+            pe.Graphics.DrawRectangle(borderPen, ClientRectangle);
             // Arrow 10 px wide and 8 px tall, centred vertically, with its right edge 5 px in; for
             // a 100x20 client area: (85,6), (95,6), (90,14).
             Point[] trianglePoints = 
