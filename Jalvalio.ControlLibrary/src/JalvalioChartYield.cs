@@ -30,7 +30,7 @@ namespace Jalvalio.ControlLibrary
 
 		Series chartSeriesTemplate = new Series();
 		double chartSeriesMaxPowerScale = 0;
-		bool useSpine = false;
+		bool useSpline = false;
 
 		bool scalePerkWperkWpeak;
 
@@ -61,7 +61,7 @@ namespace Jalvalio.ControlLibrary
 		{
 			JalvalioClearChart();
 
-			useSpine = useSpline;
+			this.useSpline = useSpline;
 
 			this.scalePerkWperkWpeak = scalePerkWperkWpeak;
 
@@ -231,7 +231,7 @@ namespace Jalvalio.ControlLibrary
 			// The plant series is drawn as a filled area on the day curve and as columns on the
 			// histograms.
 			if (chartType == JalvalioChartType.DayCurve) {
-				if (useSpine)
+				if (useSpline)
 					chartData.ChartType = SeriesChartType.SplineArea;
 				else
 					chartData.ChartType = SeriesChartType.Area;
