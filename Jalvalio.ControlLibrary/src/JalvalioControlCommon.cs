@@ -165,9 +165,7 @@ namespace Jalvalio.ControlLibrary
         {
             try
             {
-                string Color = element.Value;
-                string x = Color.Replace("#", "");
-                return Convert.ToInt32(x, 16);
+                return Convert.ToInt32(element.Value.Replace("#", ""), 16);
             }
             catch
             {

@@ -119,8 +119,7 @@ namespace Jalvalio.ControlLibrary
 				float small = (float)(Value - Minimum);
 				float large = (float)(Maximum - Minimum);
 				float per = small / large;
-				string text = per.ToString("0.00 %");
-				return text;
+				return per.ToString("0.00 %");
 			}
 		}
 
