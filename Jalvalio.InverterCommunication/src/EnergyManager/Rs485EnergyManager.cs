@@ -111,7 +111,7 @@ namespace Jalvalio.InverterCommunication.EnergyManager
         {
             // The version byte is read only to advance past it and is not checked here.
             var payloadVersion = Extract1Byte(ref payload);
-            var result = new EMMeasurements()
+            return new EMMeasurements()
                 {
                     PlantPowerW = ExtractInt32(ref payload),
                     S0PowerW = ExtractInt32(ref payload),
@@ -127,7 +127,6 @@ namespace Jalvalio.InverterCommunication.EnergyManager
                     RippleCode = Extract1Byte(ref payload),
                     InverterCount = (payload.Length == 0) ? (byte)0 : Extract1Byte(ref payload),
                 };
-            return result;
         }
 
         /// <summary>
