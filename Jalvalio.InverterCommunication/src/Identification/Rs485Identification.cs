@@ -68,7 +68,7 @@ namespace Jalvalio.InverterCommunication.Identification
             this.services.ReadIdentification();
             if (this.services.Response.ResponseCode == RS485ResponseCode.ZERO)
             {
-                // Assumes TryParse returns an object. The shown code does not check for null
+                // Assumes TryParse returns an object. The result is not checked for null
                 // before it is used.
                 Rs485IdetificationData rs485Identification = Rs485IdetificationData.TryParse(this.services.Response.Payload);
                 Communicator_IdentificationData identificationData = new Communicator_IdentificationData()
