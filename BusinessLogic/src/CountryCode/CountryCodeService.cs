@@ -158,11 +158,11 @@ namespace BusinessLogic.Services.CountryCode
 
                          
                             double progress = 0;
-                            // Each inverter is worth fi percent, split into two halves: one for
-                            // the list and one for the current code. With 4 inverters, step is
-                            // 12.5 and fi is 25.
+                            // Each inverter is worth inverterShare percent, split into two halves:
+                            // one for the list and one for the current code. With 4 inverters,
+                            // step is 12.5 and inverterShare is 25.
                             double step = 100.0 / selectedInverters.Count() / 2;
-                            double fi = 100.0 / selectedInverters.Count();
+                            double inverterShare = 100.0 / selectedInverters.Count();
                             foreach (byte address in selectedInverters)
                             {
                                 communicator.Address = address;
@@ -202,7 +202,7 @@ namespace BusinessLogic.Services.CountryCode
                                 })))
                                 {
                                     success = false;
-                                    progress += fi;
+                                    progress += inverterShare;
                                     InvokeCountryCodeProcess(progress, string.Empty, CountryCodeState.Receiving_Failed);
                                 }
 
@@ -266,11 +266,11 @@ namespace BusinessLogic.Services.CountryCode
                         {
                             communicator.Address = address;
 
-                            bool result_b = true;
+                            bool inverterSuccessful = true;
 
                             progress += step;
 
-                            bool result_s = communicator.FactoryReset.Perform();
+                            bool resetConfirmed = communicator.FactoryReset.Perform();
 
                             communicator.Gateway.SetAddress(1);
                             communicator.FactoryReset.Perform();
@@ -282,10 +282,10 @@ namespace BusinessLogic.Services.CountryCode
                                 break;
                             }
 
-                            if (!(result_s))
+                            if (!(resetConfirmed))
                             {
                                 success = false;
-                                result_b = false;
+                                inverterSuccessful = false;
                             }
                             else
                                 // comfirmed command
@@ -300,7 +300,7 @@ namespace BusinessLogic.Services.CountryCode
                             communicator.Reset.Perfom(3);
 
                      
-                            InvokeCountryCodeProcess(progress, string.Empty, result_b ? CountryCodeState.Querying : CountryCodeState.Receiving_Failed);                            
+                            InvokeCountryCodeProcess(progress, string.Empty, inverterSuccessful ? CountryCodeState.Querying : CountryCodeState.Receiving_Failed);                            
                         }
 
                         
@@ -352,7 +352,7 @@ namespace BusinessLogic.Services.CountryCode
                             {
                                 var invertersCountryCodes = new CountryCodeSingleInverter { Address = address };
 
-                                bool inverterIstSuccessfull = true;
+                                bool inverterSuccessful = true;
                                 communicator.Address = address;
 
 
@@ -371,7 +371,7 @@ namespace BusinessLogic.Services.CountryCode
                                 if (!(result))
                                 {
                                     success = false;
-                                    inverterIstSuccessfull = false;
+                                    inverterSuccessful = false;
 
                                     // Failed addresses are stored here for a later factory reset.
                                     _unprocessedInverters.Add(address);
@@ -386,7 +386,7 @@ namespace BusinessLogic.Services.CountryCode
 
                        
                                 // Handle Success/Failed inverter case
-                                InvokeCountryCodeProcess(progress, string.Empty, inverterIstSuccessfull ? CountryCodeState.Querying : CountryCodeState.Receiving_Failed);
+                                InvokeCountryCodeProcess(progress, string.Empty, inverterSuccessful ? CountryCodeState.Querying : CountryCodeState.Receiving_Failed);
                                 
 
                             }

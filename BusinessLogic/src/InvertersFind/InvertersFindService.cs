@@ -20,7 +20,7 @@ namespace BusinessLogic.Services.InvertersFind
     /// </summary>
     public class InvertersFindService : IInvertersFindService
     {
-        const byte ScanAdressStart = 1;
+        const byte ScanAddressStart = 1;
         const byte ScanAddressEnd = 100;
         /// <summary>
         /// Address polled for the energy manager. Only this address is stored with IsInverter =
@@ -43,7 +43,7 @@ namespace BusinessLogic.Services.InvertersFind
                 scanAddressRange.Add(ScanAddressSEM);
             // Range(start, count) with start 1 and count 100 yields addresses 1 to 100. Together
             // with 101 that makes 101 polls.
-            scanAddressRange.AddRange(Enumerable.Range(ScanAdressStart, ScanAddressEnd).Select(i => (byte)i));
+            scanAddressRange.AddRange(Enumerable.Range(ScanAddressStart, ScanAddressEnd).Select(i => (byte)i));
 
         }
 
@@ -124,7 +124,7 @@ namespace BusinessLogic.Services.InvertersFind
                 {
                     InvertersFindProgressState stateProgress = InvertersFindProgressState.progress_begin;
                     InvertersFindFinishedState finishedState = InvertersFindFinishedState.Successful;
-                    int iCountScanned = 0;
+                    int scannedCount = 0;
                     try
                     {
                         InvokeInvertersFindStarted();
@@ -155,7 +155,7 @@ namespace BusinessLogic.Services.InvertersFind
                                 foreach (var address in scanAddressRange)
                                 {
                                     communicator.Address = address;
-                                    iCountScanned++;
+                                    scannedCount++;
 
                                     stateProgress = InvertersFindProgressState.progress_begin;
                                     // The callback runs only when the address answered. When it
@@ -278,7 +278,7 @@ namespace BusinessLogic.Services.InvertersFind
                                     // Progress is the count of polled addresses capped at 100.
                                     // With the energy manager polled as well, the count reaches
                                     // 101 and still shows 100.
-                                    int progress = (iCountScanned > 100) ? 100 : iCountScanned;
+                                    int progress = (scannedCount > 100) ? 100 : scannedCount;
                                     DeviceModel lastModel = devicesFound.LastOrDefault();
                                     // Shows the last device found, which may belong to an earlier
                                     // address when this one did not answer.
@@ -290,10 +290,10 @@ namespace BusinessLogic.Services.InvertersFind
                                 List<DeviceModel> missingdevices = new List<DeviceModel>();
                                 // A missing device is a stored device whose address gave no answer
                                 // in this scan.
-                                devicesExisting.ToList().ForEach(delegate(DeviceModel ei)
+                                devicesExisting.ToList().ForEach(delegate(DeviceModel existing)
                                 {
-                                    if (!devicesFound.Any(fi => fi.Address == ei.Address))
-                                        missingdevices.Add(ei);
+                                    if (!devicesFound.Any(found => found.Address == existing.Address))
+                                        missingdevices.Add(existing);
                                 });
 
                                 // The user is asked only if a real (non-virtual) device is
