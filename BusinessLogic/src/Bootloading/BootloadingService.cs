@@ -94,11 +94,11 @@ namespace BusinessLogic.Services.Bootloading {
         public bool BootloadingOpenFile(string filename) {
             _bootloaderPackage.ExtractImageFile(filename);
             _bootloadingFileManager.Files.Clear();
-            foreach (var uPDFilename in _bootloaderPackage.UPD_FilesFullPath) {
+            foreach (var updFilePath in _bootloaderPackage.UPD_FilesFullPath) {
                 var updateFile = new UpdFile.UpdFileHandle();
                 // One unreadable or corrupt file rejects the whole package, so a partial set is
                 // never flashed and the UI gets an empty list.
-                if(updateFile.ReadUpdateFile(uPDFilename) != UpdFile.UpdFileHandle.ErrorCode.Ok) {
+                if(updateFile.ReadUpdateFile(updFilePath) != UpdFile.UpdFileHandle.ErrorCode.Ok) {
                     _bootloadingFileManager.Files.Clear();
                     InvokeBootloadindShowContent(new System.Collections.Generic.List<BootloadingFileInfo>());
                     return false;

@@ -47,11 +47,11 @@ namespace BusinessLogic.Services.ComPort
 
             try
             {
-                using (ManagementObjectSearcher Mos = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity"))
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity"))
                 {
-                    ManagementObjectCollection ManObject = Mos.Get();
+                    ManagementObjectCollection managementObjects = searcher.Get();
 
-                    foreach (ManagementObject ManObj in ManObject)
+                    foreach (ManagementObject managementObject in managementObjects)
                     {
                         // A device without a caption throws here and is skipped.
                         try
@@ -59,9 +59,9 @@ namespace BusinessLogic.Services.ComPort
                             // PnP captions end in a form such as "USB Serial (COM3)". Removing
                             // "(COM3)" leaves the device name.
                             string search = "(" + portName + ")";
-                            if (ManObj["Caption"].ToString().Contains(search))
+                            if (managementObject["Caption"].ToString().Contains(search))
                             {
-                                return ManObj["Caption"].ToString().Replace(search, string.Empty).Trim();
+                                return managementObject["Caption"].ToString().Replace(search, string.Empty).Trim();
                             }
                         }
                         catch

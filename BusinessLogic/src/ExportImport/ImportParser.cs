@@ -185,13 +185,13 @@ namespace BusinessLogic.Services.ExportImport
         {
             try
             {
-                var s = element.Attribute(attributeName).Value;
-                var t = s.Replace("#", "");
-                uint i = UInt32.Parse(t, System.Globalization.NumberStyles.AllowHexSpecifier);
+                var text = element.Attribute(attributeName).Value;
+                var hex = text.Replace("#", "");
+                uint i = UInt32.Parse(hex, System.Globalization.NumberStyles.AllowHexSpecifier);
                 // The hex string is read as ARGB; six digits such as "FF0000" give alpha 0, i.e. a
                 // fully transparent color. Values above 7FFFFFFF overflow Convert.ToInt32 and fall
                 // back to blue.
-                return Color.FromArgb(Convert.ToInt32(t, 16));
+                return Color.FromArgb(Convert.ToInt32(hex, 16));
                 
             }
             catch
@@ -227,8 +227,8 @@ namespace BusinessLogic.Services.ExportImport
                 // Any number of parts is returned as parsed. Only a failure gives the
                 // three-element zero version.
                 var value = element.Attribute(attributeName).Value;
-                var s = value.Split('.');
-                var iarray = s.Select(i => XmlConvert.ToInt32(i)).ToArray();
+                var parts = value.Split('.');
+                var iarray = parts.Select(i => XmlConvert.ToInt32(i)).ToArray();
                 return iarray.ToArray();
             }
             catch

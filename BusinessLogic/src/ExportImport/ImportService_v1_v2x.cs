@@ -91,7 +91,7 @@ namespace BusinessLogic.Services.ExportImport
                     // TimeStamp is fixed at the SqlDateTime minimum because this layout carries no
                     // yield timestamp; this keeps the value inside the range SQL Server datetime
                     // accepts.
-                    var yeldModel = new YieldModel()
+                    var yieldModel = new YieldModel()
                     {
                         Total = ImportParser.TryParseIntAttributeValue(xInverter, "TotalYield"),
                         TimeStamp = System.Data.SqlTypes.SqlDateTime.MinValue.Value,
@@ -179,7 +179,7 @@ namespace BusinessLogic.Services.ExportImport
                         EnergyManagerData = null, // Energy Manager data do not exist in XML files with data structure format versions 1.x to 2.x.
                         // Thus,it is always initialized with null.
                         Identification = identificationModel,
-                        Yields = new List<YieldModel> { yeldModel },
+                        Yields = new List<YieldModel> { yieldModel },
                         ErrorMessages =errorModelList,
 
                     });

@@ -59,7 +59,7 @@ namespace BusinessLogic.Services.ExportImport
                     var xDeratingControl = xEMData.Descendants("DeratingControl").SingleOrDefault();
                     var xRelaisControl = xEMData.Descendants("RelaisControl").SingleOrDefault();
 
-                    var xEMdataM = new EnergyManagerDataModel()
+                    var energyManagerData = new EnergyManagerDataModel()
                     {
                         S0PulsesPerkWh = ImportParser.TryParseIntAttributeValue(xEMData, "S0PulsesPerkWh")
                     };
@@ -68,7 +68,7 @@ namespace BusinessLogic.Services.ExportImport
                     // DeratingControl exists.
                     if (xDeratingControl != null)
                     {
-                        xEMdataM.DeratingData = new EnergyManagerDeratingModel()
+                        energyManagerData.DeratingData = new EnergyManagerDeratingModel()
                         {
                             Mode = ImportParser.TryParseIntAttributeValue(xDeratingControl, "Mode"),
                             NominalPower_W = ImportParser.TryParseIntAttributeValue(xDeratingControl, "NominalPower"),
@@ -84,7 +84,7 @@ namespace BusinessLogic.Services.ExportImport
 
                         if (xRelaisControl != null)
                         {
-                            xEMdataM.RelaisControlData = new EnergyManagerRelaisControlModel()
+                            energyManagerData.RelaisControlData = new EnergyManagerRelaisControlModel()
                             {
                                 Mode = ImportParser.TryParseIntAttributeValue(xRelaisControl, "Mode"),
                                 BitPattern = ImportParser.TryParseIntAttributeValue(xRelaisControl, "Pattern"),
@@ -110,7 +110,7 @@ namespace BusinessLogic.Services.ExportImport
                                 CountryCode = ImportParser.TryParseIntAttributeValue(xEM, "CountryCode"),
                                 Yields = YieldNodeReader.Read(xEM),
                                 Identification = IdentificationNodeReader.Read(xEM),
-                                EnergyManagerData = xEMdataM,
+                                EnergyManagerData = energyManagerData,
                             }
                             );
                     }

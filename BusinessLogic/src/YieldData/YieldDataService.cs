@@ -99,23 +99,23 @@ namespace BusinessLogic.Services.YieldData
 
         public void YieldDataReloadCache(int projectId)
         {
-            using (var rc = repositoryContextFactory.Create())
+            using (var repositoryContext = repositoryContextFactory.Create())
             {
                 // This is a read-only load, so change tracking is switched off for the whole
                 // context before any query runs.
-                rc.AutoDetectChangesEnabled = false;
+                repositoryContext.AutoDetectChangesEnabled = false;
                 // The project is materialized with ToList before SingleOrDefault, so it is a plain
                 // object once the context is disposed. It is null when no project has this id, and
                 // YieldDataStartShow then ends without showing anything.
-                cachedSolarProject = rc.SolarProjectRepository.Find(i => i.Id == projectId).ToList().SingleOrDefault();
+                cachedSolarProject = repositoryContext.SolarProjectRepository.Find(i => i.Id == projectId).ToList().SingleOrDefault();
                 // These sequences are stored as the repository returned them. If a repository
                 // hands back a deferred query, it would be enumerated after the context is
                 // disposed, so the cache depends on each Find returning loaded data.
-                cachedDevices = rc.DeviceRepository.Find(i => i.SolarProjectId == projectId);
-                cachedDayValues = rc.DayValueRepository.FindIncludeMultiple(i => i.Yield.Device.SolarProjectId == projectId, i => i.Yield);
-                cachedMonthValues = rc.MonthValueRepository.FindIncludeMultiple(i => i.Yield.Device.SolarProjectId == projectId, i => i.Yield);
-                cachedYearValues = rc.YearValueRepository.FindIncludeMultiple(i => i.Yield.Device.SolarProjectId == projectId, i => i.Yield);
-                cachedDayCurves = rc.DayCurveRepository.FindIncludeMultiple(i => i.Yield.Device.SolarProjectId == projectId, i => i.Yield);
+                cachedDevices = repositoryContext.DeviceRepository.Find(i => i.SolarProjectId == projectId);
+                cachedDayValues = repositoryContext.DayValueRepository.FindIncludeMultiple(i => i.Yield.Device.SolarProjectId == projectId, i => i.Yield);
+                cachedMonthValues = repositoryContext.MonthValueRepository.FindIncludeMultiple(i => i.Yield.Device.SolarProjectId == projectId, i => i.Yield);
+                cachedYearValues = repositoryContext.YearValueRepository.FindIncludeMultiple(i => i.Yield.Device.SolarProjectId == projectId, i => i.Yield);
+                cachedDayCurves = repositoryContext.DayCurveRepository.FindIncludeMultiple(i => i.Yield.Device.SolarProjectId == projectId, i => i.Yield);
             }
         }
 
