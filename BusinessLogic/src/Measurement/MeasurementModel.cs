@@ -78,7 +78,7 @@ namespace BusinessLogic.Services.Measurement
         private string _gridVoltage;
         private string _gridFrequency;
         private string _gridPower;
-        private string _modulVoltage;
+        private string _moduleVoltage;
         private string _moduleCurrent;
         private string _modulePower;
         private string _dailyYield;
@@ -159,7 +159,7 @@ namespace BusinessLogic.Services.Measurement
             _gridVoltage = gridVoltage;
             _gridFrequency = gridFrequency;
             _gridPower = gridPower;
-            _modulVoltage = modulVoltage;
+            _moduleVoltage = modulVoltage;
             _moduleCurrent = moduleCurrent;
             _modulePower = modulePower;
             _dailyYield = dailyYield;
@@ -236,7 +236,7 @@ namespace BusinessLogic.Services.Measurement
                     }
                     result.AppendLine(_gridPower);
                     result.AppendLine(_gridFrequency);
-                    result.AppendLine(_modulVoltage);
+                    result.AppendLine(_moduleVoltage);
                     result.AppendLine(_moduleCurrent);
                     result.AppendLine(_modulePower);
                     result.AppendLine(_dailyYield);

@@ -31,7 +31,7 @@ namespace BusinessLogic.Services.Measurement
         #region EventHandlers (3) 
 
         public event Action MeasurementStarted;
-        private void InvokeMeasuremenStarted()
+        private void InvokeMeasurementStarted()
         {
             // The events are raised without a null check, so a subscriber must be attached before
             // a measurement starts or the UI-side call throws.
@@ -77,7 +77,7 @@ namespace BusinessLogic.Services.Measurement
                  var cycleResult = MeasurementServiceState.Failed;
                  var result = new List<MeasurementModel>();
 
-                 InvokeMeasuremenStarted();
+                 InvokeMeasurementStarted();
 
                  try
                  {

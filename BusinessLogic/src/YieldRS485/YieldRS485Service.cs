@@ -116,7 +116,7 @@ namespace BusinessLogic.Services.YieldRS485
                             // Clocks are checked on every inverter before any data moves. The
                             // device places its stored values by its own date, so a wrong clock
                             // would file them under the wrong day.
-                            Device_Verifiy_DateTimeSetting(communicator, devices);
+                            Device_Verify_DateTimeSetting(communicator, devices);
 
                             foreach (DeviceModel device in devices)
                             {
@@ -210,7 +210,7 @@ namespace BusinessLogic.Services.YieldRS485
                             // yields.
                             IList<DeviceModel> devices = repositoryContext.DeviceRepository.Find(i => i.SolarProjectId == projectId && addressesToProcess.Contains(i.Address));
 
-                            Device_Verifiy_DateTimeSetting(communicator, devices);
+                            Device_Verify_DateTimeSetting(communicator, devices);
 
                             foreach (DeviceModel device in devices)
                             {
@@ -327,7 +327,7 @@ namespace BusinessLogic.Services.YieldRS485
         /// Returns true if at least one clock was rewritten. A device whose clock cannot be read at
         /// all throws and stops the whole run.
         /// </summary>
-        private Boolean Device_Verifiy_DateTimeSetting(Communicator communicator, IEnumerable<DeviceModel> devices)
+        private Boolean Device_Verify_DateTimeSetting(Communicator communicator, IEnumerable<DeviceModel> devices)
         {
             Boolean datetimeChanged = false;
             Boolean ask = true;
@@ -738,9 +738,9 @@ namespace BusinessLogic.Services.YieldRS485
             var bufferValues = new List<double>();
             // Sends 30 year slots, oldest first, ending with the current year. In 2024 this covers
             // 1995 to 2024, with zero for missing years.
-            for (int month = -29; month <= 0; month++)
+            for (int yearOffset = -29; yearOffset <= 0; yearOffset++)
             {
-                DateTime timestamp = firstDayOfYear.AddYears(month);
+                DateTime timestamp = firstDayOfYear.AddYears(yearOffset);
                 YearValueModel yearValue = repositoryContext.YearValueRepository.Find(i => i.TimeStamp == timestamp && i.Yield.Device.Id == device.Id).SingleOrDefault();
                 bufferValues.Add(yearValue != null ? yearValue.Value : 0);
             }
