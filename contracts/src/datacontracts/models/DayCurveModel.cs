@@ -26,13 +26,13 @@ namespace contracts.datacontracts.models
             // This property returns a list based on the byte array.
             get
             {
-                List<YieldValueModel> local = new List<YieldValueModel>();
+                List<YieldValueModel> tenMinuteValues = new List<YieldValueModel>();
                 // Trailing bytes that do not fill a whole double are ignored. For example, 20
                 // bytes give two samples, at TimeStamp and TimeStamp + 10 min.
                 for (int i = 0; i < Binary.Length / 8; i++)
-                    local.Add(new YieldValueModel() { TimeStamp = TimeStamp.AddMinutes(i * 10), Value = BitConverter.ToDouble(Binary, i * 8) });
+                    tenMinuteValues.Add(new YieldValueModel() { TimeStamp = TimeStamp.AddMinutes(i * 10), Value = BitConverter.ToDouble(Binary, i * 8) });
 
-                return local;
+                return tenMinuteValues;
             }
         }
 

@@ -143,17 +143,17 @@ namespace contracts.datacontracts.models.common
         {
             if (!_initialized) throw new Exception("CountryCodeLook static class used before init");
 
-            CountryCodeDescription local;
+            CountryCodeDescription description;
             try
             {
-                local = _countryCodeDescription.Where(x => x.Value == code).First();
+                description = _countryCodeDescription.Where(x => x.Value == code).First();
             }
             catch
             {
-                local = null;
+                description = null;
             }
 
-            return local;
+            return description;
         }
     }
 }
