@@ -44,8 +44,7 @@ namespace BusinessLogic.Services.EnergyManager
                 var model = ctx.EnergyManagerDataRepository.FindIncludeMultiple(i => i.Device.SolarProjectId == projectId,
                     i => i.DeratingData, i => i.DeratingData.DeratingValues, i => i.RelaisControlData).FirstOrDefault();
 
-                EnergyManagerViewEditModel viewModel = model != null ? new EnergyManagerViewEditModel(model) : null;
-                return viewModel;
+                return model != null ? new EnergyManagerViewEditModel(model) : null;
             }
         }
 

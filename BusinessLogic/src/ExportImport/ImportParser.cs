@@ -228,8 +228,7 @@ namespace BusinessLogic.Services.ExportImport
                 // three-element zero version.
                 var value = element.Attribute(attributeName).Value;
                 var parts = value.Split('.');
-                var iarray = parts.Select(i => XmlConvert.ToInt32(i)).ToArray();
-                return iarray.ToArray();
+                return parts.Select(i => XmlConvert.ToInt32(i)).ToArray();
             }
             catch
             {

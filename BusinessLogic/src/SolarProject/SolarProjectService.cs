@@ -70,8 +70,7 @@ namespace BusinessLogic.Services.SolarProject
             if (project == null)
                 return null;
 
-            var projectModel = new SolarProjectEditViewModel(project);
-            return projectModel;
+            return new SolarProjectEditViewModel(project);
         }
 
         public void SolarProjectSave(SolarProjectEditViewModel model)

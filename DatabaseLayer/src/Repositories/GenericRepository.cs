@@ -109,8 +109,7 @@ namespace DatabaseLayer.repositories
         {
             // All selectors are combined with AND. An empty sequence returns every row.
             var records =selectors.Aggregate((IQueryable<T>)dbSet, (current, selector) => current.Where(selector));
-            var list = records.ToList();
-            return list;
+            return records.ToList();
         }
 
         public IList<T> FindIncludeMultiple(Expression<Func<T, bool>> predicate, params Expression<Func<T, object>>[] includes)
