@@ -37,7 +37,7 @@ namespace BusinessLogic.Services.ExportImport.NodeReader
                                     .Select(xDayValue => new DayValueModel()
                                                              {
                                                                  TimeStamp = ImportParser.TryParseDateTimeAttributeValue(xDayValue, "TimeStamp"),
-                                                                 Value = XmlConvert.ToDouble(xDayValue.Attribute("Value").Value.ToString())
+                                                                 Value = XmlConvert.ToDouble(xDayValue.Attribute("Value").Value)
                                                              })
                                     .ToList();
 
@@ -47,7 +47,7 @@ namespace BusinessLogic.Services.ExportImport.NodeReader
                                     .Select(xMonthValue => new MonthValueModel()
                                                                {
                                                                    TimeStamp = ImportParser.TryParseDateTimeAttributeValue(xMonthValue, "TimeStamp"),
-                                                                   Value = XmlConvert.ToDouble(xMonthValue.Attribute("Value").Value.ToString())
+                                                                   Value = XmlConvert.ToDouble(xMonthValue.Attribute("Value").Value)
                                                                })
                                     .ToList();
 
@@ -57,7 +57,7 @@ namespace BusinessLogic.Services.ExportImport.NodeReader
                                     .Select(xYearValue => new YearValueModel()
                                                               {
                                                                   TimeStamp = ImportParser.TryParseDateTimeAttributeValue(xYearValue, "TimeStamp"),
-                                                                  Value = XmlConvert.ToDouble(xYearValue.Attribute("Value").Value.ToString())
+                                                                  Value = XmlConvert.ToDouble(xYearValue.Attribute("Value").Value)
                                                               })
                                     .ToList();
 
