@@ -31,7 +31,7 @@ namespace contracts.contracts.errorMessages
             TimestampEnd = model.TimeStampEnd;
             Count = model.Count;
             // Type 1 marks the extended error message structure.
-            isExtendedEntry = (model.Type == 1);
+            isExtendedEntry = (model.Type == (int)ErrorMessageType.ErrorLogEntry);
         }
     }
 }
