@@ -2,8 +2,8 @@
  * STAND-IN for the RS485 master library RS485_Service.dll and for the devices on the bus.
  *
  * The real library (an RS485 master stack on a serial port) and the inverters / energy manager
- * behind it cannot be had here. This file exports every function the communication foundation (and its advanced part) imports
- * (cdecl) and answers requests from a simulated bus whose slaves are read from a plain text file
+ * behind it cannot be had here. This file exports every function the communication foundation
+ * (and its advanced part) imports (cdecl) and answers requests from a simulated bus whose slaves are read from a plain text file
  * (RS485_Service.devices.txt beside this library, or the file named by the environment variable
  * RS485_SERVICE_DEVICES; its format is described at the top of that file). No serial port is
  * opened. Writes change the simulated devices for the rest of the process; the file is not
