@@ -113,9 +113,8 @@ namespace Jalvalio.TeeChartExtension
 
             if (totalYield == null)
             {
-                // Throws if deviceYields is null while totalYields is null as well. The only
-                // caller passing a null total is the right-axis draw, which checks its own list
-                // first.
+                // Throws if deviceYields is null while totalYields is null as well. Every caller
+                // returns before this when both of its lists are null.
                 var timestamps = deviceYield.SelectMany(i => i.Points).Select(i => i.Timestamp).ToList();
 
                 if (timestamps.Any())
@@ -313,9 +312,8 @@ namespace Jalvalio.TeeChartExtension
         }
 
         /// <summary>
-        /// Adds series without clearing, so callers must clear first. Both lists are enumerated
-        /// unguarded, so a null in only one of them throws. Totals are added before devices, so
-        /// device lines draw over the filled areas.
+        /// Adds series without clearing, so callers must clear first. A null list draws nothing of
+        /// its kind. Totals are added before devices, so device lines draw over the filled areas.
         /// </summary>
         public static void Jalvalio_DrawCurves(this TChart chart, double yMax, string yLabel, IEnumerable<SeriesData> deviceYields, IEnumerable<SeriesData> totalYields)
         {
@@ -330,6 +328,8 @@ namespace Jalvalio.TeeChartExtension
             // Sets the fixed left range before any series are added.
             chart.Axes.Left.SetMinMax(0, yMax);
             chart.Axes.Bottom.Labels.DateTimeFormat = Jalvalio_GetXAxis_FormatString(deviceYields, totalYields);
+            deviceYields = deviceYields ?? Enumerable.Empty<SeriesData>();
+            totalYields = totalYields ?? Enumerable.Empty<SeriesData>();
 
             foreach (var seriesData in totalYields)
             {
@@ -404,6 +404,8 @@ namespace Jalvalio.TeeChartExtension
             chart.Axes.Left.Title.Text = yLabel;
             chart.Axes.Left.SetMinMax(0, yMax);
             chart.Axes.Bottom.Labels.DateTimeFormat = Jalvalio_GetXAxis_FormatString(deviceYields, totalYields);
+            deviceYields = deviceYields ?? Enumerable.Empty<SeriesData>();
+            totalYields = totalYields ?? Enumerable.Empty<SeriesData>();
 
             foreach (var seriesData in totalYields)
             {

@@ -160,8 +160,9 @@ namespace UserServiceSoftware.View
             if (registryKey == null)
                 return null;
 
-            // get program path from value
-            return ((string)registryKey.GetValue(null, null)).Split('"')[1];
+            // get program path from value; a missing or unquoted command gives no browser path
+            var command = ((string)registryKey.GetValue(null, string.Empty)).Split('"');
+            return command.Length > 1 ? command[1] : null;
         }
 
         /// <summary>

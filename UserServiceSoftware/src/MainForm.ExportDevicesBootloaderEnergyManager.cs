@@ -618,9 +618,9 @@ namespace UserServiceSoftware.View
                 bool communicationPortAvailable = this.InvokeCommunicationPortAvailbale();
 
                 // Send and receive need a non-inverter device that is not virtual, plus an
-                // available communication port.
+                // available communication port; send also needs settings to send.
                 Button_EnergieManager_Receive.Enabled = energyManagerPresent && !energyManagerIsVirtual && communicationPortAvailable;
-                Button_EnergieManager_Send.Enabled = energyManagerPresent && !energyManagerIsVirtual && communicationPortAvailable;
+                Button_EnergieManager_Send.Enabled = model != null && energyManagerPresent && !energyManagerIsVirtual && communicationPortAvailable;
 
                 if (model == null)
                 {

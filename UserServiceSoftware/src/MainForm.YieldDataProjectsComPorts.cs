@@ -50,8 +50,7 @@ namespace UserServiceSoftware.View
         public void YieldDataShowValues(YieldDataCollection yieldDataCollection)
         {
             // The plant area counts as visible when plant data or either energy manager series is
-            // present. The later steps that read PlantData.Values only check this flag, so
-            // PlantData must be set whenever the flag is true.
+            // present. The plant column and its total are added only when PlantData is set.
             var areaDataVisible = yieldDataCollection.PlantData != null
                 || yieldDataCollection.EnergyManagerData.Produced != null
                 || yieldDataCollection.EnergyManagerData.Consumed != null;
@@ -145,7 +144,7 @@ namespace UserServiceSoftware.View
                         DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].SortMode = DataGridViewColumnSortMode.NotSortable;
                         dataColumnsCounter++;
                     }
-                    if (areaDataVisible)
+                    if (yieldDataCollection.PlantData != null)
                     {
                         DataGridView_Yield.ColumnCount++;
                         DataGridView_Yield.Columns[DataGridView_Yield.ColumnCount - 1].Name = LanguageText.YIELD_TABLE_HEADER_SUMVALUES + " [" + unitString + "]";
@@ -198,7 +197,7 @@ namespace UserServiceSoftware.View
                         {
                             DataGridView_Yield.Rows[DataGridView_Yield.RowCount - 1].Cells[0].Value = LanguageText.YIELD_TABLE_HEADER_TOTAL;
 
-                            if (areaDataVisible)
+                            if (yieldDataCollection.PlantData != null)
                             {
                                 // Each inverter column gets its own TotalSum, the columns after
                                 // them the plant TotalSum.

@@ -48,6 +48,35 @@ namespace BusinessLogic.Tests
             }
         }
 
+        [Theory]
+        [InlineData("3.0")]
+        [InlineData("4.0")]
+        public void EnergyManagerWithoutSettingsComesBackFromTheXmlExport(string version)
+        {
+            var factory = Env.NewFactory();
+            int id = Env.StoreProject(factory);
+            using (var ctx = factory.Create())
+            {
+                ctx.DeviceRepository.Add(new contracts.datacontracts.models.common.DeviceModel { SolarProjectId = id, Name = "SEM", Address = 101, IsInverter = false });
+                ctx.SaveChanges();
+            }
+            var service = new ExportImportService(factory);
+            var exported = new TaskCompletionSource<ExportServiceState>();
+            service.ExportFinished += s => exported.TrySetResult(s);
+            string file = Path.Combine(Env.NewFolder(), "all.udb");
+            service.ExportDatabaseAsXml(file, new System.Collections.Generic.List<int> { id });
+            Assert.Equal(ExportServiceState.Success, Env.Wait(exported));
+            File.WriteAllText(file, File.ReadAllText(file).Replace(">" + SoftwareConfiguration.AppVersionString + "<", ">" + version + "<"));
+
+            Assert.Equal(ImportServiceState.Success, Import(service, file));
+            using (var ctx = factory.Create())
+            {
+                var imported = ctx.DeviceRepository.Find(d => d.SolarProjectId != id && !d.IsInverter).Single();
+                Assert.Equal("SEM", imported.Name);
+                Assert.False(ctx.EnergyManagerDataRepository.Find(e => e.Device.Id == imported.Id).Any());
+            }
+        }
+
         [Fact]
         public void CsvExportWithoutDataReportsFailure()
         {

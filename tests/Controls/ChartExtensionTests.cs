@@ -63,6 +63,17 @@ public class ChartExtensionTests
         Assert.Equal(200, chart.Axes.Left.Maximum);
     }
 
+    [Fact]
+    public void CurvesAndHistogramDrawTheOtherListWhenOneIsNull()
+    {
+        var chart = new TChart();
+        var devices = new[] { Data("a", Start, 12, i => Start.AddMonths(i)) };
+        chart.Jalvalio_DrawCurves(10, "W", devices, null);
+        Assert.Equal(new[] { "a" }, chart.Series.Select(s => s.Title));
+        chart.Jalvalio_Histogram(10, "kWh", null, devices);
+        Assert.Equal(new[] { "a" }, chart.Series.Select(s => s.Title));
+    }
+
     [Theory]
     [InlineData(96, 0, "HH:mm\r\ndd.MM.yyy")]
     [InlineData(30, 1, "dd.MM.\r\nyyy")]

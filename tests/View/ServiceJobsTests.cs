@@ -168,6 +168,16 @@ namespace View.Tests
             Assert.True(relais.Checked);
             Assert.Equal(EnergyManagerMode.RelaisControl, app.Get<EnergyManagerViewEditModel>("energyManagerModel").Mode);
             Assert.IsType<UserServiceSoftware.View.EnergyManager.SEM_RelaisControlControl>(app.Get<Control>("GroupBox_EnergyManager_Content").Controls[0]);
+
+            // Without stored settings there is nothing to send; they can still be received.
+            using (var ctx = app.Factory.Create())
+            {
+                ctx.EnergyManagerDataRepository.Delete(ctx.EnergyManagerDataRepository.Find(e => true).Single());
+                ctx.SaveChanges();
+            }
+            app.Call("Invoke_EnergyManagerUpdateView", app.ProjectId);
+            Assert.False(app.Get<Button>("Button_EnergieManager_Send").Enabled);
+            Assert.True(app.Get<Button>("Button_EnergieManager_Receive").Enabled);
         }
 
         /// <summary>One .upd record: length, text, CRC-32 over both, little-endian (as UpdFileHandle reads it).</summary>
@@ -211,10 +221,16 @@ namespace View.Tests
 
             Click("TabPage_Bootloader_Entered");
             app.Root.Nodes[1].Checked = true;
+            var screen = app.Get<JalvalioProgressScreenBase>("BootloadingProgressScreen");
+            // An abort right after the start ends the run after its first file, without a message.
+            Click("Button_Bootloader_StartUpdate_Click");
+            app.Call("InvokeBootloadingAbort", null, EventArgs.Empty);
+            Assert.True(app.Pump(() => screen.Visible) && app.Pump(() => !screen.Visible));
+            Assert.Empty(app.Shown);
+
             Click("Button_Bootloader_StartUpdate_Click");
             Assert.True(Shown(1));
             Assert.Contains(LanguageText.MESSAGE_BOOTLAODING_SUCCESSFUL, app.Shown[0]);
-            var screen = app.Get<JalvalioProgressScreenBase>("BootloadingProgressScreen");
             Assert.Contains("#2 Power_Control 3.3.1100", string.Join("|", JobsApp.Descendants(screen).Select(c => c.Text)));
             Assert.All(JobsApp.Descendants(screen).OfType<JalvalioProgressBar>(), bar => Assert.InRange(bar.Value, 99, 100));
         }
@@ -278,6 +294,18 @@ namespace View.Tests
             Assert.Contains(branding.CompanyProduct + " " + SoftwareConfiguration.ProductName, app.Shown.Single());
             Assert.Contains("Version " + SoftwareConfiguration.AppVersionString, app.Shown[0]);
             Assert.Contains(branding.CompanyFullName, app.Shown[0]);
+
+            // A browser command without quotes gives no browser path, so the homepage is started directly.
+            var key = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(@"htmlfile\shell\open\command");
+            try
+            {
+                key.SetValue(null, "browser %1");
+                Assert.Null(typeof(MainForm).Assembly.GetType("UserServiceSoftware.View.JalvalioAboutBox").GetMethod("GetDefaultBrowserPath", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null));
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree("htmlfile");
+            }
         }
     }
 }

@@ -118,6 +118,15 @@ namespace View.Tests
                         yield.DayValues.Add(new DayValueModel { TimeStamp = new DateTime(2021, 3, 2), Value = 10 * device.Address });
                         ctx.YieldRepository.Add(yield);
                     }
+                    // The energy manager's produced (1 + 2) and consumed (4 + 8) day values.
+                    var energyManager = ctx.DeviceRepository.Find(d => !d.IsInverter).Single();
+                    for (int type = 0; type <= 1; type++)
+                    {
+                        var yield = new YieldModel { Type = type, TimeStamp = DateTime.Today, DeviceId = energyManager.Id };
+                        yield.DayValues.Add(new DayValueModel { TimeStamp = new DateTime(2021, 3, 1), Value = 1 + 3 * type });
+                        yield.DayValues.Add(new DayValueModel { TimeStamp = new DateTime(2021, 3, 2), Value = 2 + 6 * type });
+                        ctx.YieldRepository.Add(yield);
+                    }
                     ctx.SaveChanges();
                 }
                 app.Get<TabControl>("TabControl_YieldViewMode").SelectedIndex = 1;
@@ -134,6 +143,19 @@ namespace View.Tests
                 var total = grid.Rows[2].Cells.Cast<DataGridViewCell>().Skip(1).Select(c => double.Parse((string)c.Value)).ToArray();
                 Assert.Equal(new[] { 11.0, 22.0, 33.0 }, total);
                 Assert.Equal(2, Convert.ToDouble(grid.Rows[0].Cells[2].Value));
+
+                // On the Yield tab the energy manager's series are in the tree. With the plant
+                // unticked and only the energy manager ticked there is no plant column, and the
+                // totals row holds the consumed and produced sums.
+                var tabs = app.Get<TabControl>("TabControl_MainForm");
+                tabs.SelectedTab = app.Get<TabPage>("TabPage_Yield");
+                app.Call("TabControl_MainForm_SelectedIndexChanged", tabs, EventArgs.Empty);
+                app.Root.Checked = false;
+                // Each tick redraws; the redraws of the unticked tree end first.
+                Pump(() => false, 3);
+                app.Root.Nodes.Cast<TreeNode>().Last().Checked = true;
+                Assert.True(Pump(() => grid.ColumnCount == 3 && grid.RowCount == 1 && grid.Rows[0].Cells[2].Value != null, 20));
+                Assert.Equal(new[] { 12.0, 3.0 }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Skip(1).Select(c => double.Parse((string)c.Value)).ToArray());
             }
         }
     }

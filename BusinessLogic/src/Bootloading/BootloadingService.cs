@@ -176,6 +176,9 @@ namespace BusinessLogic.Services.Bootloading {
         /// BootloadingFinished.
         /// </summary>
         public void BootloadingStart(System.Collections.Generic.IEnumerable<byte> addressesToProcess) {
+            // A fresh token per run, made before the task starts, so an abort from an earlier run
+            // does not stop this one and an abort right after the start is not lost.
+            _cancellationTokenSource = new CancellationTokenSource();
             Task.Factory.StartNew(() => {
                 BootloadingServiceState state = BootloadingServiceState.Error;
 
@@ -194,9 +197,6 @@ namespace BusinessLogic.Services.Bootloading {
                         // Kept in a field so BootloadingAbort can reach the running download.
                         this._communicator = communicator;
                         _deviceProgress = _totalProgress = _fileProgress = 0;
-                        // A fresh token per run, so an abort from an earlier run does not stop
-                        // this one.
-                        _cancellationTokenSource = new CancellationTokenSource();
                         int deviceCount = addressesToProcess.Count();
 
                         foreach(var address in addressesToProcess) {

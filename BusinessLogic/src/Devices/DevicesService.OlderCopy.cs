@@ -8,10 +8,10 @@ using contracts.contracts.inverter;
 namespace BusinessLogic.Services.Devices {
     public class DevicesService : IDevicesService {
         /// <summary>
-        /// Static and shared: Devices_GetInfo sets it and Devices_SaveSettings needs it, so save
-        /// must follow a read on some instance.
+        /// Devices_GetInfo sets it and Devices_SaveSettings needs it, so save must follow a read
+        /// on the same instance.
         /// </summary>
-        private static DbAccess _uow = null;
+        private DbAccess _uow = null;
 
         public IEnumerable<DeviceEditViewModel> Devices_GetInfo(int projectId) {
             if(_uow != null) _uow.Dispose();
@@ -27,7 +27,10 @@ namespace BusinessLogic.Services.Devices {
                         Version = device.Version,
                         ConnectionStatusPower = device.ConnectionStatusPower,
                         ConnectionStatusData = device.ConnectionStatusData,
-                        StringCount = device.StringCount
+                        StringCount = device.StringCount,
+                        FeedingPowerMax = device.FeedingPowerMax,
+                        FeedingPowerMode = device.FeedingPowerMode,
+                        FeedingPowerMaxMode = device.FeedingPowerMaxMode
                     }).ToList();
 
             // The access object stays open in the field for the later save; the next read disposes it.
@@ -52,6 +55,9 @@ namespace BusinessLogic.Services.Devices {
                     device.ConnectionStatusPower = selectedDevice.ConnectionStatusPower;
                     device.ConnectionStatusData = selectedDevice.ConnectionStatusData;
                     device.StringCount = selectedDevice.StringCount;
+                    device.FeedingPowerMax = selectedDevice.FeedingPowerMax;
+                    device.FeedingPowerMode = selectedDevice.FeedingPowerMode;
+                    device.FeedingPowerMaxMode = selectedDevice.FeedingPowerMaxMode;
                     // Each updated device is marked state 0 and found on scan.
                     device.State = 0;
                     device.FoundOnAddressScan = true;

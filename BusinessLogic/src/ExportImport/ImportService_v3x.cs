@@ -89,9 +89,8 @@ namespace BusinessLogic.Services.ExportImport
                             ControlParamater_LimitPermill = ImportParser.TryParseIntAttributeValue(xDerating.Element("PIDParameters"), "LimitPermill"),
                         };
 
-                        // Relay control and the energy manager device itself are only created
-                        // inside the derating branch, so an energy manager without DeratingControl
-                        // is dropped entirely.
+                        // Relay control is read only with derating data, which the stored
+                        // settings need; without DeratingControl the device keeps no settings.
                         if (xRelaisControl != null)
                         {
                             energyManagerModel.RelaisControlData = new EnergyManagerRelaisControlModel()
@@ -108,23 +107,23 @@ namespace BusinessLogic.Services.ExportImport
                                 OffHoldTimeSec = ImportParser.TryParseIntAttributeValue(xRelaisControl.Element("Deactivation"), "HoldTimeSec"),
                             };
                         }
-
-                        // Added before any inverter, so the energy manager, when present, is
-                        // always the first device in the list.
-                        inverterModels.Add(new contracts.datacontracts.models.common.DeviceModel()
-                        {
-                            IsInverter = false,
-                            IsVirtual = ImportParser.TryParseBoolAttributeValue(xEnergyManager, "IsVirtual"),
-                            Name = ImportParser.TryParseStringAttributeValue(xEnergyManager, "Name"),
-                            Address = (byte)ImportParser.TryParseIntAttributeValue(xEnergyManager, "Address"),
-                            NominalPower = ImportParser.TryParseIntAttributeValue(xEnergyManager, "NominalPower"),
-                            TraceColor = ImportParser.TryParseColorAttributeValue(xEnergyManager, "TraceColor").ToArgb(),
-                            CountryCode = ImportParser.TryParseIntAttributeValue(xEnergyManager, "CountryCode"),
-                            Yields = YieldNodeReader.Read(xEnergyManager),
-                            Identification = IdentificationNodeReader.Read(xEnergyManager),
-                            EnergyManagerData = energyManagerModel,
-                        });
                     }
+
+                    // Added before any inverter, so the energy manager, when present, is
+                    // always the first device in the list.
+                    inverterModels.Add(new contracts.datacontracts.models.common.DeviceModel()
+                    {
+                        IsInverter = false,
+                        IsVirtual = ImportParser.TryParseBoolAttributeValue(xEnergyManager, "IsVirtual"),
+                        Name = ImportParser.TryParseStringAttributeValue(xEnergyManager, "Name"),
+                        Address = (byte)ImportParser.TryParseIntAttributeValue(xEnergyManager, "Address"),
+                        NominalPower = ImportParser.TryParseIntAttributeValue(xEnergyManager, "NominalPower"),
+                        TraceColor = ImportParser.TryParseColorAttributeValue(xEnergyManager, "TraceColor").ToArgb(),
+                        CountryCode = ImportParser.TryParseIntAttributeValue(xEnergyManager, "CountryCode"),
+                        Yields = YieldNodeReader.Read(xEnergyManager),
+                        Identification = IdentificationNodeReader.Read(xEnergyManager),
+                        EnergyManagerData = xDerating != null ? energyManagerModel : null,
+                    });
                 }   
 
                 // Inverter Parameters

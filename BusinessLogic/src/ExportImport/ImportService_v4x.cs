@@ -64,8 +64,8 @@ namespace BusinessLogic.Services.ExportImport
                         S0PulsesPerkWh = ImportParser.TryParseIntAttributeValue(xEMData, "S0PulsesPerkWh")
                     };
 
-                    // The energy manager device, and its relay settings, are added only when
-                    // DeratingControl exists.
+                    // The settings, with their relay part, are kept only when DeratingControl
+                    // exists; without it the device keeps no settings.
                     if (xDeratingControl != null)
                     {
                         energyManagerData.DeratingData = new EnergyManagerDeratingModel()
@@ -98,22 +98,22 @@ namespace BusinessLogic.Services.ExportImport
                                 OffHoldTimeSec = ImportParser.TryParseIntAttributeValue(xRelaisControl.Element("Deactivation"), "HoldTimeSec"),
                             };
                         }
-
-                        devices.Add(new DeviceModel()
-                            {
-                                IsInverter = false,
-                                IsVirtual = ImportParser.TryParseBoolAttributeValue(xEM, "IsVirtual"),
-                                Name = ImportParser.TryParseStringAttributeValue(xEM, "Name"),
-                                Address = (byte)ImportParser.TryParseIntAttributeValue(xEM, "Address"),
-                                NominalPower = ImportParser.TryParseIntAttributeValue(xEM, "NominalPower"),
-                                TraceColor = ImportParser.TryParseColorAttributeValue(xEM, "TraceColor").ToArgb(),
-                                CountryCode = ImportParser.TryParseIntAttributeValue(xEM, "CountryCode"),
-                                Yields = YieldNodeReader.Read(xEM),
-                                Identification = IdentificationNodeReader.Read(xEM),
-                                EnergyManagerData = energyManagerData,
-                            }
-                            );
                     }
+
+                    devices.Add(new DeviceModel()
+                        {
+                            IsInverter = false,
+                            IsVirtual = ImportParser.TryParseBoolAttributeValue(xEM, "IsVirtual"),
+                            Name = ImportParser.TryParseStringAttributeValue(xEM, "Name"),
+                            Address = (byte)ImportParser.TryParseIntAttributeValue(xEM, "Address"),
+                            NominalPower = ImportParser.TryParseIntAttributeValue(xEM, "NominalPower"),
+                            TraceColor = ImportParser.TryParseColorAttributeValue(xEM, "TraceColor").ToArgb(),
+                            CountryCode = ImportParser.TryParseIntAttributeValue(xEM, "CountryCode"),
+                            Yields = YieldNodeReader.Read(xEM),
+                            Identification = IdentificationNodeReader.Read(xEM),
+                            EnergyManagerData = xDeratingControl != null ? energyManagerData : null,
+                        }
+                        );
                 }
 
                 foreach (var xDevice in xProject.Descendants("Inverter"))
